@@ -23,11 +23,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return edv;
+                return messageClass;
             }
             set
             {
-                edv = value;
+                messageClass = value;
             }
         }
 
@@ -35,11 +35,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return edw;
+                return subject;
             }
             set
             {
-                edw = value;
+                subject = value;
             }
         }
 
@@ -47,11 +47,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return edx;
+                return subjectPrefix;
             }
             set
             {
-                edx = value;
+                subjectPrefix = value;
             }
         }
 
@@ -59,11 +59,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return edy;
+                return conversationTopic;
             }
             set
             {
-                edy = value;
+                conversationTopic = value;
             }
         }
 
@@ -71,11 +71,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return edz;
+                return displayBcc;
             }
             set
             {
-                edz = value;
+                displayBcc = value;
             }
         }
 
@@ -83,11 +83,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eea;
+                return displayCc;
             }
             set
             {
-                eea = value;
+                displayCc = value;
             }
         }
 
@@ -95,11 +95,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eeb;
+                return displayTo;
             }
             set
             {
-                eeb = value;
+                displayTo = value;
             }
         }
 
@@ -107,11 +107,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eec;
+                return originalDisplayTo;
             }
             set
             {
-                eec = value;
+                originalDisplayTo = value;
             }
         }
 
@@ -119,11 +119,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eed;
+                return replyTo;
             }
             set
             {
-                eed = value;
+                replyTo = value;
             }
         }
 
@@ -131,11 +131,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eee;
+                return normalizedSubject;
             }
             set
             {
-                eee = value;
+                normalizedSubject = value;
             }
         }
 
@@ -143,11 +143,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eef;
+                return body;
             }
             set
             {
-                eef = value;
+                body = value;
             }
         }
 
@@ -155,9 +155,9 @@ namespace Independentsoft.Msg
         {
             get
             {
-                if (eeg != null && eeg.Length > 0)
+                if (rtfCompressed != null && rtfCompressed.Length > 0)
                 {
-                    return MessageUtil.Decompress(eeg);
+                    return MessageUtil.Decompress(rtfCompressed);
                 }
 
                 return null;
@@ -184,8 +184,8 @@ namespace Independentsoft.Msg
                         compressedRtfWriter.Write(priorityCrc.hln);
                         compressedRtfWriter.Write(value);
 
-                        eeg = new byte[stream.Length];
-                        Array.Copy(stream.ToArray(), 0, eeg, 0, eeg.Length);
+                        rtfCompressed = new byte[stream.Length];
+                        Array.Copy(stream.ToArray(), 0, rtfCompressed, 0, rtfCompressed.Length);
 
                         RtfInSync = true;
                     }
@@ -197,11 +197,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eeg;
+                return rtfCompressed;
             }
             set
             {
-                eeg = value;
+                rtfCompressed = value;
             }
         }
 
@@ -209,11 +209,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eeh;
+                return searchKey;
             }
             set
             {
-                eeh = value;
+                searchKey = value;
             }
         }
 
@@ -221,11 +221,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eei;
+                return changeKey;
             }
             set
             {
-                eei = value;
+                changeKey = value;
             }
         }
 
@@ -233,11 +233,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eej;
+                return entryId;
             }
             set
             {
-                eej = value;
+                entryId = value;
             }
         }
 
@@ -245,11 +245,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eek;
+                return readReceiptEntryId;
             }
             set
             {
-                eek = value;
+                readReceiptEntryId = value;
             }
         }
 
@@ -257,11 +257,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eel;
+                return readReceiptSearchKey;
             }
             set
             {
-                eel = value;
+                readReceiptSearchKey = value;
             }
         }
 
@@ -269,11 +269,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eem;
+                return creationTime;
             }
             set
             {
-                eem = value;
+                creationTime = value;
             }
         }
 
@@ -281,11 +281,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return een;
+                return lastModificationTime;
             }
             set
             {
-                een = value;
+                lastModificationTime = value;
             }
         }
 
@@ -293,11 +293,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eeo;
+                return messageDeliveryTime;
             }
             set
             {
-                eeo = value;
+                messageDeliveryTime = value;
             }
         }
 
@@ -305,11 +305,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eep;
+                return clientSubmitTime;
             }
             set
             {
-                eep = value;
+                clientSubmitTime = value;
             }
         }
 
@@ -317,11 +317,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eeq;
+                return deferredDeliveryTime;
             }
             set
             {
-                eeq = value;
+                deferredDeliveryTime = value;
             }
         }
 
@@ -329,11 +329,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eer;
+                return providerSubmitTime;
             }
             set
             {
-                eer = value;
+                providerSubmitTime = value;
             }
         }
 
@@ -341,11 +341,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return ees;
+                return reportTime;
             }
             set
             {
-                ees = value;
+                reportTime = value;
             }
         }
 
@@ -353,11 +353,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return egq;
+                return lastVerbExecutionTime;
             }
             set
             {
-                egq = value;
+                lastVerbExecutionTime = value;
             }
         }
 
@@ -365,11 +365,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eet;
+                return reportText;
             }
             set
             {
-                eet = value;
+                reportText = value;
             }
         }
 
@@ -377,11 +377,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eeu;
+                return creatorName;
             }
             set
             {
-                eeu = value;
+                creatorName = value;
             }
         }
 
@@ -389,11 +389,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eev;
+                return lastModifierName;
             }
             set
             {
-                eev = value;
+                lastModifierName = value;
             }
         }
 
@@ -401,11 +401,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eew;
+                return internetMessageId;
             }
             set
             {
-                eew = value;
+                internetMessageId = value;
             }
         }
 
@@ -413,11 +413,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eex;
+                return inReplyTo;
             }
             set
             {
-                eex = value;
+                inReplyTo = value;
             }
         }
 
@@ -425,11 +425,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eey;
+                return internetReferences;
             }
             set
             {
-                eey = value;
+                internetReferences = value;
             }
         }
 
@@ -437,11 +437,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return eez;
+                return messageCodePage;
             }
             set
             {
-                eez = (uint)value;
+                messageCodePage = (uint)value;
             }
         }
 
@@ -449,11 +449,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return efa;
+                return iconIndex;
             }
             set
             {
-                efa = (uint)value;
+                iconIndex = (uint)value;
             }
         }
 
@@ -461,11 +461,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return efb;
+                return size;
             }
             set
             {
-                efb = (uint)value;
+                size = (uint)value;
             }
         }
 
@@ -473,11 +473,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return efc;
+                return internetCodePage;
             }
             set
             {
-                efc = (uint)value;
+                internetCodePage = (uint)value;
             }
         }
 
@@ -485,12 +485,12 @@ namespace Independentsoft.Msg
         {
             if (message != null)
             {
-                egp = "";
+                transportMessageHeaders = "";
                 FixMimeMessageHeaders(message);
 
                 foreach (Independentsoft.Email.Mime.Header header in message.Headers)
                 {
-                    egp = egp + header.ToString() + ch.hgy(18725);
+                    transportMessageHeaders = transportMessageHeaders + header.ToString() + ch.hgy(18725);
                 }
 
                 for (int i = 0; i < message.To.Count; i++)
@@ -657,9 +657,9 @@ namespace Independentsoft.Msg
 
                 if (message.From != null)
                 {
-                    this.egk = message.From.EmailAddress;
-                    this.egn = message.From.Name;
-                    this.egj = "SMTP";
+                    this.sentRepresentingEmailAddress = message.From.EmailAddress;
+                    this.sentRepresentingName = message.From.Name;
+                    this.sentRepresentingAddressType = "SMTP";
                 }
 
                 Subject = message.Subject;

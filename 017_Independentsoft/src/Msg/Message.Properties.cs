@@ -22,9 +22,9 @@ namespace Independentsoft.Msg
 			{
 				// A stored array that is non-null but empty is still returned as it is, so an
 				// empty HTML body hides any RTF body.
-				if(efm != null)
+				if(bodyHtml != null)
 				{
-					return efm;
+					return bodyHtml;
 				}
 
 				// RTF is only tried when it holds at least one byte. A null or empty RTF body
@@ -45,7 +45,7 @@ namespace Independentsoft.Msg
 			}
 			// The array is kept as given, not copied. Setting null makes the getter fall back to
 			// converting the RTF body.
-			set{efm = value;}
+			set{bodyHtml = value;}
 		}
 
 		/// <summary>
@@ -58,7 +58,7 @@ namespace Independentsoft.Msg
 			// stored, the HTML converted from RTF is returned.
 			get
 			{
-				if(efm != null)
+				if(bodyHtml != null)
 				{
 					Encoding encoding = null;
 
@@ -66,7 +66,7 @@ namespace Independentsoft.Msg
 					{
 						// The catch leaves encoding null when the code page is not supported, so
 						// decoding moves on to the later checks instead of throwing.
-						encoding = Encoding.GetEncoding((int)efc);
+						encoding = Encoding.GetEncoding((int)internetCodePage);
 					}
 					catch
 					{
@@ -79,30 +79,30 @@ namespace Independentsoft.Msg
 
 					// A code page of zero or below is never used, even if a lookup for it
 					// succeeded.
-					if(efc > 0 && encoding != null)
+					if(internetCodePage > 0 && encoding != null)
 					{
-						string body = encoding.GetString(efm, 0, efm.Length);
+						string body = encoding.GetString(bodyHtml, 0, bodyHtml.Length);
 
 						return body;
 					}
-					else if(Utf8Validator.ValidateBytes(efm, efm.Length))
+					else if(Utf8Validator.ValidateBytes(bodyHtml, bodyHtml.Length))
 					{
 						// This runs only when there is no usable code page and the bytes pass the
 						// UTF-8 check.
-						return System.Text.Encoding.UTF8.GetString(efm, 0, efm.Length);
+						return System.Text.Encoding.UTF8.GetString(bodyHtml, 0, bodyHtml.Length);
 					}
 					else
 					{
 						// The bytes are decoded with messageEncoding only to search for the charset
 						// declaration. A match at index 0 fails the test below and counts as not
 						// found.
-						position = messageEncoding.GetString(efm, 0, efm.Length).IndexOf(@"charset=");
+						position = messageEncoding.GetString(bodyHtml, 0, bodyHtml.Length).IndexOf(@"charset=");
 											
 						if(position > 0)
 						{
 							// The declared name must end with a double quote. Without a closing
 							// quote after the match, length stays -1 and UTF-7 is used.
-							length = messageEncoding.GetString(efm, 0, efm.Length).IndexOf("\"", position);
+							length = messageEncoding.GetString(bodyHtml, 0, bodyHtml.Length).IndexOf("\"", position);
 						}
 
 						if(position != -1 && length != -1)
@@ -110,7 +110,7 @@ namespace Independentsoft.Msg
 							// Eight is the length of "charset=". For example, if "charset=" starts
 							// at index 40 and the quote is at index 60, the name is the 12
 							// characters from index 48 to 59, such as windows-1252.
-							string codePage = messageEncoding.GetString(efm, 0, efm.Length).Substring(position+8, length-position-8);
+							string codePage = messageEncoding.GetString(bodyHtml, 0, bodyHtml.Length).Substring(position+8, length-position-8);
 						
 							// This lookup is not wrapped in try, so an unknown charset name makes
 							// the getter throw.
@@ -122,7 +122,7 @@ namespace Independentsoft.Msg
 							encoding = Encoding.UTF7;
 						}
 
-						string body = encoding.GetString(efm, 0, efm.Length);
+						string body = encoding.GetString(bodyHtml, 0, bodyHtml.Length);
 					
 						return body;
 					}
@@ -152,8 +152,8 @@ namespace Independentsoft.Msg
 				// Null is ignored and the previous body stays. Only BodyHtml = null clears it.
 				if(value != null)
 				{
-					efm = System.Text.Encoding.UTF8.GetBytes(value);
-					efc = 65001;
+					bodyHtml = System.Text.Encoding.UTF8.GetBytes(value);
+					internetCodePage = 65001;
 				}
 			}
 		}
@@ -163,8 +163,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public LastVerbExecuted LastVerbExecuted
         {
-            get { return egr; }
-            set { egr = value; }
+            get { return lastVerbExecuted; }
+            set { lastVerbExecuted = value; }
         }
 
         /// <summary>
@@ -172,8 +172,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public Sensitivity Sensitivity
 		{
-			get{return efn;}
-			set{efn=value;}
+			get{return sensitivity;}
+			set{sensitivity=value;}
 		}
 
         /// <summary>
@@ -181,8 +181,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public byte[] ConversationIndex
         {
-            get{return efd;}
-            set{efd=value;}
+            get{return conversationIndex;}
+            set{conversationIndex=value;}
         }
 
         /// <summary>
@@ -190,8 +190,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool IsHidden
         {
-            get{return efe;}
-            set{efe=value;}
+            get{return isHidden;}
+            set{isHidden=value;}
         }
 
         /// <summary>
@@ -199,8 +199,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool IsReadOnly
         {
-            get{return eff;}
-            set{eff=value;}
+            get{return isReadOnly;}
+            set{isReadOnly=value;}
         }
 
         /// <summary>
@@ -208,8 +208,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool IsSystem
         {
-            get{return efg;}
-            set{efg=value;}
+            get{return isSystem;}
+            set{isSystem=value;}
         }
 
         /// <summary>
@@ -217,8 +217,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool DisableFullFidelity
         {
-            get{return efh;}
-            set{efh=value;}
+            get{return disableFullFidelity;}
+            set{disableFullFidelity=value;}
         }
 
         /// <summary>
@@ -226,8 +226,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool HasAttachment
         {
-            get{return efi;}
-            set{efi=value;}
+            get{return hasAttachment;}
+            set{hasAttachment=value;}
         }
 
         /// <summary>
@@ -235,8 +235,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool RtfInSync
         {
-            get{return efj;}
-            set{efj=value;}
+            get{return rtfInSync;}
+            set{rtfInSync=value;}
         }
 
         /// <summary>
@@ -244,8 +244,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool ReadReceiptRequested
         {
-            get{return efk;}
-            set{efk=value;}
+            get{return readReceiptRequested;}
+            set{readReceiptRequested=value;}
         }
 
         /// <summary>
@@ -253,8 +253,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool DeliveryReportRequested
         {
-            get{return efl;}
-            set{efl=value;}
+            get{return deliveryReportRequested;}
+            set{deliveryReportRequested=value;}
         }
 
         /// <summary>
@@ -262,8 +262,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public Importance Importance
         {
-            get{return efo;}
-            set{efo=value;}
+            get{return importance;}
+            set{importance=value;}
         }
 
         /// <summary>
@@ -271,8 +271,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public Priority Priority
         {
-            get{return efp;}
-            set{efp=value;}
+            get{return priority;}
+            set{priority=value;}
         }
 
         /// <summary>
@@ -280,8 +280,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public FlagIcon FlagIcon
         {
-            get{return efq;}
-            set{efq=value;}
+            get{return flagIcon;}
+            set{flagIcon=value;}
         }
 
         /// <summary>
@@ -289,8 +289,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public FlagStatus FlagStatus
         {
-            get{return efr;}
-            set{efr=value;}
+            get{return flagStatus;}
+            set{flagStatus=value;}
         }
 
         /// <summary>
@@ -298,8 +298,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public ObjectType ObjectType
         {
-            get{return efs;}
-            set{efs=value;}
+            get{return objectType;}
+            set{objectType=value;}
         }
 
         /// <summary>
@@ -307,8 +307,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string ReceivedRepresentingAddressType
         {
-            get{return eft;}
-            set{eft=value;}
+            get{return receivedRepresentingAddressType;}
+            set{receivedRepresentingAddressType=value;}
         }
 
         /// <summary>
@@ -316,8 +316,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string ReceivedRepresentingEmailAddress
         {
-            get{return efu;}
-            set{efu=value;}
+            get{return receivedRepresentingEmailAddress;}
+            set{receivedRepresentingEmailAddress=value;}
         }
 
         /// <summary>
@@ -325,8 +325,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public byte[] ReceivedRepresentingEntryId
         {
-            get{return efv;}
-            set{efv=value;}
+            get{return receivedRepresentingEntryId;}
+            set{receivedRepresentingEntryId=value;}
         }
 
         /// <summary>
@@ -334,8 +334,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string ReceivedRepresentingName
         {
-            get{return efw;}
-            set{efw=value;}
+            get{return receivedRepresentingName;}
+            set{receivedRepresentingName=value;}
         }
 
         /// <summary>
@@ -343,8 +343,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public byte[] ReceivedRepresentingSearchKey
         {
-            get{return efx;}
-            set{efx=value;}
+            get{return receivedRepresentingSearchKey;}
+            set{receivedRepresentingSearchKey=value;}
         }
 
         /// <summary>
@@ -352,8 +352,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string ReceivedByAddressType
         {
-            get{return efy;}
-            set{efy=value;}
+            get{return receivedByAddressType;}
+            set{receivedByAddressType=value;}
         }
 
         /// <summary>
@@ -361,8 +361,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string ReceivedByEmailAddress
         {
-            get{return efz;}
-            set{efz=value;}
+            get{return receivedByEmailAddress;}
+            set{receivedByEmailAddress=value;}
         }
 
         /// <summary>
@@ -370,8 +370,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public byte[] ReceivedByEntryId
         {
-            get{return ega;}
-            set{ega=value;}
+            get{return receivedByEntryId;}
+            set{receivedByEntryId=value;}
         }
 
         /// <summary>
@@ -379,8 +379,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string ReceivedByName
         {
-            get{return egb;}
-            set{egb=value;}
+            get{return receivedByName;}
+            set{receivedByName=value;}
         }
 
         /// <summary>
@@ -388,8 +388,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public byte[] ReceivedBySearchKey
         {
-            get{return egc;}
-            set{egc=value;}
+            get{return receivedBySearchKey;}
+            set{receivedBySearchKey=value;}
         }
 
         /// <summary>
@@ -397,8 +397,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string SenderAddressType
         {
-            get{return egd;}
-            set{egd=value;}
+            get{return senderAddressType;}
+            set{senderAddressType=value;}
         }
 
         /// <summary>
@@ -406,8 +406,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string SenderEmailAddress
         {
-            get{return ege;}
-            set{ege=value;}
+            get{return senderEmailAddress;}
+            set{senderEmailAddress=value;}
         }
 
         /// <summary>
@@ -415,8 +415,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string SenderSmtpAddress
         {
-            get{return egf;}
-            set{egf=value;}
+            get{return senderSmtpAddress;}
+            set{senderSmtpAddress=value;}
         }
 
         /// <summary>
@@ -424,8 +424,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public byte[] SenderEntryId
         {
-            get{return egg;}
-            set{egg=value;}
+            get{return senderEntryId;}
+            set{senderEntryId=value;}
         }
 
         /// <summary>
@@ -433,8 +433,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string SenderName
         {
-            get{return egh;}
-            set{egh=value;}
+            get{return senderName;}
+            set{senderName=value;}
         }
 
         /// <summary>
@@ -442,8 +442,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public byte[] SenderSearchKey
         {
-            get{return egi;}
-            set{egi=value;}
+            get{return senderSearchKey;}
+            set{senderSearchKey=value;}
         }
 
         /// <summary>
@@ -451,8 +451,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string SentRepresentingAddressType
         {
-            get{return egj;}
-            set{egj=value;}
+            get{return sentRepresentingAddressType;}
+            set{sentRepresentingAddressType=value;}
         }
 
         /// <summary>
@@ -460,8 +460,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string SentRepresentingEmailAddress
         {
-            get{return egk;}
-            set{egk=value;}
+            get{return sentRepresentingEmailAddress;}
+            set{sentRepresentingEmailAddress=value;}
         }
 
         /// <summary>
@@ -469,8 +469,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string SentRepresentingSmtpAddress
         {
-            get{return egl;}
-            set{egl=value;}
+            get{return sentRepresentingSmtpAddress;}
+            set{sentRepresentingSmtpAddress=value;}
         }
 
         /// <summary>
@@ -478,8 +478,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public byte[] SentRepresentingEntryId
         {
-            get{return egm;}
-            set{egm=value;}
+            get{return sentRepresentingEntryId;}
+            set{sentRepresentingEntryId=value;}
         }
 
         /// <summary>
@@ -487,8 +487,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string SentRepresentingName
         {
-            get{return egn;}
-            set{egn=value;}
+            get{return sentRepresentingName;}
+            set{sentRepresentingName=value;}
         }
 
         /// <summary>
@@ -496,8 +496,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public byte[] SentRepresentingSearchKey
         {
-            get{return ego;}
-            set{ego=value;}
+            get{return sentRepresentingSearchKey;}
+            set{sentRepresentingSearchKey=value;}
         }
 
         /// <summary>
@@ -505,8 +505,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string TransportMessageHeaders
         {
-            get{return egp;}
-            set{egp=value;}
+            get{return transportMessageHeaders;}
+            set{transportMessageHeaders=value;}
         }
 
         /// <summary>
@@ -515,7 +515,7 @@ namespace Independentsoft.Msg
         public IList<MessageFlag> MessageFlags
         {
             // This is a read-only list reference. Callers change its contents, never replace it.
-            get { return egs; }
+            get { return messageFlags; }
         }
 
         /// <summary>
@@ -523,7 +523,7 @@ namespace Independentsoft.Msg
         /// </summary>
         public IList<StoreSupportMask> StoreSupportMasks
         {
-            get { return egt; }
+            get { return storeSupportMasks; }
         }
 
         /// <summary>
@@ -531,8 +531,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string OutlookVersion
         {
-            get{return egu;}
-            set{egu=value;}
+            get{return outlookVersion;}
+            set{outlookVersion=value;}
         }
 
         /// <summary>
@@ -540,10 +540,10 @@ namespace Independentsoft.Msg
         /// </summary>
         public long OutlookInternalVersion
         {
-            get{return egv;}
+            get{return outlookInternalVersion;}
             // The value is narrowed to an unsigned 32-bit field, so -1 is stored as 4294967295,
             // and values above that lose their high bits.
-            set{egv=(uint)value;}
+            set{outlookInternalVersion=(uint)value;}
         }
 
         /// <summary>
@@ -551,8 +551,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public DateTime CommonStartTime
         {
-            get{return egw;}
-            set{egw=value;}
+            get{return commonStartTime;}
+            set{commonStartTime=value;}
         }
 
         /// <summary>
@@ -560,8 +560,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public DateTime CommonEndTime
         {
-            get{return egx;}
-            set{egx=value;}
+            get{return commonEndTime;}
+            set{commonEndTime=value;}
         }
 
         /// <summary>
@@ -569,8 +569,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public DateTime FlagDueBy
         {
-            get{return egy;}
-            set{egy =value;}
+            get{return flagDueBy;}
+            set{flagDueBy =value;}
         }
 
         /// <summary>
@@ -579,7 +579,7 @@ namespace Independentsoft.Msg
         public IList<string> Companies
         {
             // The list instance is fixed. Add or remove names through it.
-            get{return ehc;}
+            get{return companies;}
         }
 
         /// <summary>
@@ -587,7 +587,7 @@ namespace Independentsoft.Msg
         /// </summary>
         public IList<string> ContactNames
         {
-            get{return ehd;}
+            get{return contactNames;}
         }
 
         /// <summary>
@@ -595,7 +595,7 @@ namespace Independentsoft.Msg
         /// </summary>
         public IList<string> Keywords
         {
-            get{return ehe;}
+            get{return keywords;}
         }
 
         /// <summary>
@@ -605,7 +605,7 @@ namespace Independentsoft.Msg
         {
             // Categories and Keywords return the same list, so an entry added through one shows up
             // in the other.
-            get{return ehe;}
+            get{return keywords;}
         }
 
         /// <summary>
@@ -613,8 +613,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string BillingInformation
         {
-            get{return ehf;}
-            set{ehf=value;}
+            get{return billingInformation;}
+            set{billingInformation=value;}
         }
 
         /// <summary>
@@ -622,8 +622,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string Mileage
         {
-            get{return ehg;}
-            set{ehg=value;}
+            get{return mileage;}
+            set{mileage=value;}
         }
 
         /// <summary>
@@ -631,8 +631,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string InternetAccountName
         {
-            get{return ehm;}
-            set{ehm=value;}
+            get{return internetAccountName;}
+            set{internetAccountName=value;}
         }
 
         /// <summary>
@@ -640,8 +640,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string ReminderSoundFile
         {
-            get{return ehh;}
-            set{ehh=value;}
+            get{return reminderSoundFile;}
+            set{reminderSoundFile=value;}
         }
 
         /// <summary>
@@ -649,8 +649,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool IsPrivate
         {
-            get{return ehi;}
-            set{ehi=value;}
+            get{return isPrivate;}
+            set{isPrivate=value;}
         }
 
         /// <summary>
@@ -658,8 +658,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool ReminderOverrideDefault
         {
-            get{return ehk;}
-            set{ehk=value;}
+            get{return reminderOverrideDefault;}
+            set{reminderOverrideDefault=value;}
         }
 
         /// <summary>
@@ -667,8 +667,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool ReminderPlaySound
         {
-            get{return ehl;}
-            set{ehl=value;}
+            get{return reminderPlaySound;}
+            set{reminderPlaySound=value;}
         }
 
         /// <summary>
@@ -676,8 +676,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public DateTime AppointmentStartTime
         {
-            get{return ehn;}
-            set{ehn=value;}
+            get{return appointmentStartTime;}
+            set{appointmentStartTime=value;}
         }
 
         /// <summary>
@@ -685,8 +685,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public DateTime AppointmentEndTime
         {
-            get{return eho;}
-            set{eho=value;}
+            get{return appointmentEndTime;}
+            set{appointmentEndTime=value;}
         }
 
         /// <summary>
@@ -694,8 +694,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public BusyStatus BusyStatus
         {
-            get{return ehr;}
-            set{ehr=value;}
+            get{return busyStatus;}
+            set{busyStatus=value;}
         }
 
         /// <summary>
@@ -703,8 +703,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string Location
         {
-            get{return ehq;}
-            set{ehq=value;}
+            get{return location;}
+            set{location=value;}
         }
 
         /// <summary>
@@ -712,8 +712,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public MeetingStatus MeetingStatus
         {
-            get{return ehs;}
-            set{ehs = value;}
+            get{return meetingStatus;}
+            set{meetingStatus = value;}
         }
 
         /// <summary>
@@ -721,8 +721,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public ResponseStatus ResponseStatus
         {
-            get{return eht;}
-            set{eht=value;}
+            get{return responseStatus;}
+            set{responseStatus=value;}
         }
 
         /// <summary>
@@ -730,8 +730,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public RecurrenceType RecurrenceType
         {
-            get{return ehu;}
-            set{ehu=value;}
+            get{return recurrenceType;}
+            set{recurrenceType=value;}
         }
 
         /// <summary>
@@ -739,8 +739,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string AppointmentMessageClass
         {
-            get{return ehv;}
-            set{ehv=value;}
+            get{return appointmentMessageClass;}
+            set{appointmentMessageClass=value;}
         }
 
         /// <summary>
@@ -748,8 +748,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string TimeZone
         {
-            get{return ehw;}
-            set{ehw=value;}
+            get{return timeZone;}
+            set{timeZone=value;}
         }
 
         /// <summary>
@@ -757,8 +757,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool IsRecurring
         {
-            get{return egz;}
-            set{egz=value;}
+            get{return isRecurring;}
+            set{isRecurring=value;}
         }
 
         /// <summary>
@@ -766,8 +766,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string RecurrencePatternDescription
         {
-            get{return ehx;}
-            set{ehx=value;}
+            get{return recurrencePatternDescription;}
+            set{recurrencePatternDescription=value;}
         }
 
         /// <summary>
@@ -776,7 +776,7 @@ namespace Independentsoft.Msg
         public RecurrencePattern RecurrencePattern
         {
             // There is no setter. The pattern object is changed in place.
-            get{return ehy;}
+            get{return recurrencePattern;}
         }
 
         /// <summary>
@@ -784,8 +784,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public byte[] Guid
         {
-            get{return ehz;}
-            set{ehz=value;}
+            get{return guid;}
+            set{guid=value;}
         }
 
         /// <summary>
@@ -793,8 +793,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool IsAllDayEvent
         {
-            get{return ehp;}
-            set{ehp=value;}
+            get{return isAllDayEvent;}
+            set{isAllDayEvent=value;}
         }
 
         /// <summary>
@@ -802,10 +802,10 @@ namespace Independentsoft.Msg
         /// </summary>
         public long Label
         {
-            get{return eia;}
+            get{return label;}
             // The value is narrowed to a signed 32-bit field, so anything outside the int range
             // wraps. For example, 4294967297 reads back as 1.
-            set{eia = (int)value;}
+            set{label = (int)value;}
         }
 
         /// <summary>
@@ -813,10 +813,10 @@ namespace Independentsoft.Msg
         /// </summary>
         public long Duration
         {
-            get{return eib;}
+            get{return duration;}
             // The value is stored as unsigned 32-bit, so a negative duration such as -30 reads
             // back as 4294967266 minutes.
-            set{eib=(uint)value;}
+            set{duration=(uint)value;}
         }
 
         /// <summary>
@@ -824,8 +824,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool IsReminderSet
         {
-            get{return ehj;}
-            set{ehj=value;}
+            get{return isReminderSet;}
+            set{isReminderSet=value;}
         }
 
         /// <summary>
@@ -833,8 +833,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public DateTime ReminderTime
         {
-            get{return eha;}
-            set{eha=value;}
+            get{return reminderTime;}
+            set{reminderTime=value;}
         }
 
         /// <summary>
@@ -842,10 +842,10 @@ namespace Independentsoft.Msg
         /// </summary>
         public long ReminderMinutesBeforeStart
         {
-            get{return ehb;}
+            get{return reminderMinutesBeforeStart;}
             // The value is stored as unsigned 32-bit, so a negative value reads back as a large
             // positive number of minutes.
-            set{ehb=(uint)value;}
+            set{reminderMinutesBeforeStart=(uint)value;}
         }
 
         /// <summary>
@@ -853,8 +853,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public DateTime TaskStartDate
         {
-            get{return eic;}
-            set{eic=value;}
+            get{return taskStartDate;}
+            set{taskStartDate=value;}
         }
 
         /// <summary>
@@ -862,8 +862,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public DateTime TaskDueDate
         {
-            get{return eid;}
-            set{eid=value;}
+            get{return taskDueDate;}
+            set{taskDueDate=value;}
         }
 
         /// <summary>
@@ -871,8 +871,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public DateTime DateCompleted
         {
-            get{return eil;}
-            set{eil=value;}
+            get{return dateCompleted;}
+            set{dateCompleted=value;}
         }
 
         /// <summary>
@@ -880,8 +880,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public TaskStatus TaskStatus
         {
-            get{return eim;}
-            set{eim=value;}
+            get{return taskStatus;}
+            set{taskStatus=value;}
         }
 
         /// <summary>
@@ -889,8 +889,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public double PercentComplete
         {
-            get{return eig;}
-            set{eig=value;}
+            get{return percentComplete;}
+            set{percentComplete=value;}
         }
 
         /// <summary>
@@ -898,8 +898,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public TaskOwnership TaskOwnership
         {
-            get{return ein;}
-            set{ein=value;}
+            get{return taskOwnership;}
+            set{taskOwnership=value;}
         }
 
         /// <summary>
@@ -907,8 +907,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public TaskDelegationState TaskDelegationState
         {
-            get{return eio;}
-            set{eio=value;}
+            get{return taskDelegationState;}
+            set{taskDelegationState=value;}
         }
 
         /// <summary>
@@ -916,8 +916,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string Owner
         {
-            get{return eie;}
-            set{eie=value;}
+            get{return owner;}
+            set{owner=value;}
         }
 
         /// <summary>
@@ -925,8 +925,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string Delegator
         {
-            get{return eif;}
-            set{eif=value;}
+            get{return delegator;}
+            set{delegator=value;}
         }
 
         /// <summary>
@@ -934,8 +934,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool IsTeamTask
         {
-            get{return eij;}
-            set{eij=value;}
+            get{return isTeamTask;}
+            set{isTeamTask=value;}
         }
 
         /// <summary>
@@ -943,10 +943,10 @@ namespace Independentsoft.Msg
         /// </summary>
         public long ActualWork
         {
-            get{return eih;}
+            get{return actualWork;}
             // The value is stored as unsigned 32-bit, so negative input wraps to a large positive
             // value.
-            set{eih=(uint)value;}
+            set{actualWork=(uint)value;}
         }
 
         /// <summary>
@@ -954,9 +954,9 @@ namespace Independentsoft.Msg
         /// </summary>
         public long TotalWork
         {
-            get{return eii;}
+            get{return totalWork;}
             // The value is stored as unsigned 32-bit, the same as ActualWork.
-            set{eii=(uint)value;}
+            set{totalWork=(uint)value;}
         }
 
         /// <summary>
@@ -964,8 +964,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public bool IsComplete
         {
-            get{return eik;}
-            set{eik=value;}
+            get{return isComplete;}
+            set{isComplete=value;}
         }
 
         /// <summary>
@@ -973,10 +973,10 @@ namespace Independentsoft.Msg
         /// </summary>
         public long NoteHeight
         {
-            get{return eiq;}
+            get{return noteHeight;}
             // Window measurements are stored as unsigned 32-bit, so negative input wraps. This
             // applies to NoteWidth, NoteTop and NoteLeft as well.
-            set{eiq=(uint)value;}
+            set{noteHeight=(uint)value;}
         }
 
         /// <summary>
@@ -984,8 +984,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public long NoteWidth
         {
-            get{return eip;}
-            set{eip=(uint)value;}
+            get{return noteWidth;}
+            set{noteWidth=(uint)value;}
         }
 
         /// <summary>
@@ -993,10 +993,10 @@ namespace Independentsoft.Msg
         /// </summary>
         public long NoteTop
         {
-            get{return eis;}
+            get{return noteTop;}
             // A window above the screen edge cannot be kept as a negative value, because -10 reads
             // back as 4294967286.
-            set{eis=(uint)value;}
+            set{noteTop=(uint)value;}
         }
 
         /// <summary>
@@ -1004,8 +1004,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public long NoteLeft
         {
-            get{return eir;}
-            set{eir=(uint)value;}
+            get{return noteLeft;}
+            set{noteLeft=(uint)value;}
         }
         
         /// <summary>
@@ -1013,8 +1013,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public NoteColor NoteColor
         {
-            get{return eit;}
-            set{eit=value;}
+            get{return noteColor;}
+            set{noteColor=value;}
         }
 
         /// <summary>
@@ -1022,8 +1022,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public DateTime JournalStartTime
         {
-            get{return eiu;}
-            set{eiu=value;}
+            get{return journalStartTime;}
+            set{journalStartTime=value;}
         }
 
         /// <summary>
@@ -1031,8 +1031,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public DateTime JournalEndTime
         {
-            get{return eiv;}
-            set{eiv=value;}
+            get{return journalEndTime;}
+            set{journalEndTime=value;}
         }
 
         /// <summary>
@@ -1040,8 +1040,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string JournalType
         {
-            get{return eiw;}
-            set{eiw=value;}
+            get{return journalType;}
+            set{journalType=value;}
         }
 
         /// <summary>
@@ -1049,8 +1049,8 @@ namespace Independentsoft.Msg
         /// </summary>
         public string JournalTypeDescription
         {
-            get{return eix;}
-            set{eix=value;}
+            get{return journalTypeDescription;}
+            set{journalTypeDescription=value;}
         }
         
         /// <summary>
@@ -1058,10 +1058,10 @@ namespace Independentsoft.Msg
         /// </summary>
         public long JournalDuration
         {
-            get{return eiy;}
+            get{return journalDuration;}
             // The value is stored as unsigned 32-bit, so negative input wraps to a large positive
             // value.
-            set{eiy=(uint)value;}
+            set{journalDuration=(uint)value;}
         }
 
 		/// <summary>
@@ -1069,8 +1069,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public DateTime Birthday
 		{
-			get{return eiz;}
-			set{eiz=value;}
+			get{return birthday;}
+			set{birthday=value;}
 		}
 
 		/// <summary>
@@ -1078,7 +1078,7 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public IList<string> ChildrenNames
 		{
-			get{return eja;}
+			get{return childrenNames;}
 		}
 
 		/// <summary>
@@ -1086,8 +1086,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string AssistentName
 		{
-			get{return ejb;}
-			set{ejb=value;}
+			get{return assistentName;}
+			set{assistentName=value;}
 		}
 
 		/// <summary>
@@ -1095,8 +1095,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string AssistentPhone
 		{
-			get{return ejc;}
-			set{ejc=value;}
+			get{return assistentPhone;}
+			set{assistentPhone=value;}
 		}
 
 		/// <summary>
@@ -1104,8 +1104,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string BusinessPhone
 		{
-			get{return ejd;}
-			set{ejd=value;}
+			get{return businessPhone;}
+			set{businessPhone=value;}
 		}
 
 		/// <summary>
@@ -1113,8 +1113,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string BusinessPhone2
 		{
-			get{return eje;}
-			set{eje=value;}
+			get{return businessPhone2;}
+			set{businessPhone2=value;}
 		}
 
 
@@ -1123,8 +1123,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string BusinessFax
 		{
-			get{return ejf;}
-			set{ejf=value;}
+			get{return businessFax;}
+			set{businessFax=value;}
 		}
 
 		/// <summary>
@@ -1132,8 +1132,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string BusinessHomePage
 		{
-			get{return ejg;}
-			set{ejg=value;}
+			get{return businessHomePage;}
+			set{businessHomePage=value;}
 		}
 
 		/// <summary>
@@ -1141,8 +1141,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string CallbackPhone
 		{
-			get{return ejh;}
-			set{ejh=value;}
+			get{return callbackPhone;}
+			set{callbackPhone=value;}
 		}
 
 		/// <summary>
@@ -1150,8 +1150,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string CarPhone
 		{
-			get{return eji;}
-			set{eji=value;}
+			get{return carPhone;}
+			set{carPhone=value;}
 		}
 
 		/// <summary>
@@ -1159,8 +1159,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string CellularPhone
 		{
-			get{return ejj;}
-			set{ejj=value;}
+			get{return cellularPhone;}
+			set{cellularPhone=value;}
 		}
 
 		/// <summary>
@@ -1168,8 +1168,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string CompanyMainPhone
 		{
-			get{return ejk;}
-			set{ejk=value;}
+			get{return companyMainPhone;}
+			set{companyMainPhone=value;}
 		}
 
 		/// <summary>
@@ -1177,8 +1177,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string CompanyName
 		{
-			get{return ejl;}
-			set{ejl=value;}
+			get{return companyName;}
+			set{companyName=value;}
 		}
 
 		/// <summary>
@@ -1186,8 +1186,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string ComputerNetworkName
 		{
-			get{return ejm;}
-			set{ejm=value;}
+			get{return computerNetworkName;}
+			set{computerNetworkName=value;}
 		}
 
 		/// <summary>
@@ -1195,8 +1195,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string BusinessAddressCountry
 		{
-			get{return eku;}
-			set{eku=value;}
+			get{return businessAddressCountry;}
+			set{businessAddressCountry=value;}
 		}
 
 		/// <summary>
@@ -1204,8 +1204,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string CustomerId
 		{
-			get{return ejn;}
-			set{ejn=value;}
+			get{return customerId;}
+			set{customerId=value;}
 		}
 
 		/// <summary>
@@ -1213,8 +1213,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string DepartmentName
 		{
-			get{return ejo;}
-			set{ejo=value;}
+			get{return departmentName;}
+			set{departmentName=value;}
 		}
 
 		/// <summary>
@@ -1222,8 +1222,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string DisplayName
 		{
-			get{return ejp;}
-			set{ejp=value;}
+			get{return displayName;}
+			set{displayName=value;}
 		}
 
 		/// <summary>
@@ -1231,8 +1231,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string DisplayNamePrefix
 		{
-			get{return ejq;}
-			set{ejq=value;}
+			get{return displayNamePrefix;}
+			set{displayNamePrefix=value;}
 		}
 
 		/// <summary>
@@ -1240,8 +1240,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string FtpSite
 		{
-			get{return ejr;}
-			set{ejr=value;}
+			get{return ftpSite;}
+			set{ftpSite=value;}
 		}
 
 		/// <summary>
@@ -1249,8 +1249,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Generation
 		{
-			get{return ejs;}
-			set{ejs=value;}
+			get{return generation;}
+			set{generation=value;}
 		}
 
 		/// <summary>
@@ -1258,8 +1258,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string GivenName
 		{
-			get{return ejt;}
-			set{ejt=value;}
+			get{return givenName;}
+			set{givenName=value;}
 		}
 
 		/// <summary>
@@ -1267,8 +1267,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string GovernmentId
 		{
-			get{return eju;}
-			set{eju=value;}
+			get{return governmentId;}
+			set{governmentId=value;}
 		}
 
 		/// <summary>
@@ -1276,8 +1276,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Hobbies
 		{
-			get{return ejv;}
-			set{ejv=value;}
+			get{return hobbies;}
+			set{hobbies=value;}
 		}
 
 		/// <summary>
@@ -1285,8 +1285,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string HomePhone2
 		{
-			get{return ejw;}
-			set{ejw=value;}
+			get{return homePhone2;}
+			set{homePhone2=value;}
 		}
 
 		/// <summary>
@@ -1294,8 +1294,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string HomeAddressCity
 		{
-			get{return ejx;}
-			set{ejx=value;}
+			get{return homeAddressCity;}
+			set{homeAddressCity=value;}
 		}
 
 		/// <summary>
@@ -1303,8 +1303,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string HomeAddressCountry
 		{
-			get{return ejy;}
-			set{ejy=value;}
+			get{return homeAddressCountry;}
+			set{homeAddressCountry=value;}
 		}
 
 		/// <summary>
@@ -1312,8 +1312,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string HomeAddressPostalCode
 		{
-			get{return ejz;}
-			set{ejz=value;}
+			get{return homeAddressPostalCode;}
+			set{homeAddressPostalCode=value;}
 		}
 
 		/// <summary>
@@ -1321,8 +1321,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string HomeAddressPostOfficeBox
 		{
-			get{return eka;}
-			set{eka=value;}
+			get{return homeAddressPostOfficeBox;}
+			set{homeAddressPostOfficeBox=value;}
 		}
 
 		/// <summary>
@@ -1330,8 +1330,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string HomeAddressState
 		{
-			get{return ekb;}
-			set{ekb=value;}
+			get{return homeAddressState;}
+			set{homeAddressState=value;}
 		}
 
 		/// <summary>
@@ -1339,8 +1339,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string HomeAddressStreet
 		{
-			get{return ekc;}
-			set{ekc=value;}
+			get{return homeAddressStreet;}
+			set{homeAddressStreet=value;}
 		}
 
 		/// <summary>
@@ -1348,8 +1348,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string HomeFax
 		{
-			get{return ekd;}
-			set{ekd=value;}
+			get{return homeFax;}
+			set{homeFax=value;}
 		}
 
 		/// <summary>
@@ -1357,8 +1357,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string HomePhone
 		{
-			get{return eke;}
-			set{eke=value;}
+			get{return homePhone;}
+			set{homePhone=value;}
 		}
 
 		/// <summary>
@@ -1366,8 +1366,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Initials
 		{
-			get{return ekf;}
-			set{ekf=value;}
+			get{return initials;}
+			set{initials=value;}
 		}
 
 		/// <summary>
@@ -1375,8 +1375,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Isdn
 		{
-			get{return ekg;}
-			set{ekg=value;}
+			get{return isdn;}
+			set{isdn=value;}
 		}
 
 		/// <summary>
@@ -1384,8 +1384,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string BusinessAddressCity
 		{
-			get{return ekv;}
-			set{ekv=value;}
+			get{return businessAddressCity;}
+			set{businessAddressCity=value;}
 		}
 
 		/// <summary>
@@ -1393,8 +1393,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string ManagerName
 		{
-			get{return ekh;}
-			set{ekh=value;}
+			get{return managerName;}
+			set{managerName=value;}
 		}
 
 		/// <summary>
@@ -1402,8 +1402,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string MiddleName
 		{
-			get{return eki;}
-			set{eki=value;}
+			get{return middleName;}
+			set{middleName=value;}
 		}
 
 		/// <summary>
@@ -1411,8 +1411,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Nickname
 		{
-			get{return ekj;}
-			set{ekj=value;}
+			get{return nickname;}
+			set{nickname=value;}
 		}
 
 		/// <summary>
@@ -1420,8 +1420,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string OfficeLocation
 		{
-			get{return ekk;}
-			set{ekk=value;}
+			get{return officeLocation;}
+			set{officeLocation=value;}
 		}
 
 		/// <summary>
@@ -1429,8 +1429,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string OtherAddressCity
 		{
-			get{return ekl;}
-			set{ekl=value;}
+			get{return otherAddressCity;}
+			set{otherAddressCity=value;}
 		}
 
 		/// <summary>
@@ -1438,8 +1438,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string OtherAddressCountry
 		{
-			get{return ekm;}
-			set{ekm=value;}
+			get{return otherAddressCountry;}
+			set{otherAddressCountry=value;}
 		}
 
 		/// <summary>
@@ -1447,8 +1447,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string OtherAddressPostalCode
 		{
-			get{return ekn;}
-			set{ekn=value;}
+			get{return otherAddressPostalCode;}
+			set{otherAddressPostalCode=value;}
 		}
 
 		/// <summary>
@@ -1456,8 +1456,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string OtherAddressState
 		{
-			get{return eko;}
-			set{eko=value;}
+			get{return otherAddressState;}
+			set{otherAddressState=value;}
 		}
 
 		/// <summary>
@@ -1465,8 +1465,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string OtherAddressStreet
 		{
-			get{return ekp;}
-			set{ekp=value;}
+			get{return otherAddressStreet;}
+			set{otherAddressStreet=value;}
 		}
 
 		/// <summary>
@@ -1474,8 +1474,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string OtherPhone
 		{
-			get{return ekq;}
-			set{ekq=value;}
+			get{return otherPhone;}
+			set{otherPhone=value;}
 		}
 
 		/// <summary>
@@ -1483,8 +1483,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Pager
 		{
-			get{return ekr;}
-			set{ekr=value;}
+			get{return pager;}
+			set{pager=value;}
 		}
 
 		/// <summary>
@@ -1492,8 +1492,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string PersonalHomePage
 		{
-			get{return eks;}
-			set{eks=value;}
+			get{return personalHomePage;}
+			set{personalHomePage=value;}
 		}
 
 		/// <summary>
@@ -1501,8 +1501,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string PostalAddress
 		{
-			get{return ekt;}
-			set{ekt=value;}
+			get{return postalAddress;}
+			set{postalAddress=value;}
 		}
 
 		/// <summary>
@@ -1510,8 +1510,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string BusinessAddressPostalCode
 		{
-			get{return ekw;}
-			set{ekw=value;}
+			get{return businessAddressPostalCode;}
+			set{businessAddressPostalCode=value;}
 		}
 
 		/// <summary>
@@ -1519,8 +1519,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string BusinessAddressPostOfficeBox
 		{
-			get{return ekx;}
-			set{ekx=value;}
+			get{return businessAddressPostOfficeBox;}
+			set{businessAddressPostOfficeBox=value;}
 		}
 
 		/// <summary>
@@ -1528,8 +1528,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string BusinessAddressState
 		{
-			get{return eky;}
-			set{eky=value;}
+			get{return businessAddressState;}
+			set{businessAddressState=value;}
 		}
 
 		/// <summary>
@@ -1537,8 +1537,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string BusinessAddressStreet
 		{
-			get{return ekz;}
-			set{ekz=value;}
+			get{return businessAddressStreet;}
+			set{businessAddressStreet=value;}
 		}
 
 		/// <summary>
@@ -1546,8 +1546,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string PrimaryFax
 		{
-			get{return ela;}
-			set{ela=value;}
+			get{return primaryFax;}
+			set{primaryFax=value;}
 		}
 		
 		/// <summary>
@@ -1555,8 +1555,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string PrimaryPhone
 		{
-			get{return elb;}
-			set{elb=value;}
+			get{return primaryPhone;}
+			set{primaryPhone=value;}
 		}
 		
 		/// <summary>
@@ -1564,8 +1564,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Profession
 		{
-			get{return elc;}
-			set{elc=value;}
+			get{return profession;}
+			set{profession=value;}
 		}
 		
 		/// <summary>
@@ -1573,8 +1573,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string RadioPhone
 		{
-			get{return eld;}
-			set{eld=value;}
+			get{return radioPhone;}
+			set{radioPhone=value;}
 		}
 
 		/// <summary>
@@ -1582,8 +1582,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string SpouseName
 		{
-			get{return ele;}
-			set{ele=value;}
+			get{return spouseName;}
+			set{spouseName=value;}
 		}
 
 		/// <summary>
@@ -1591,8 +1591,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Surname
 		{
-			get{return elf;}
-			set{elf=value;}
+			get{return surname;}
+			set{surname=value;}
 		}
 		
 		/// <summary>
@@ -1600,8 +1600,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Telex
 		{
-			get{return elg;}
-			set{elg=value;}
+			get{return telex;}
+			set{telex=value;}
 		}
 
 		/// <summary>
@@ -1609,8 +1609,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Title
 		{
-			get{return elh;}
-			set{elh=value;}
+			get{return title;}
+			set{title=value;}
 		}
 
 		/// <summary>
@@ -1618,8 +1618,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string TtyTddPhone
 		{
-			get{return eli;}
-			set{eli=value;}
+			get{return ttyTddPhone;}
+			set{ttyTddPhone=value;}
 		}
 
 		/// <summary>
@@ -1627,8 +1627,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public DateTime WeddingAnniversary
 		{
-			get{return elj;}
-			set{elj=value;}
+			get{return weddingAnniversary;}
+			set{weddingAnniversary=value;}
 		}
 		
 		/// <summary>
@@ -1636,8 +1636,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public Gender Gender
 		{
-			get{return elk;}
-			set{elk=value;}
+			get{return gender;}
+			set{gender=value;}
 		}
 
 		/// <summary>
@@ -1645,8 +1645,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public SelectedMailingAddress SelectedMailingAddress
 		{
-			get{return ell;}
-			set{ell=value;}
+			get{return selectedMailingAddress;}
+			set{selectedMailingAddress=value;}
 		}
 
 		/// <summary>
@@ -1654,8 +1654,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public bool ContactHasPicture
 		{
-			get{return elm;}
-			set{elm=value;}
+			get{return contactHasPicture;}
+			set{contactHasPicture=value;}
 		}
 
 		/// <summary>
@@ -1663,8 +1663,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string FileAs
 		{
-			get{return eln;}
-			set{eln=value;}
+			get{return fileAs;}
+			set{fileAs=value;}
 		}
 
 		/// <summary>
@@ -1672,8 +1672,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string InstantMessengerAddress
 		{
-			get{return elo;}
-			set{elo=value;}
+			get{return instantMessengerAddress;}
+			set{instantMessengerAddress=value;}
 		}
 
 		/// <summary>
@@ -1681,8 +1681,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string InternetFreeBusyAddress
 		{
-			get{return elp;}
-			set{elp=value;}
+			get{return internetFreeBusyAddress;}
+			set{internetFreeBusyAddress=value;}
 		}
 
 		/// <summary>
@@ -1690,8 +1690,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string BusinessAddress
 		{
-			get{return elq;}
-			set{elq=value;}
+			get{return businessAddress;}
+			set{businessAddress=value;}
 		}
 
 		/// <summary>
@@ -1699,8 +1699,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string HomeAddress
 		{
-			get{return elr;}
-			set{elr=value;}
+			get{return homeAddress;}
+			set{homeAddress=value;}
 		}
 
 		/// <summary>
@@ -1708,8 +1708,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string OtherAddress
 		{
-			get{return els;}
-			set{els=value;}
+			get{return otherAddress;}
+			set{otherAddress=value;}
 		}
 
 		/// <summary>
@@ -1717,8 +1717,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Email1Address
 		{
-			get{return elt;}
-			set{elt=value;}
+			get{return email1Address;}
+			set{email1Address=value;}
 		}
 
 		/// <summary>
@@ -1726,8 +1726,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Email2Address
 		{
-			get{return elu;}
-			set{elu=value;}
+			get{return email2Address;}
+			set{email2Address=value;}
 		}
 
 		/// <summary>
@@ -1735,8 +1735,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Email3Address
 		{
-			get{return elv;}
-			set{elv=value;}
+			get{return email3Address;}
+			set{email3Address=value;}
 		}
 
 		/// <summary>
@@ -1744,8 +1744,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Email1DisplayName
 		{
-			get{return elw;}
-			set{elw=value;}
+			get{return email1DisplayName;}
+			set{email1DisplayName=value;}
 		}
 
 		/// <summary>
@@ -1753,8 +1753,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Email2DisplayName
 		{
-			get{return elx;}
-			set{elx=value;}
+			get{return email2DisplayName;}
+			set{email2DisplayName=value;}
 		}
 
 		/// <summary>
@@ -1762,8 +1762,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Email3DisplayName
 		{
-			get{return ely;}
-			set{ely=value;}
+			get{return email3DisplayName;}
+			set{email3DisplayName=value;}
 		}
 
 		/// <summary>
@@ -1771,8 +1771,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Email1DisplayAs
 		{
-			get{return elz;}
-			set{elz=value;}
+			get{return email1DisplayAs;}
+			set{email1DisplayAs=value;}
 		}
 
 		/// <summary>
@@ -1780,8 +1780,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Email2DisplayAs
 		{
-			get{return ema;}
-			set{ema=value;}
+			get{return email2DisplayAs;}
+			set{email2DisplayAs=value;}
 		}
 
 		/// <summary>
@@ -1789,8 +1789,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Email3DisplayAs
 		{
-			get{return emb;}
-			set{emb=value;}
+			get{return email3DisplayAs;}
+			set{email3DisplayAs=value;}
 		}
 
 		/// <summary>
@@ -1798,8 +1798,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Email1Type
 		{
-			get{return emc;}
-			set{emc=value;}
+			get{return email1Type;}
+			set{email1Type=value;}
 		}
 
 		/// <summary>
@@ -1807,8 +1807,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Email2Type
 		{
-			get{return emd;}
-			set{emd=value;}
+			get{return email2Type;}
+			set{email2Type=value;}
 		}
 
 		/// <summary>
@@ -1816,8 +1816,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public string Email3Type
 		{
-			get{return eme;}
-			set{eme=value;}
+			get{return email3Type;}
+			set{email3Type=value;}
 		}
 
 		/// <summary>
@@ -1825,8 +1825,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public byte[] Email1EntryId
 		{
-			get{return emf;}
-			set{emf=value;}
+			get{return email1EntryId;}
+			set{email1EntryId=value;}
 		}
 
 		/// <summary>
@@ -1834,8 +1834,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public byte[] Email2EntryId
 		{
-			get{return emg;}
-			set{emg=value;}
+			get{return email2EntryId;}
+			set{email2EntryId=value;}
 		}
 
 		/// <summary>
@@ -1843,8 +1843,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public byte[] Email3EntryId
 		{
-			get{return emh;}
-			set{emh=value;}
+			get{return email3EntryId;}
+			set{email3EntryId=value;}
 		}
 
 		/// <summary>
@@ -1862,7 +1862,7 @@ namespace Independentsoft.Msg
 		public IList<Attachment> Attachments
 		{
 			// Attachments are changed through this list, since the property has no setter.
-			get{return emj;}
+			get{return attachments;}
 		}
 
 		/// <summary>

@@ -22,7 +22,7 @@ namespace Independentsoft.Msg {
 			// 16-byte entry.
 			byte[] reservedBytes=System.BitConverter.GetBytes(0u);
 			byte[] recipientCount=System.BitConverter.GetBytes(recipients.Count);
-			byte[] attachmentCount=System.BitConverter.GetBytes(emj.Count);
+			byte[] attachmentCount=System.BitConverter.GetBytes(attachments.Count);
 
 			properties.Write(reservedBytes, 0, 4);		// reserved
 			properties.Write(reservedBytes, 0, 4);		// reserved
@@ -43,45 +43,45 @@ namespace Independentsoft.Msg {
 			}
 
 			// Chooses the string type codes from the encoding. 31 and 4127 are the single-valued
-			// and multi-valued Unicode type codes placed in a tag's low 16 bits. Every "| emn" and
-			// "| emp" below depends on this running first.
+			// and multi-valued Unicode type codes placed in a tag's low 16 bits. Every "| stringTypeCode" and
+			// "| multiValuedStringTypeCode" below depends on this running first.
 			if (messageEncoding==System.Text.Encoding.Unicode || messageEncoding is System.Text.UnicodeEncoding){
 
-				emm=ch.hgy(116139);
-				emn=31;
-				emo=ch.hgy(116112);
-				emp=4127;
+				stringTypeSuffix=ch.hgy(116139);
+				stringTypeCode=31;
+				multiValuedStringTypeSuffix=ch.hgy(116112);
+				multiValuedStringTypeCode=4127;
 
 				// Keeps the store-support mask in line with the chosen encoding, so the Unicode
 				// bit is present only when strings are written as Unicode.
-				if (!egt.Contains(StoreSupportMask.Unicode)){
-					egt.Add(StoreSupportMask.Unicode);
+				if (!storeSupportMasks.Contains(StoreSupportMask.Unicode)){
+					storeSupportMasks.Add(StoreSupportMask.Unicode);
 				}
 
 			}else{
-				egt.Remove(StoreSupportMask.Unicode);
+				storeSupportMasks.Remove(StoreSupportMask.Unicode);
 			}
 
 			// Integer values live inside the 16-byte entry (Value). They get no separate stream.
-			if (egt!=null){
+			if (storeSupportMasks!=null){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=873267203;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.StoreSupportMasksToFlags(egt));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.StoreSupportMasksToFlags(storeSupportMasks));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			// Standard string pattern: the encoded bytes go to their own stream, named from a
-			// fixed prefix plus emm, the type suffix. The 16-byte entry holds the tag (id in the
-			// high half, emn in the low half) and the size.
-			if (edv!=null){
-				byte[] bytes=messageEncoding.GetBytes(edv);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116310) + emm, bytes);
+			// fixed prefix plus stringTypeSuffix, the type suffix. The 16-byte entry holds the tag (id in the
+			// high half, stringTypeCode in the low half) and the size.
+			if (messageClass!=null){
+				byte[] bytes=messageEncoding.GetBytes(messageClass);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116310) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=1703936 | emn;
+				property.Tag=1703936 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				// Example: "abc" in Unicode is 6 bytes, plus a 2-byte terminator, giving a size of
 				// 8. With a single-byte encoding it is 3 + 1 = 4.
@@ -91,12 +91,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (edw!=null){
-				byte[] bytes=messageEncoding.GetBytes(edw);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116295) + emm, bytes);
+			if (subject!=null){
+				byte[] bytes=messageEncoding.GetBytes(subject);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116295) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=3604480 | emn;
+				property.Tag=3604480 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -104,12 +104,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (edx!=null){
-				byte[] bytes=messageEncoding.GetBytes(edx);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116272) + emm, bytes);
+			if (subjectPrefix!=null){
+				byte[] bytes=messageEncoding.GetBytes(subjectPrefix);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116272) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=3997696 | emn;
+				property.Tag=3997696 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -117,12 +117,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (edy!=null){
-				byte[] bytes=messageEncoding.GetBytes(edy);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116257) + emm, bytes);
+			if (conversationTopic!=null){
+				byte[] bytes=messageEncoding.GetBytes(conversationTopic);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116257) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=7340032 | emn;
+				property.Tag=7340032 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -130,12 +130,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (edz!=null){
-				byte[] bytes=messageEncoding.GetBytes(edz);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116242) + emm, bytes);
+			if (displayBcc!=null){
+				byte[] bytes=messageEncoding.GetBytes(displayBcc);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116242) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=235012096 | emn;
+				property.Tag=235012096 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -143,12 +143,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eea!=null){
-				byte[] bytes=messageEncoding.GetBytes(eea);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116227) + emm, bytes);
+			if (displayCc!=null){
+				byte[] bytes=messageEncoding.GetBytes(displayCc);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116227) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=235077632 | emn;
+				property.Tag=235077632 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -156,12 +156,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eeb!=null){
-				byte[] bytes=messageEncoding.GetBytes(eeb);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121725) + emm, bytes);
+			if (displayTo!=null){
+				byte[] bytes=messageEncoding.GetBytes(displayTo);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121725) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=235143168 | emn;
+				property.Tag=235143168 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -169,12 +169,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eec!=null){
-				byte[] bytes=messageEncoding.GetBytes(eec);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121710) + emm, bytes);
+			if (originalDisplayTo!=null){
+				byte[] bytes=messageEncoding.GetBytes(originalDisplayTo);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121710) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=7602176 | emn;
+				property.Tag=7602176 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -184,19 +184,19 @@ namespace Independentsoft.Msg {
 
 			// This value is written twice: once as a string, and once as the binary form produced
 			// by MessageUtil.CreateRecipientEntries in a stream of its own.
-			if (eed!=null){
-				byte[] bytes=messageEncoding.GetBytes(eed);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121695) + emm, bytes);
+			if (replyTo!=null){
+				byte[] bytes=messageEncoding.GetBytes(replyTo);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121695) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=5242880 | emn;
+				property.Tag=5242880 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 
-				byte[] prefixBytes=MessageUtil.CreateRecipientEntries(eed);
+				byte[] prefixBytes=MessageUtil.CreateRecipientEntries(replyTo);
 				Independentsoft.IO.StructuredStorage.Stream prefixStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118884), prefixBytes);
 				entries.Add(prefixStream);
 				PropertyEntry prefixProperty=new PropertyEntry();
@@ -208,12 +208,12 @@ namespace Independentsoft.Msg {
 				properties.Write(prefixProperty.ToBytes(), 0, 16);
 			}
 
-			if (eee!=null){
-				byte[] bytes=messageEncoding.GetBytes(eee);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121672) + emm, bytes);
+			if (normalizedSubject!=null){
+				byte[] bytes=messageEncoding.GetBytes(normalizedSubject);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121672) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=236781568 | emn;
+				property.Tag=236781568 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -221,12 +221,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eef!=null){
-				byte[] bytes=messageEncoding.GetBytes(eef);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121657) + emm, bytes);
+			if (body!=null){
+				byte[] bytes=messageEncoding.GetBytes(body);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121657) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=268435456 | emn;
+				property.Tag=268435456 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -236,87 +236,87 @@ namespace Independentsoft.Msg {
 
 			// Binary pattern: the stream holds the raw bytes, and the size is the exact length
 			// with no terminator added.
-			if (eeg!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121498), eeg);
+			if (rtfCompressed!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121498), rtfCompressed);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=269025538;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)eeg.Length;
+				property.Size=(uint)rtfCompressed.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eeh!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121463), eeh);
+			if (searchKey!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121463), searchKey);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=806027522;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)eeh.Length;
+				property.Size=(uint)searchKey.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eei!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121452), eei);
+			if (changeKey!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121452), changeKey);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=1709310210;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)eei.Length;
+				property.Size=(uint)changeKey.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eej!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121433), eej);
+			if (entryId!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121433), entryId);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=268370178;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)eej.Length;
+				property.Size=(uint)entryId.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eek!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121398), eek);
+			if (readReceiptEntryId!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121398), readReceiptEntryId);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=4587778;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)eek.Length;
+				property.Size=(uint)readReceiptEntryId.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eel!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116649), eel);
+			if (readReceiptSearchKey!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116649), readReceiptSearchKey);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=5439746;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)eel.Length;
+				property.Size=(uint)readReceiptSearchKey.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			// Only dates later than DateTime.MinValue are written, so MinValue means "not set".
-			if (eem.CompareTo(System.DateTime.MinValue)>0){
+			if (creationTime.CompareTo(System.DateTime.MinValue)>0){
 				// A FILETIME counts 100-ns ticks since 1601-01-01 UTC. DateTime ticks are also 100
 				// ns, so the tick count of the difference is the FILETIME. Example: 1601-01-01
 				// 00:00:01 UTC gives 10,000,000.
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
 				// ToUniversalTime treats an Unspecified kind as local time, so the caller's
 				// DateTime kind shifts the stored value.
-				System.DateTime utcTime=eem.ToUniversalTime();
+				System.DateTime utcTime=creationTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -331,9 +331,9 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (een.CompareTo(System.DateTime.MinValue)>0){
+			if (lastModificationTime.CompareTo(System.DateTime.MinValue)>0){
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=een.ToUniversalTime();
+				System.DateTime utcTime=lastModificationTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -346,9 +346,9 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eeo.CompareTo(System.DateTime.MinValue)>0){
+			if (messageDeliveryTime.CompareTo(System.DateTime.MinValue)>0){
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=eeo.ToUniversalTime();
+				System.DateTime utcTime=messageDeliveryTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -361,9 +361,9 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eep.CompareTo(System.DateTime.MinValue)>0){
+			if (clientSubmitTime.CompareTo(System.DateTime.MinValue)>0){
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=eep.ToUniversalTime();
+				System.DateTime utcTime=clientSubmitTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -376,9 +376,9 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eeq.CompareTo(System.DateTime.MinValue)>0){
+			if (deferredDeliveryTime.CompareTo(System.DateTime.MinValue)>0){
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=eeq.ToUniversalTime();
+				System.DateTime utcTime=deferredDeliveryTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -391,9 +391,9 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eer.CompareTo(System.DateTime.MinValue)>0){
+			if (providerSubmitTime.CompareTo(System.DateTime.MinValue)>0){
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=eer.ToUniversalTime();
+				System.DateTime utcTime=providerSubmitTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -406,9 +406,9 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ees.CompareTo(System.DateTime.MinValue)>0){
+			if (reportTime.CompareTo(System.DateTime.MinValue)>0){
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=ees.ToUniversalTime();
+				System.DateTime utcTime=reportTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -421,9 +421,9 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egq.CompareTo(System.DateTime.MinValue)>0){
+			if (lastVerbExecutionTime.CompareTo(System.DateTime.MinValue)>0){
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=egq.ToUniversalTime();
+				System.DateTime utcTime=lastVerbExecutionTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -436,12 +436,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eet!=null){
-				byte[] bytes=messageEncoding.GetBytes(eet);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116614) + emm, bytes);
+			if (reportText!=null){
+				byte[] bytes=messageEncoding.GetBytes(reportText);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116614) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=268500992 | emn;
+				property.Tag=268500992 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -449,12 +449,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eeu!=null){
-				byte[] bytes=messageEncoding.GetBytes(eeu);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116599) + emm, bytes);
+			if (creatorName!=null){
+				byte[] bytes=messageEncoding.GetBytes(creatorName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116599) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=1073217536 | emn;
+				property.Tag=1073217536 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -462,12 +462,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eev!=null){
-				byte[] bytes=messageEncoding.GetBytes(eev);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116576) + emm, bytes);
+			if (lastModifierName!=null){
+				byte[] bytes=messageEncoding.GetBytes(lastModifierName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116576) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=1073348608 | emn;
+				property.Tag=1073348608 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -475,12 +475,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eew!=null){
-				byte[] bytes=messageEncoding.GetBytes(eew);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116561) + emm, bytes);
+			if (internetMessageId!=null){
+				byte[] bytes=messageEncoding.GetBytes(internetMessageId);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116561) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=271908864 | emn;
+				property.Tag=271908864 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -488,12 +488,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eex!=null){
-				byte[] bytes=messageEncoding.GetBytes(eex);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121642) + emm, bytes);
+			if (inReplyTo!=null){
+				byte[] bytes=messageEncoding.GetBytes(inReplyTo);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121642) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=272760832 | emn;
+				property.Tag=272760832 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -501,12 +501,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eey!=null){
-				byte[] bytes=messageEncoding.GetBytes(eey);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121627) + emm, bytes);
+			if (internetReferences!=null){
+				byte[] bytes=messageEncoding.GetBytes(internetReferences);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121627) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=272171008 | emn;
+				property.Tag=272171008 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -516,71 +516,71 @@ namespace Independentsoft.Msg {
 
 			// Numeric values are written only when positive, so 0 and negative numbers are treated
 			// as not set.
-			if (eez>0){
+			if (messageCodePage>0){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=1073545219;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(eez);
+				property.Value=System.BitConverter.GetBytes(messageCodePage);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efa>0){
+			if (iconIndex>0){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=276824067;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(efa);
+				property.Value=System.BitConverter.GetBytes(iconIndex);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efb>0){
+			if (size>0){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=235405315;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(efb);
+				property.Value=System.BitConverter.GetBytes(size);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			// A null or empty set writes nothing.
-			if (egs!=null && egs.Count>0){
+			if (messageFlags!=null && messageFlags.Count>0){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=235339779;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.MessageFlagsToBits(egs));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.MessageFlagsToBits(messageFlags));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efc>0){
+			if (internetCodePage>0){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=1071513603;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(efc);
+				property.Value=System.BitConverter.GetBytes(internetCodePage);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efd!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122100), efd);
+			if (conversationIndex!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122100), conversationIndex);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=7405826;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)efd.Length;
+				property.Size=(uint)conversationIndex.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			// Booleans are written only when true, so false and absent produce the same output.
-			if (efe==true){
+			if (isHidden==true){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=284426251;
 				property.Type=PropertyType.Boolean;
@@ -590,7 +590,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eff==true){
+			if (isReadOnly==true){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=284557323;
 				property.Type=PropertyType.Boolean;
@@ -600,7 +600,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efg==true){
+			if (isSystem==true){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=284491787;
 				property.Type=PropertyType.Boolean;
@@ -610,7 +610,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efh==true){
+			if (disableFullFidelity==true){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=284295179;
 				property.Type=PropertyType.Boolean;
@@ -622,7 +622,7 @@ namespace Independentsoft.Msg {
 
 			// This flag comes from the attachment count, not from a stored field, so it always
 			// matches the attachments written below.
-			if (emj.Count>0){
+			if (attachments.Count>0){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=236650507;
 				property.Type=PropertyType.Boolean;
@@ -632,7 +632,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efj==true){
+			if (rtfInSync==true){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=236912651;
 				property.Type=PropertyType.Boolean;
@@ -642,7 +642,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efk==true){
+			if (readReceiptRequested==true){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=2686987;
 				property.Type=PropertyType.Boolean;
@@ -652,7 +652,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efl==true){
+			if (deliveryReportRequested==true){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=2293771;
 				property.Type=PropertyType.Boolean;
@@ -662,13 +662,13 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efm!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122081), efm);
+			if (bodyHtml!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122081), bodyHtml);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=269680898;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)efm.Length;
+				property.Size=(uint)bodyHtml.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
@@ -676,82 +676,82 @@ namespace Independentsoft.Msg {
 
 			// Each enum is skipped at None; other values go through an x.* conversion to their
 			// integer form.
-			if (efn!=Independentsoft.Msg.Sensitivity.None){
+			if (sensitivity!=Independentsoft.Msg.Sensitivity.None){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=3538947;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.SensitivityToCode(efn));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.SensitivityToCode(sensitivity));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egr!=Independentsoft.Msg.LastVerbExecuted.None){
+			if (lastVerbExecuted!=Independentsoft.Msg.LastVerbExecuted.None){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=276889603;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.LastVerbExecutedToCode(egr));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.LastVerbExecutedToCode(lastVerbExecuted));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efo!=Independentsoft.Msg.Importance.None){
+			if (importance!=Independentsoft.Msg.Importance.None){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=1507331;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.ImportanceToCode(efo));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.ImportanceToCode(importance));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efp!=Independentsoft.Msg.Priority.None){
+			if (priority!=Independentsoft.Msg.Priority.None){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=2490371;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.PriorityToCode(efp));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.PriorityToCode(priority));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efq!=Independentsoft.Msg.FlagIcon.None){
+			if (flagIcon!=Independentsoft.Msg.FlagIcon.None){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=278200323;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.FlagIconToCode(efq));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.FlagIconToCode(flagIcon));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efr!=Independentsoft.Msg.FlagStatus.None){
+			if (flagStatus!=Independentsoft.Msg.FlagStatus.None){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=277872643;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.FlagStatusToCode(efr));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.FlagStatusToCode(flagStatus));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efs!=Independentsoft.Msg.ObjectType.None){
+			if (objectType!=Independentsoft.Msg.ObjectType.None){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=268304387;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.ObjectTypeToCode(efs));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.ObjectTypeToCode(objectType));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eft!=null){
-				byte[] bytes=messageEncoding.GetBytes(eft);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120988) + emm, bytes);
+			if (receivedRepresentingAddressType!=null){
+				byte[] bytes=messageEncoding.GetBytes(receivedRepresentingAddressType);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120988) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=7798784 | emn;
+				property.Tag=7798784 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -759,12 +759,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efu!=null){
-				byte[] bytes=messageEncoding.GetBytes(efu);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120973) + emm, bytes);
+			if (receivedRepresentingEmailAddress!=null){
+				byte[] bytes=messageEncoding.GetBytes(receivedRepresentingEmailAddress);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120973) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=7864320 | emn;
+				property.Tag=7864320 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -772,24 +772,24 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efv!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120958), efv);
+			if (receivedRepresentingEntryId!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120958), receivedRepresentingEntryId);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=4391170;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)efv.Length;
+				property.Size=(uint)receivedRepresentingEntryId.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efw!=null){
-				byte[] bytes=messageEncoding.GetBytes(efw);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120939) + emm, bytes);
+			if (receivedRepresentingName!=null){
+				byte[] bytes=messageEncoding.GetBytes(receivedRepresentingName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120939) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=4456448 | emn;
+				property.Tag=4456448 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -797,24 +797,24 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efx!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120900), efx);
+			if (receivedRepresentingSearchKey!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120900), receivedRepresentingSearchKey);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=5374210;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)efx.Length;
+				property.Size=(uint)receivedRepresentingSearchKey.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efy!=null){
-				byte[] bytes=messageEncoding.GetBytes(efy);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121087) + emm, bytes);
+			if (receivedByAddressType!=null){
+				byte[] bytes=messageEncoding.GetBytes(receivedByAddressType);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121087) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=7667712 | emn;
+				property.Tag=7667712 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -822,12 +822,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (efz!=null){
-				byte[] bytes=messageEncoding.GetBytes(efz);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121064) + emm, bytes);
+			if (receivedByEmailAddress!=null){
+				byte[] bytes=messageEncoding.GetBytes(receivedByEmailAddress);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121064) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=7733248 | emn;
+				property.Tag=7733248 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -835,24 +835,24 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ega!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121049), ega);
+			if (receivedByEntryId!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121049), receivedByEntryId);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=4129026;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)ega.Length;
+				property.Size=(uint)receivedByEntryId.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egb!=null){
-				byte[] bytes=messageEncoding.GetBytes(egb);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121014) + emm, bytes);
+			if (receivedByName!=null){
+				byte[] bytes=messageEncoding.GetBytes(receivedByName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121014) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=4194304 | emn;
+				property.Tag=4194304 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -860,24 +860,24 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egc!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120999), egc);
+			if (receivedBySearchKey!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120999), receivedBySearchKey);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=5308674;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)egc.Length;
+				property.Size=(uint)receivedBySearchKey.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egd!=null){
-				byte[] bytes=messageEncoding.GetBytes(egd);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122314) + emm, bytes);
+			if (senderAddressType!=null){
+				byte[] bytes=messageEncoding.GetBytes(senderAddressType);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122314) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=203292672 | emn;
+				property.Tag=203292672 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -885,12 +885,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ege!=null){
-				byte[] bytes=messageEncoding.GetBytes(ege);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122299) + emm, bytes);
+			if (senderEmailAddress!=null){
+				byte[] bytes=messageEncoding.GetBytes(senderEmailAddress);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122299) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=203358208 | emn;
+				property.Tag=203358208 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -898,12 +898,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egf!=null){
-				byte[] bytes=messageEncoding.GetBytes(egf);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122260) + emm, bytes);
+			if (senderSmtpAddress!=null){
+				byte[] bytes=messageEncoding.GetBytes(senderSmtpAddress);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122260) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=1560346624 | emn;
+				property.Tag=1560346624 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -911,24 +911,24 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egg!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122245), egg);
+			if (senderEntryId!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122245), senderEntryId);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=202965250;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)egg.Length;
+				property.Size=(uint)senderEntryId.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egh!=null){
-				byte[] bytes=messageEncoding.GetBytes(egh);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122226) + emm, bytes);
+			if (senderName!=null){
+				byte[] bytes=messageEncoding.GetBytes(senderName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122226) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=203030528 | emn;
+				property.Tag=203030528 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -936,24 +936,24 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egi!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121379), egi);
+			if (senderSearchKey!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121379), senderSearchKey);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=203227394;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)egi.Length;
+				property.Size=(uint)senderSearchKey.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egj!=null){
-				byte[] bytes=messageEncoding.GetBytes(egj);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121368) + emm, bytes);
+			if (sentRepresentingAddressType!=null){
+				byte[] bytes=messageEncoding.GetBytes(sentRepresentingAddressType);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121368) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=6553600 | emn;
+				property.Tag=6553600 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -961,12 +961,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egk!=null){
-				byte[] bytes=messageEncoding.GetBytes(egk);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121353) + emm, bytes);
+			if (sentRepresentingEmailAddress!=null){
+				byte[] bytes=messageEncoding.GetBytes(sentRepresentingEmailAddress);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121353) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=6619136 | emn;
+				property.Tag=6619136 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -974,12 +974,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egl!=null){
-				byte[] bytes=messageEncoding.GetBytes(egl);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121850) + emm, bytes);
+			if (sentRepresentingSmtpAddress!=null){
+				byte[] bytes=messageEncoding.GetBytes(sentRepresentingSmtpAddress);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121850) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=1560412160 | emn;
+				property.Tag=1560412160 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -987,24 +987,24 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egm!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121835), egm);
+			if (sentRepresentingEntryId!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121835), sentRepresentingEntryId);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=4260098;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)egm.Length;
+				property.Size=(uint)sentRepresentingEntryId.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egn!=null){
-				byte[] bytes=messageEncoding.GetBytes(egn);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121873) + emm, bytes);
+			if (sentRepresentingName!=null){
+				byte[] bytes=messageEncoding.GetBytes(sentRepresentingName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121873) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=4325376 | emn;
+				property.Tag=4325376 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -1012,24 +1012,24 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ego!=null){
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121858), ego);
+			if (sentRepresentingSearchKey!=null){
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121858), sentRepresentingSearchKey);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=3866882;
 				property.Type=PropertyType.Binary;
-				property.Size=(uint)ego.Length;
+				property.Size=(uint)sentRepresentingSearchKey.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egp!=null){
-				byte[] bytes=messageEncoding.GetBytes(egp);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122367) + emm, bytes);
+			if (transportMessageHeaders!=null){
+				byte[] bytes=messageEncoding.GetBytes(transportMessageHeaders);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122367) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=8192000 | emn;
+				property.Tag=8192000 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -1039,7 +1039,7 @@ namespace Independentsoft.Msg {
 
 			// Named-property pattern: look up the (id or name, property set, kind) key in the
 			// shared list, append it if missing, and take its position as the index.
-			if (egu!=null){
+			if (outlookVersion!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34132;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -1056,11 +1056,11 @@ namespace Independentsoft.Msg {
 
 				// A named tag uses 32768 + index as its id. Example: index 0 with type 31 gives
 				// 0x8000001F. Adding a new named property before others shifts every later index.
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				// The hex text of the tag names the value stream, so the tag and the stream name
 				// must be computed from the same value.
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(egu);
+				byte[] bytes=messageEncoding.GetBytes(outlookVersion);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1072,7 +1072,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egv>0){
+			if (outlookInternalVersion>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34130;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -1090,13 +1090,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(egv);
+				property.Value=System.BitConverter.GetBytes(outlookInternalVersion);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egw.CompareTo(System.DateTime.MinValue)>0){
+			if (commonStartTime.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34070;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -1111,7 +1111,7 @@ namespace Independentsoft.Msg {
 				// Type code 64 is the time type, matching PropertyType.Time below.
 				uint tag=(uint)((32768 + index)<<16 | 64);
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=egw.ToUniversalTime();
+				System.DateTime utcTime=commonStartTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -1124,7 +1124,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egx.CompareTo(System.DateTime.MinValue)>0){
+			if (commonEndTime.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34071;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -1138,7 +1138,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 64);
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=egx.ToUniversalTime();
+				System.DateTime utcTime=commonEndTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -1151,7 +1151,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egy.CompareTo(System.DateTime.MinValue)>0){
+			if (flagDueBy.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34144;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -1165,7 +1165,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 64);
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=egy.ToUniversalTime();
+				System.DateTime utcTime=flagDueBy.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -1178,7 +1178,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehc.Count>0){
+			if (companies.Count>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34105;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -1194,12 +1194,12 @@ namespace Independentsoft.Msg {
 				// element index, and a lengths stream with one 4-byte length per element. Each
 				// element is encoded with its terminator, so its length includes it. Example: "ab"
 				// in Unicode gives a length of 6.
-				uint tag=(uint)((32768 + index)<<16) | emp;
+				uint tag=(uint)((32768 + index)<<16) | multiValuedStringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
 				System.IO.MemoryStream lengths=new System.IO.MemoryStream();
 
-				for(int i=0; i<ehc.Count; i++){
-					byte[] valueBytes=messageEncoding.GetBytes(ehc[i] + ch.hgy(18496));
+				for(int i=0; i<companies.Count; i++){
+					byte[] valueBytes=messageEncoding.GetBytes(companies[i] + ch.hgy(18496));
 					uint valueLength=(uint)valueBytes.Length;
 					byte[] lengthBytes=System.BitConverter.GetBytes(valueLength);
 					lengths.Write(lengthBytes, 0, 4);
@@ -1223,7 +1223,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehd.Count>0){
+			if (contactNames.Count>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34106;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -1235,12 +1235,12 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emp;
+				uint tag=(uint)((32768 + index)<<16) | multiValuedStringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
 				System.IO.MemoryStream lengths=new System.IO.MemoryStream();
 
-				for(int i=0; i<ehd.Count; i++){
-					byte[] valueBytes=messageEncoding.GetBytes(ehd[i] + ch.hgy(18496));
+				for(int i=0; i<contactNames.Count; i++){
+					byte[] valueBytes=messageEncoding.GetBytes(contactNames[i] + ch.hgy(18496));
 					uint valueLength=(uint)valueBytes.Length;
 					byte[] lengthBytes=System.BitConverter.GetBytes(valueLength);
 					lengths.Write(lengthBytes, 0, 4);
@@ -1262,7 +1262,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehe.Count>0){
+			if (keywords.Count>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Name=ch.hgy(19756);
 				namedProperty.PropertySet=StandardPropertySet.PublicStrings;
@@ -1274,12 +1274,12 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emp;
+				uint tag=(uint)((32768 + index)<<16) | multiValuedStringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
 				System.IO.MemoryStream lengths=new System.IO.MemoryStream();
 
-				for(int i=0; i<ehe.Count; i++){
-					byte[] valueBytes=messageEncoding.GetBytes(ehe[i] + ch.hgy(18496));
+				for(int i=0; i<keywords.Count; i++){
+					byte[] valueBytes=messageEncoding.GetBytes(keywords[i] + ch.hgy(18496));
 					uint valueLength=(uint)valueBytes.Length;
 					byte[] lengthBytes=System.BitConverter.GetBytes(valueLength);
 					lengths.Write(lengthBytes, 0, 4);
@@ -1301,7 +1301,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehf!=null){
+			if (billingInformation!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34101;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -1313,9 +1313,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(ehf);
+				byte[] bytes=messageEncoding.GetBytes(billingInformation);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1327,7 +1327,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehg!=null){
+			if (mileage!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34100;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -1339,9 +1339,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(ehg);
+				byte[] bytes=messageEncoding.GetBytes(mileage);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1353,7 +1353,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehm!=null){
+			if (internetAccountName!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34176;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -1365,9 +1365,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(ehm);
+				byte[] bytes=messageEncoding.GetBytes(internetAccountName);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1379,7 +1379,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehh!=null){
+			if (reminderSoundFile!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34079;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -1391,9 +1391,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(ehh);
+				byte[] bytes=messageEncoding.GetBytes(reminderSoundFile);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1405,7 +1405,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehi==true){
+			if (isPrivate==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34054;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -1428,7 +1428,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehk==true){
+			if (reminderOverrideDefault==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34076;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -1450,7 +1450,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehl==true){
+			if (reminderPlaySound==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34078;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -1472,7 +1472,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehn.CompareTo(System.DateTime.MinValue)>0){
+			if (appointmentStartTime.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33293;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
@@ -1486,7 +1486,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 64);
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=ehn.ToUniversalTime();
+				System.DateTime utcTime=appointmentStartTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -1499,7 +1499,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eho.CompareTo(System.DateTime.MinValue)>0){
+			if (appointmentEndTime.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33294;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
@@ -1513,7 +1513,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 64);
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=eho.ToUniversalTime();
+				System.DateTime utcTime=appointmentEndTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -1526,7 +1526,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehq!=null){
+			if (location!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33288;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
@@ -1538,9 +1538,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(ehq);
+				byte[] bytes=messageEncoding.GetBytes(location);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1552,7 +1552,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehv!=null){
+			if (appointmentMessageClass!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=36;
 				// This property set is given as a raw 16-byte GUID rather than a named constant.
@@ -1566,9 +1566,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(ehv);
+				byte[] bytes=messageEncoding.GetBytes(appointmentMessageClass);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1580,7 +1580,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehw!=null){
+			if (timeZone!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33332;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
@@ -1592,9 +1592,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(ehw);
+				byte[] bytes=messageEncoding.GetBytes(timeZone);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1606,7 +1606,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehx!=null){
+			if (recurrencePatternDescription!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33330;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
@@ -1618,9 +1618,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(ehx);
+				byte[] bytes=messageEncoding.GetBytes(recurrencePatternDescription);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1632,7 +1632,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehr!=Independentsoft.Msg.BusyStatus.None){
+			if (busyStatus!=Independentsoft.Msg.BusyStatus.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33285;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
@@ -1648,13 +1648,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.BusyStatusToCode(ehr));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.BusyStatusToCode(busyStatus));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehs!=Independentsoft.Msg.MeetingStatus.None){
+			if (meetingStatus!=Independentsoft.Msg.MeetingStatus.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33303;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
@@ -1670,13 +1670,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.MeetingStatusToCode(ehs));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.MeetingStatusToCode(meetingStatus));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eht!=Independentsoft.Msg.ResponseStatus.None){
+			if (responseStatus!=Independentsoft.Msg.ResponseStatus.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33304;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
@@ -1692,13 +1692,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.ResponseStatusToCode(eht));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.ResponseStatusToCode(responseStatus));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehu!=Independentsoft.Msg.RecurrenceType.None){
+			if (recurrenceType!=Independentsoft.Msg.RecurrenceType.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33329;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
@@ -1714,13 +1714,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.RecurrenceTypeToCode(ehu));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.RecurrenceTypeToCode(recurrenceType));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehz!=null){
+			if (guid!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=3;
 				namedProperty.PropertySet=new byte[]{0x90,0xda,0xd8,0x6e,0x0b,0x45,0x1b,0x10,0x98,0xda,0x00,0xaa,0x00,0x3f,0x13,0x05};
@@ -1736,19 +1736,19 @@ namespace Independentsoft.Msg {
 				// Integer32 here, but the tag's low bits carry the real type.
 				uint tag=(uint)((32768 + index)<<16 | 258);
 				string tagName=string.Format(ch.hgy(116169), tag);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, ehz);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, guid);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Size=(uint)ehz.Length;
+				property.Size=(uint)guid.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			// Unlike the other numbers, 0 is a valid value here. Only -1 and below mean not set.
-			if (eia>-1){
+			if (label>-1){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33300;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
@@ -1764,13 +1764,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(eia);
+				property.Value=System.BitConverter.GetBytes(label);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eib>0){
+			if (duration>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33299;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
@@ -1786,13 +1786,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(eib);
+				property.Value=System.BitConverter.GetBytes(duration);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eie!=null){
+			if (owner!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33055;
 				namedProperty.PropertySet=StandardPropertySet.Task;
@@ -1804,9 +1804,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(eie);
+				byte[] bytes=messageEncoding.GetBytes(owner);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1818,7 +1818,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eif!=null){
+			if (delegator!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33057;
 				namedProperty.PropertySet=StandardPropertySet.Task;
@@ -1830,9 +1830,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(eif);
+				byte[] bytes=messageEncoding.GetBytes(delegator);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1844,7 +1844,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eig>0){
+			if (percentComplete>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33026;
 				namedProperty.PropertySet=StandardPropertySet.Task;
@@ -1862,13 +1862,13 @@ namespace Independentsoft.Msg {
 				property.Type=PropertyType.Floating64;
 				// The field holds a whole percentage and is stored as a fraction. Example: 50
 				// gives 0.5.
-				property.Value=System.BitConverter.GetBytes(eig/100d);
+				property.Value=System.BitConverter.GetBytes(percentComplete/100d);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eih>0){
+			if (actualWork>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33040;
 				namedProperty.PropertySet=StandardPropertySet.Task;
@@ -1884,13 +1884,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(eih);
+				property.Value=System.BitConverter.GetBytes(actualWork);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eii>0){
+			if (totalWork>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33041;
 				namedProperty.PropertySet=StandardPropertySet.Task;
@@ -1906,13 +1906,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(eii);
+				property.Value=System.BitConverter.GetBytes(totalWork);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eij==true){
+			if (isTeamTask==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33027;
 				namedProperty.PropertySet=StandardPropertySet.Task;
@@ -1934,7 +1934,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eik==true){
+			if (isComplete==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33052;
 				namedProperty.PropertySet=StandardPropertySet.Task;
@@ -1956,7 +1956,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (egz==true){
+			if (isRecurring==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33315;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
@@ -1978,7 +1978,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehp==true){
+			if (isAllDayEvent==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33301;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
@@ -2000,7 +2000,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehj==true){
+			if (isReminderSet==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34051;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -2022,7 +2022,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eha.CompareTo(System.DateTime.MinValue)>0){
+			if (reminderTime.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34050;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -2036,7 +2036,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 64);
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=eha.ToUniversalTime();
+				System.DateTime utcTime=reminderTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -2049,7 +2049,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ehb>0){
+			if (reminderMinutesBeforeStart>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34049;
 				namedProperty.PropertySet=StandardPropertySet.Common;
@@ -2065,13 +2065,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(ehb);
+				property.Value=System.BitConverter.GetBytes(reminderMinutesBeforeStart);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eic.CompareTo(System.DateTime.MinValue)>0){
+			if (taskStartDate.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33028;
 				namedProperty.PropertySet=StandardPropertySet.Task;
@@ -2085,7 +2085,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 64);
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=eic.ToUniversalTime();
+				System.DateTime utcTime=taskStartDate.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -2098,7 +2098,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eid.CompareTo(System.DateTime.MinValue)>0){
+			if (taskDueDate.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33029;
 				namedProperty.PropertySet=StandardPropertySet.Task;
@@ -2112,7 +2112,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 64);
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=eid.ToUniversalTime();
+				System.DateTime utcTime=taskDueDate.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -2125,7 +2125,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eil.CompareTo(System.DateTime.MinValue)>0){
+			if (dateCompleted.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33039;
 				namedProperty.PropertySet=StandardPropertySet.Task;
@@ -2139,7 +2139,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 64);
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=eil.ToUniversalTime();
+				System.DateTime utcTime=dateCompleted.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -2152,7 +2152,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eim!=Independentsoft.Msg.TaskStatus.None){
+			if (taskStatus!=Independentsoft.Msg.TaskStatus.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33025;
 				namedProperty.PropertySet=StandardPropertySet.Task;
@@ -2168,13 +2168,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.TaskStatusToCode(eim));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.TaskStatusToCode(taskStatus));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ein!=Independentsoft.Msg.TaskOwnership.None){
+			if (taskOwnership!=Independentsoft.Msg.TaskOwnership.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33065;
 				namedProperty.PropertySet=StandardPropertySet.Task;
@@ -2190,13 +2190,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.TaskOwnershipToCode(ein));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.TaskOwnershipToCode(taskOwnership));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eio!=Independentsoft.Msg.TaskDelegationState.None){
+			if (taskDelegationState!=Independentsoft.Msg.TaskDelegationState.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33066;
 				namedProperty.PropertySet=StandardPropertySet.Task;
@@ -2212,13 +2212,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.TaskDelegationStateToCode(eio));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.TaskDelegationStateToCode(taskDelegationState));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eis>0){
+			if (noteTop>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=35589;
 				namedProperty.PropertySet=StandardPropertySet.Note;
@@ -2234,13 +2234,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(eis);
+				property.Value=System.BitConverter.GetBytes(noteTop);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eir>0){
+			if (noteLeft>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=35588;
 				namedProperty.PropertySet=StandardPropertySet.Note;
@@ -2256,13 +2256,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(eir);
+				property.Value=System.BitConverter.GetBytes(noteLeft);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eiq>0){
+			if (noteHeight>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=35587;
 				namedProperty.PropertySet=StandardPropertySet.Note;
@@ -2278,13 +2278,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(eiq);
+				property.Value=System.BitConverter.GetBytes(noteHeight);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eip>0){
+			if (noteWidth>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=35586;
 				namedProperty.PropertySet=StandardPropertySet.Note;
@@ -2300,13 +2300,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(eip);
+				property.Value=System.BitConverter.GetBytes(noteWidth);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eit!=Independentsoft.Msg.NoteColor.None){
+			if (noteColor!=Independentsoft.Msg.NoteColor.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=35584;
 				namedProperty.PropertySet=StandardPropertySet.Note;
@@ -2322,13 +2322,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.NoteColorToCode(eit));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.NoteColorToCode(noteColor));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eiu.CompareTo(System.DateTime.MinValue)>0){
+			if (journalStartTime.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34566;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
@@ -2342,7 +2342,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 64);
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=eiu.ToUniversalTime();
+				System.DateTime utcTime=journalStartTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -2355,7 +2355,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eiv.CompareTo(System.DateTime.MinValue)>0){
+			if (journalEndTime.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34568;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
@@ -2369,7 +2369,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 64);
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=eiv.ToUniversalTime();
+				System.DateTime utcTime=journalEndTime.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -2382,7 +2382,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eiw!=null){
+			if (journalType!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34560;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
@@ -2394,9 +2394,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(eiw);
+				byte[] bytes=messageEncoding.GetBytes(journalType);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2408,7 +2408,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eix!=null){
+			if (journalTypeDescription!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34578;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
@@ -2420,9 +2420,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(eix);
+				byte[] bytes=messageEncoding.GetBytes(journalTypeDescription);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2434,7 +2434,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eiy>0){
+			if (journalDuration>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34567;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
@@ -2450,15 +2450,15 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(eiy);
+				property.Value=System.BitConverter.GetBytes(journalDuration);
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eiz.CompareTo(System.DateTime.MinValue)>0){
+			if (birthday.CompareTo(System.DateTime.MinValue)>0){
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=eiz.ToUniversalTime();
+				System.DateTime utcTime=birthday.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -2471,26 +2471,26 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eja.Count>0){
+			if (childrenNames.Count>0){
 				System.IO.MemoryStream lengths=new System.IO.MemoryStream();
 
-				for(int i=0; i<eja.Count; i++){
-					byte[] valueBytes=messageEncoding.GetBytes(eja[i] + ch.hgy(18496));
+				for(int i=0; i<childrenNames.Count; i++){
+					byte[] valueBytes=messageEncoding.GetBytes(childrenNames[i] + ch.hgy(18496));
 					uint valueLength=(uint)valueBytes.Length;
 					byte[] lengthBytes=System.BitConverter.GetBytes(valueLength);
 					lengths.Write(lengthBytes, 0, 4);
 
-					// A standard multi-valued string uses emo in place of a named tag's hex text.
-					string valueName=ch.hgy(116366) + emo + ch.hgy(20332) + string.Format(ch.hgy(116169), i);
+					// A standard multi-valued string uses multiValuedStringTypeSuffix in place of a named tag's hex text.
+					string valueName=ch.hgy(116366) + multiValuedStringTypeSuffix + ch.hgy(20332) + string.Format(ch.hgy(116169), i);
 					Independentsoft.IO.StructuredStorage.Stream valueStream=new Independentsoft.IO.StructuredStorage.Stream(valueName, valueBytes);
 					entries.Add(valueStream);
 				}
 
 				byte[] bytes=lengths.ToArray();
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116366) + emo, bytes);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116366) + multiValuedStringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=978845696 | emp;
+				property.Tag=978845696 | multiValuedStringTypeCode;
 				property.Type=PropertyType.MultipleString8;
 				property.Size=(uint)bytes.Length;
 				property.IsReadable=true;
@@ -2498,12 +2498,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejb!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejb);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122344) + emm, bytes);
+			if (assistentName!=null){
+				byte[] bytes=messageEncoding.GetBytes(assistentName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122344) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=976224256 | emn;
+				property.Tag=976224256 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2511,12 +2511,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejc!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejc);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122329) + emm, bytes);
+			if (assistentPhone!=null){
+				byte[] bytes=messageEncoding.GetBytes(assistentPhone);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122329) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=976093184 | emn;
+				property.Tag=976093184 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2524,12 +2524,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eje!=null){
-				byte[] bytes=messageEncoding.GetBytes(eje);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116732) + emm, bytes);
+			if (businessPhone2!=null){
+				byte[] bytes=messageEncoding.GetBytes(businessPhone2);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116732) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=974848000 | emn;
+				property.Tag=974848000 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2537,12 +2537,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejf!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejf);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116717) + emm, bytes);
+			if (businessFax!=null){
+				byte[] bytes=messageEncoding.GetBytes(businessFax);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116717) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=975437824 | emn;
+				property.Tag=975437824 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2550,12 +2550,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejg!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejg);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116702) + emm, bytes);
+			if (businessHomePage!=null){
+				byte[] bytes=messageEncoding.GetBytes(businessHomePage);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116702) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=978386944 | emn;
+				property.Tag=978386944 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2563,12 +2563,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejh!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejh);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116687) + emm, bytes);
+			if (callbackPhone!=null){
+				byte[] bytes=messageEncoding.GetBytes(callbackPhone);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116687) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=973209600 | emn;
+				property.Tag=973209600 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2576,12 +2576,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eji!=null){
-				byte[] bytes=messageEncoding.GetBytes(eji);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116664) + emm, bytes);
+			if (carPhone!=null){
+				byte[] bytes=messageEncoding.GetBytes(carPhone);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116664) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=975044608 | emn;
+				property.Tag=975044608 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2589,12 +2589,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejj!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejj);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122063) + emm, bytes);
+			if (cellularPhone!=null){
+				byte[] bytes=messageEncoding.GetBytes(cellularPhone);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122063) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=974913536 | emn;
+				property.Tag=974913536 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2602,12 +2602,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejk!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejk);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122040) + emm, bytes);
+			if (companyMainPhone!=null){
+				byte[] bytes=messageEncoding.GetBytes(companyMainPhone);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122040) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=978780160 | emn;
+				property.Tag=978780160 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2615,12 +2615,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejl!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejl);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122025) + emm, bytes);
+			if (companyName!=null){
+				byte[] bytes=messageEncoding.GetBytes(companyName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122025) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=974520320 | emn;
+				property.Tag=974520320 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2628,12 +2628,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejm!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejm);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122010) + emm, bytes);
+			if (computerNetworkName!=null){
+				byte[] bytes=messageEncoding.GetBytes(computerNetworkName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122010) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=977862656 | emn;
+				property.Tag=977862656 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2641,7 +2641,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eku!=null){
+			if (businessAddressCountry!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32841;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -2653,9 +2653,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(eku);
+				byte[] bytes=messageEncoding.GetBytes(businessAddressCountry);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2667,10 +2667,10 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 				// These address values are written twice: as a named property and as a standard
 				// property, sharing the same encoded bytes.
-				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116494) + emm, bytes);
+				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116494) + stringTypeSuffix, bytes);
 				entries.Add(standardStream);
 				PropertyEntry standardProperty=new PropertyEntry();
-				standardProperty.Tag=975568896 | emn;
+				standardProperty.Tag=975568896 | stringTypeCode;
 				standardProperty.Type=PropertyType.String8;
 				standardProperty.Size=(uint)(bytes.Length + terminatorLength);
 				standardProperty.IsReadable=true;
@@ -2678,12 +2678,12 @@ namespace Independentsoft.Msg {
 				properties.Write(standardProperty.ToBytes(), 0, 16);
 			}
 
-			if (ejn!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejn);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121995) + emm, bytes);
+			if (customerId!=null){
+				byte[] bytes=messageEncoding.GetBytes(customerId);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121995) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=977928192 | emn;
+				property.Tag=977928192 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2691,12 +2691,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejo!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejo);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121243) + emm, bytes);
+			if (departmentName!=null){
+				byte[] bytes=messageEncoding.GetBytes(departmentName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121243) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=974651392 | emn;
+				property.Tag=974651392 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2704,12 +2704,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejp!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejp);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121204) + emm, bytes);
+			if (displayName!=null){
+				byte[] bytes=messageEncoding.GetBytes(displayName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121204) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=805371904 | emn;
+				property.Tag=805371904 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2717,12 +2717,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejq!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejq);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121189) + emm, bytes);
+			if (displayNamePrefix!=null){
+				byte[] bytes=messageEncoding.GetBytes(displayNamePrefix);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121189) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=977600512 | emn;
+				property.Tag=977600512 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2730,12 +2730,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejr!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejr);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121174) + emm, bytes);
+			if (ftpSite!=null){
+				byte[] bytes=messageEncoding.GetBytes(ftpSite);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121174) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=978059264 | emn;
+				property.Tag=978059264 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2743,12 +2743,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejs!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejs);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121159) + emm, bytes);
+			if (generation!=null){
+				byte[] bytes=messageEncoding.GetBytes(generation);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121159) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=973406208 | emn;
+				property.Tag=973406208 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2756,12 +2756,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejt!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejt);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120881) + emm, bytes);
+			if (givenName!=null){
+				byte[] bytes=messageEncoding.GetBytes(givenName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120881) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=973471744 | emn;
+				property.Tag=973471744 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2769,12 +2769,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eju!=null){
-				byte[] bytes=messageEncoding.GetBytes(eju);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120866) + emm, bytes);
+			if (governmentId!=null){
+				byte[] bytes=messageEncoding.GetBytes(governmentId);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120866) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=973537280 | emn;
+				property.Tag=973537280 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2782,12 +2782,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejv!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejv);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120851) + emm, bytes);
+			if (hobbies!=null){
+				byte[] bytes=messageEncoding.GetBytes(hobbies);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120851) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=977469440 | emn;
+				property.Tag=977469440 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2795,12 +2795,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejw!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejw);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120844) + emm, bytes);
+			if (homePhone2!=null){
+				byte[] bytes=messageEncoding.GetBytes(homePhone2);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120844) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=976158720 | emn;
+				property.Tag=976158720 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2808,12 +2808,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejx!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejx);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121341) + emm, bytes);
+			if (homeAddressCity!=null){
+				byte[] bytes=messageEncoding.GetBytes(homeAddressCity);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121341) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=978911232 | emn;
+				property.Tag=978911232 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2821,12 +2821,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejy!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejy);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121326) + emm, bytes);
+			if (homeAddressCountry!=null){
+				byte[] bytes=messageEncoding.GetBytes(homeAddressCountry);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121326) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=978976768 | emn;
+				property.Tag=978976768 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2834,12 +2834,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejz!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejz);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121311) + emm, bytes);
+			if (homeAddressPostalCode!=null){
+				byte[] bytes=messageEncoding.GetBytes(homeAddressPostalCode);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121311) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=979042304 | emn;
+				property.Tag=979042304 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2847,12 +2847,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eka!=null){
-				byte[] bytes=messageEncoding.GetBytes(eka);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121288) + emm, bytes);
+			if (homeAddressPostOfficeBox!=null){
+				byte[] bytes=messageEncoding.GetBytes(homeAddressPostOfficeBox);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121288) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=979238912 | emn;
+				property.Tag=979238912 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2860,12 +2860,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekb!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekb);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121273) + emm, bytes);
+			if (homeAddressState!=null){
+				byte[] bytes=messageEncoding.GetBytes(homeAddressState);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121273) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=979107840 | emn;
+				property.Tag=979107840 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2873,12 +2873,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekc!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekc);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121258) + emm, bytes);
+			if (homeAddressStreet!=null){
+				byte[] bytes=messageEncoding.GetBytes(homeAddressStreet);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121258) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=979173376 | emn;
+				property.Tag=979173376 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2886,12 +2886,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekd!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekd);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121136) + emm, bytes);
+			if (homeFax!=null){
+				byte[] bytes=messageEncoding.GetBytes(homeFax);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121136) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=975503360 | emn;
+				property.Tag=975503360 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2899,12 +2899,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eke!=null){
-				byte[] bytes=messageEncoding.GetBytes(eke);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121121) + emm, bytes);
+			if (homePhone!=null){
+				byte[] bytes=messageEncoding.GetBytes(homePhone);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121121) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=973668352 | emn;
+				property.Tag=973668352 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2912,12 +2912,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekf!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekf);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121106) + emm, bytes);
+			if (initials!=null){
+				byte[] bytes=messageEncoding.GetBytes(initials);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121106) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=973733888 | emn;
+				property.Tag=973733888 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2925,12 +2925,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekg!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekg);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121091) + emm, bytes);
+			if (isdn!=null){
+				byte[] bytes=messageEncoding.GetBytes(isdn);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121091) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=976027648 | emn;
+				property.Tag=976027648 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2938,7 +2938,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekv!=null){
+			if (businessAddressCity!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32838;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -2950,9 +2950,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(ekv);
+				byte[] bytes=messageEncoding.GetBytes(businessAddressCity);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2962,10 +2962,10 @@ namespace Independentsoft.Msg {
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
-				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116509) + emm, bytes);
+				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116509) + stringTypeSuffix, bytes);
 				entries.Add(standardStream);
 				PropertyEntry standardProperty=new PropertyEntry();
-				standardProperty.Tag=975634432 | emn;
+				standardProperty.Tag=975634432 | stringTypeCode;
 				standardProperty.Type=PropertyType.String8;
 				standardProperty.Size=(uint)(bytes.Length + terminatorLength);
 				standardProperty.IsReadable=true;
@@ -2973,12 +2973,12 @@ namespace Independentsoft.Msg {
 				properties.Write(standardProperty.ToBytes(), 0, 16);
 			}
 
-			if (ekh!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekh);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121596) + emm, bytes);
+			if (managerName!=null){
+				byte[] bytes=messageEncoding.GetBytes(managerName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121596) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=978190336 | emn;
+				property.Tag=978190336 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2986,12 +2986,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eki!=null){
-				byte[] bytes=messageEncoding.GetBytes(eki);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122211) + emm, bytes);
+			if (middleName!=null){
+				byte[] bytes=messageEncoding.GetBytes(middleName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122211) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=977534976 | emn;
+				property.Tag=977534976 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -2999,12 +2999,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekj!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekj);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122204) + emm, bytes);
+			if (nickname!=null){
+				byte[] bytes=messageEncoding.GetBytes(nickname);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122204) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=978255872 | emn;
+				property.Tag=978255872 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3012,12 +3012,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekk!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekk);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122189) + emm, bytes);
+			if (officeLocation!=null){
+				byte[] bytes=messageEncoding.GetBytes(officeLocation);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122189) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=974716928 | emn;
+				property.Tag=974716928 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3025,12 +3025,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ejd!=null){
-				byte[] bytes=messageEncoding.GetBytes(ejd);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122174) + emm, bytes);
+			if (businessPhone!=null){
+				byte[] bytes=messageEncoding.GetBytes(businessPhone);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122174) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=973602816 | emn;
+				property.Tag=973602816 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3038,12 +3038,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekl!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekl);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122159) + emm, bytes);
+			if (otherAddressCity!=null){
+				byte[] bytes=messageEncoding.GetBytes(otherAddressCity);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122159) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=979304448 | emn;
+				property.Tag=979304448 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3051,12 +3051,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekm!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekm);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121581) + emm, bytes);
+			if (otherAddressCountry!=null){
+				byte[] bytes=messageEncoding.GetBytes(otherAddressCountry);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121581) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=979369984 | emn;
+				property.Tag=979369984 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3064,12 +3064,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekn!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekn);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121566) + emm, bytes);
+			if (otherAddressPostalCode!=null){
+				byte[] bytes=messageEncoding.GetBytes(otherAddressPostalCode);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121566) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=979435520 | emn;
+				property.Tag=979435520 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3077,12 +3077,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eko!=null){
-				byte[] bytes=messageEncoding.GetBytes(eko);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121551) + emm, bytes);
+			if (otherAddressState!=null){
+				byte[] bytes=messageEncoding.GetBytes(otherAddressState);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121551) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=979501056 | emn;
+				property.Tag=979501056 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3090,12 +3090,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekp!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekp);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121528) + emm, bytes);
+			if (otherAddressStreet!=null){
+				byte[] bytes=messageEncoding.GetBytes(otherAddressStreet);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121528) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=979566592 | emn;
+				property.Tag=979566592 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3103,12 +3103,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekq!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekq);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121513) + emm, bytes);
+			if (otherPhone!=null){
+				byte[] bytes=messageEncoding.GetBytes(otherPhone);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121513) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=975110144 | emn;
+				property.Tag=975110144 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3116,12 +3116,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekr!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekr);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116546) + emm, bytes);
+			if (pager!=null){
+				byte[] bytes=messageEncoding.GetBytes(pager);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116546) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=975241216 | emn;
+				property.Tag=975241216 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3129,12 +3129,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eks!=null){
-				byte[] bytes=messageEncoding.GetBytes(eks);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116531) + emm, bytes);
+			if (personalHomePage!=null){
+				byte[] bytes=messageEncoding.GetBytes(personalHomePage);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116531) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=978321408 | emn;
+				property.Tag=978321408 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3142,12 +3142,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekt!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekt);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116524) + emm, bytes);
+			if (postalAddress!=null){
+				byte[] bytes=messageEncoding.GetBytes(postalAddress);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116524) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=974454784 | emn;
+				property.Tag=974454784 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3155,7 +3155,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ekw!=null){
+			if (businessAddressPostalCode!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32840;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3167,9 +3167,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(ekw);
+				byte[] bytes=messageEncoding.GetBytes(businessAddressPostalCode);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3179,10 +3179,10 @@ namespace Independentsoft.Msg {
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
-				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121792) + emm, bytes);
+				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121792) + stringTypeSuffix, bytes);
 				entries.Add(standardStream);
 				PropertyEntry standardProperty=new PropertyEntry();
-				standardProperty.Tag=975831040 | emn;
+				standardProperty.Tag=975831040 | stringTypeCode;
 				standardProperty.Type=PropertyType.String8;
 				standardProperty.Size=(uint)(bytes.Length + terminatorLength);
 				standardProperty.IsReadable=true;
@@ -3190,12 +3190,12 @@ namespace Independentsoft.Msg {
 				properties.Write(standardProperty.ToBytes(), 0, 16);
 			}
 
-			if (ekx!=null){
-				byte[] bytes=messageEncoding.GetBytes(ekx);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121777) + emm, bytes);
+			if (businessAddressPostOfficeBox!=null){
+				byte[] bytes=messageEncoding.GetBytes(businessAddressPostOfficeBox);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121777) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=975896576 | emn;
+				property.Tag=975896576 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3203,7 +3203,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eky!=null){
+			if (businessAddressState!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32839;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3215,9 +3215,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(eky);
+				byte[] bytes=messageEncoding.GetBytes(businessAddressState);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3227,10 +3227,10 @@ namespace Independentsoft.Msg {
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
-				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121762) + emm, bytes);
+				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121762) + stringTypeSuffix, bytes);
 				entries.Add(standardStream);
 				PropertyEntry standardProperty=new PropertyEntry();
-				standardProperty.Tag=975699968 | emn;
+				standardProperty.Tag=975699968 | stringTypeCode;
 				standardProperty.Type=PropertyType.String8;
 				standardProperty.Size=(uint)(bytes.Length + terminatorLength);
 				standardProperty.IsReadable=true;
@@ -3238,7 +3238,7 @@ namespace Independentsoft.Msg {
 				properties.Write(standardProperty.ToBytes(), 0, 16);
 			}
 
-			if (ekz!=null){
+			if (businessAddressStreet!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32837;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3250,9 +3250,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(ekz);
+				byte[] bytes=messageEncoding.GetBytes(businessAddressStreet);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3262,10 +3262,10 @@ namespace Independentsoft.Msg {
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
-				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121747) + emm, bytes);
+				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121747) + stringTypeSuffix, bytes);
 				entries.Add(standardStream);
 				PropertyEntry standardProperty=new PropertyEntry();
-				standardProperty.Tag=975765504 | emn;
+				standardProperty.Tag=975765504 | stringTypeCode;
 				standardProperty.Type=PropertyType.String8;
 				standardProperty.Size=(uint)(bytes.Length + terminatorLength);
 				standardProperty.IsReadable=true;
@@ -3273,12 +3273,12 @@ namespace Independentsoft.Msg {
 				properties.Write(standardProperty.ToBytes(), 0, 16);
 			}
 
-			if (ela!=null){
-				byte[] bytes=messageEncoding.GetBytes(ela);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121740) + emm, bytes);
+			if (primaryFax!=null){
+				byte[] bytes=messageEncoding.GetBytes(primaryFax);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121740) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=975372288 | emn;
+				property.Tag=975372288 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3286,12 +3286,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elb!=null){
-				byte[] bytes=messageEncoding.GetBytes(elb);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121956) + emm, bytes);
+			if (primaryPhone!=null){
+				byte[] bytes=messageEncoding.GetBytes(primaryPhone);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121956) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=974782464 | emn;
+				property.Tag=974782464 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3299,12 +3299,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elc!=null){
-				byte[] bytes=messageEncoding.GetBytes(elc);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121941) + emm, bytes);
+			if (profession!=null){
+				byte[] bytes=messageEncoding.GetBytes(profession);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121941) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=977666048 | emn;
+				property.Tag=977666048 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3312,12 +3312,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eld!=null){
-				byte[] bytes=messageEncoding.GetBytes(eld);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121926) + emm, bytes);
+			if (radioPhone!=null){
+				byte[] bytes=messageEncoding.GetBytes(radioPhone);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121926) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=974979072 | emn;
+				property.Tag=974979072 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3325,12 +3325,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ele!=null){
-				byte[] bytes=messageEncoding.GetBytes(ele);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121911) + emm, bytes);
+			if (spouseName!=null){
+				byte[] bytes=messageEncoding.GetBytes(spouseName);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121911) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=977797120 | emn;
+				property.Tag=977797120 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3338,12 +3338,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elf!=null){
-				byte[] bytes=messageEncoding.GetBytes(elf);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121888) + emm, bytes);
+			if (surname!=null){
+				byte[] bytes=messageEncoding.GetBytes(surname);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121888) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=974192640 | emn;
+				property.Tag=974192640 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3351,12 +3351,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elg!=null){
-				byte[] bytes=messageEncoding.GetBytes(elg);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122136) + emm, bytes);
+			if (telex!=null){
+				byte[] bytes=messageEncoding.GetBytes(telex);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122136) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=975962112 | emn;
+				property.Tag=975962112 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3364,12 +3364,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elh!=null){
-				byte[] bytes=messageEncoding.GetBytes(elh);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122121) + emm, bytes);
+			if (title!=null){
+				byte[] bytes=messageEncoding.GetBytes(title);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122121) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=974585856 | emn;
+				property.Tag=974585856 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3377,12 +3377,12 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eli!=null){
-				byte[] bytes=messageEncoding.GetBytes(eli);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122618) + emm, bytes);
+			if (ttyTddPhone!=null){
+				byte[] bytes=messageEncoding.GetBytes(ttyTddPhone);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122618) + stringTypeSuffix, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.Tag=977993728 | emn;
+				property.Tag=977993728 | stringTypeCode;
 				property.Type=PropertyType.String8;
 				property.Size=(uint)(bytes.Length + terminatorLength);
 				property.IsReadable=true;
@@ -3390,9 +3390,9 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elj.CompareTo(System.DateTime.MinValue)>0){
+			if (weddingAnniversary.CompareTo(System.DateTime.MinValue)>0){
 				System.DateTime fileTimeStart=new System.DateTime(1601, 1, 1);
-				System.DateTime utcTime=elj.ToUniversalTime();
+				System.DateTime utcTime=weddingAnniversary.ToUniversalTime();
 				System.TimeSpan span=utcTime.Subtract(fileTimeStart);
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
@@ -3405,19 +3405,19 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elk!=Independentsoft.Msg.Gender.None){
+			if (gender!=Independentsoft.Msg.Gender.None){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=978124802;
 				// A 16-bit integer, so x.ebb must return a 2-byte-sized value for the entry to
 				// line up.
 				property.Type=PropertyType.Integer16;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.GenderToCode(elk));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.GenderToCode(gender));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ell!=Independentsoft.Msg.SelectedMailingAddress.None){
+			if (selectedMailingAddress!=Independentsoft.Msg.SelectedMailingAddress.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32802;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3433,13 +3433,13 @@ namespace Independentsoft.Msg {
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.SelectedMailingAddressToCode(ell));
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.SelectedMailingAddressToCode(selectedMailingAddress));
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elm==true){
+			if (contactHasPicture==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32789;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3461,7 +3461,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eln!=null){
+			if (fileAs!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32773;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3473,9 +3473,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(eln);
+				byte[] bytes=messageEncoding.GetBytes(fileAs);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3487,7 +3487,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elo!=null){
+			if (instantMessengerAddress!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32866;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3499,9 +3499,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(elo);
+				byte[] bytes=messageEncoding.GetBytes(instantMessengerAddress);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3513,7 +3513,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elp!=null){
+			if (internetFreeBusyAddress!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32984;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3525,9 +3525,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(elp);
+				byte[] bytes=messageEncoding.GetBytes(internetFreeBusyAddress);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3539,7 +3539,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elq!=null){
+			if (businessAddress!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32795;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3551,9 +3551,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(elq);
+				byte[] bytes=messageEncoding.GetBytes(businessAddress);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3565,7 +3565,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elr!=null){
+			if (homeAddress!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32794;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3577,9 +3577,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(elr);
+				byte[] bytes=messageEncoding.GetBytes(homeAddress);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3591,7 +3591,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (els!=null){
+			if (otherAddress!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32796;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3603,9 +3603,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(els);
+				byte[] bytes=messageEncoding.GetBytes(otherAddress);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3617,7 +3617,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elt!=null){
+			if (email1Address!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32899;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3629,9 +3629,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(elt);
+				byte[] bytes=messageEncoding.GetBytes(email1Address);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3643,7 +3643,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elu!=null){
+			if (email2Address!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32915;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3655,9 +3655,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(elu);
+				byte[] bytes=messageEncoding.GetBytes(email2Address);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3669,7 +3669,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elv!=null){
+			if (email3Address!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32931;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3681,9 +3681,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(elv);
+				byte[] bytes=messageEncoding.GetBytes(email3Address);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3695,7 +3695,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elw!=null){
+			if (email1DisplayName!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32900;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3707,9 +3707,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(elw);
+				byte[] bytes=messageEncoding.GetBytes(email1DisplayName);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3721,7 +3721,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elx!=null){
+			if (email2DisplayName!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32916;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3733,9 +3733,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(elx);
+				byte[] bytes=messageEncoding.GetBytes(email2DisplayName);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3747,7 +3747,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ely!=null){
+			if (email3DisplayName!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32932;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3759,9 +3759,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(ely);
+				byte[] bytes=messageEncoding.GetBytes(email3DisplayName);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3773,7 +3773,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (elz!=null){
+			if (email1DisplayAs!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32896;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3785,9 +3785,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(elz);
+				byte[] bytes=messageEncoding.GetBytes(email1DisplayAs);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3799,7 +3799,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (ema!=null){
+			if (email2DisplayAs!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32912;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3811,9 +3811,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(ema);
+				byte[] bytes=messageEncoding.GetBytes(email2DisplayAs);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3825,7 +3825,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (emb!=null){
+			if (email3DisplayAs!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32928;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3837,9 +3837,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(emb);
+				byte[] bytes=messageEncoding.GetBytes(email3DisplayAs);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3851,7 +3851,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (emc!=null){
+			if (email1Type!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32898;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3863,9 +3863,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(emc);
+				byte[] bytes=messageEncoding.GetBytes(email1Type);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3877,7 +3877,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (emd!=null){
+			if (email2Type!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32914;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3889,9 +3889,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(emd);
+				byte[] bytes=messageEncoding.GetBytes(email2Type);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3903,7 +3903,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (eme!=null){
+			if (email3Type!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32930;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3915,9 +3915,9 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				uint tag=(uint)((32768 + index)<<16) | emn;
+				uint tag=(uint)((32768 + index)<<16) | stringTypeCode;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=messageEncoding.GetBytes(eme);
+				byte[] bytes=messageEncoding.GetBytes(email3Type);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3929,7 +3929,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (emf!=null){
+			if (email1EntryId!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32901;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3943,18 +3943,18 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 258);
 				string tagName=string.Format(ch.hgy(116169), tag);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, emf);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, email1EntryId);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Size=(uint)emf.Length;
+				property.Size=(uint)email1EntryId.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (emg!=null){
+			if (email2EntryId!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32917;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3968,18 +3968,18 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 258);
 				string tagName=string.Format(ch.hgy(116169), tag);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, emg);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, email2EntryId);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Size=(uint)emg.Length;
+				property.Size=(uint)email2EntryId.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			if (emh!=null){
+			if (email3EntryId!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32933;
 				namedProperty.PropertySet=StandardPropertySet.Address;
@@ -3993,12 +3993,12 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 258);
 				string tagName=string.Format(ch.hgy(116169), tag);
-				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, emh);
+				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, email3EntryId);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=tag;
 				property.Type=PropertyType.Integer32;
-				property.Size=(uint)emh.Length;
+				property.Size=(uint)email3EntryId.Length;
 				property.IsReadable=true;
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
@@ -4097,11 +4097,11 @@ namespace Independentsoft.Msg {
 								byte[] bytes=extendedProperties[i].Value;
 
 								// A Unicode string value is re-encoded when the message encoding
-								// is not Unicode, and its tag's type is switched to emn.
+								// is not Unicode, and its tag's type is switched to stringTypeCode.
 								if (bytes!=null && type==PropertyType.String && messageEncoding!=System.Text.Encoding.Unicode && !(messageEncoding is System.Text.UnicodeEncoding)){
 									string text=System.Text.Encoding.Unicode.GetString(bytes, 0, bytes.Length);
 									bytes=messageEncoding.GetBytes(text);
-									tag=(uint)((32768 + index)<<16) | emn;
+									tag=(uint)((32768 + index)<<16) | stringTypeCode;
 								}else if (bytes!=null && type==PropertyType.String8){
 
 									// A single-byte string value is decoded as UTF-8 and
@@ -4110,7 +4110,7 @@ namespace Independentsoft.Msg {
 									if (messageEncoding==System.Text.Encoding.Unicode || messageEncoding is System.Text.UnicodeEncoding){
 										string text=System.Text.Encoding.UTF8.GetString(bytes, 0, bytes.Length);
 										bytes=messageEncoding.GetBytes(text);
-										tag=(uint)((32768 + index)<<16) | emn;
+										tag=(uint)((32768 + index)<<16) | stringTypeCode;
 									}
 
 								}
@@ -4197,10 +4197,10 @@ namespace Independentsoft.Msg {
 
 				if (recipient.DisplayName!=null){
 					byte[] bytes=messageEncoding.GetBytes(recipient.DisplayName);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121204) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121204) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=805371904 | emn;
+					property.Tag=805371904 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4209,10 +4209,10 @@ namespace Independentsoft.Msg {
 
 					// The display name and the entry id are each written under two tags, sharing
 					// the same bytes.
-					Independentsoft.IO.StructuredStorage.Stream recipientDisplayNameStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118865) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream recipientDisplayNameStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118865) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(recipientDisplayNameStream);
 					PropertyEntry recipientDisplayNameProperty=new PropertyEntry();
-					recipientDisplayNameProperty.Tag=1609957376 | emn;
+					recipientDisplayNameProperty.Tag=1609957376 | stringTypeCode;
 					recipientDisplayNameProperty.Type=PropertyType.String8;
 					recipientDisplayNameProperty.Size=(uint)(bytes.Length + terminatorLength);
 					recipientDisplayNameProperty.IsReadable=true;
@@ -4222,10 +4222,10 @@ namespace Independentsoft.Msg {
 
 				if (recipient.EmailAddress!=null){
 					byte[] bytes=messageEncoding.GetBytes(recipient.EmailAddress);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122500) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122500) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=805502976 | emn;
+					property.Tag=805502976 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4235,10 +4235,10 @@ namespace Independentsoft.Msg {
 
 				if (recipient.AddressType!=null){
 					byte[] bytes=messageEncoding.GetBytes(recipient.AddressType);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122485) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122485) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=805437440 | emn;
+					property.Tag=805437440 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4324,10 +4324,10 @@ namespace Independentsoft.Msg {
 
 				if (recipient.SmtpAddress!=null){
 					byte[] bytes=messageEncoding.GetBytes(recipient.SmtpAddress);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122399) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122399) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=972947456 | emn;
+					property.Tag=972947456 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4337,10 +4337,10 @@ namespace Independentsoft.Msg {
 
 				if (recipient.DisplayName7Bit!=null){
 					byte[] bytes=messageEncoding.GetBytes(recipient.DisplayName7Bit);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122414) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122414) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=973012992 | emn;
+					property.Tag=973012992 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4350,10 +4350,10 @@ namespace Independentsoft.Msg {
 
 				if (recipient.TransmitableDisplayName!=null){
 					byte[] bytes=messageEncoding.GetBytes(recipient.TransmitableDisplayName);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122429) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122429) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=975175680 | emn;
+					property.Tag=975175680 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4363,10 +4363,10 @@ namespace Independentsoft.Msg {
 
 				if (recipient.OriginatingAddressType!=null){
 					byte[] bytes=messageEncoding.GetBytes(recipient.OriginatingAddressType);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122444) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122444) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=1077739520 | emn;
+					property.Tag=1077739520 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4376,10 +4376,10 @@ namespace Independentsoft.Msg {
 
 				if (recipient.OriginatingEmailAddress!=null){
 					byte[] bytes=messageEncoding.GetBytes(recipient.OriginatingEmailAddress);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122470) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122470) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=1077805056 | emn;
+					property.Tag=1077805056 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4395,10 +4395,10 @@ namespace Independentsoft.Msg {
 
 			// One storage per attachment, named by index. The attachment number, id and record key
 			// all come from that index.
-			for (int attachmentIndex=0; attachmentIndex<emj.Count; attachmentIndex++){
+			for (int attachmentIndex=0; attachmentIndex<attachments.Count; attachmentIndex++){
 				string storageName=string.Format(ch.hgy(122376), attachmentIndex);
 				Independentsoft.IO.StructuredStorage.Storage storage=new Independentsoft.IO.StructuredStorage.Storage(storageName);
-				Attachment attachment=emj[attachmentIndex];
+				Attachment attachment=attachments[attachmentIndex];
 
 				System.IO.MemoryStream attachmentProperties=new System.IO.MemoryStream();
 				byte[] padding=new byte[8];
@@ -4450,11 +4450,11 @@ namespace Independentsoft.Msg {
 
 				if (attachment.ContentBase!=null){
 					byte[] bytes=messageEncoding.GetBytes(attachment.ContentBase);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118998) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118998) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=923860992 | emn;
+					property.Tag=923860992 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4464,11 +4464,11 @@ namespace Independentsoft.Msg {
 
 				if (attachment.ContentId!=null){
 					byte[] bytes=messageEncoding.GetBytes(attachment.ContentId);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122731) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122731) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=923926528 | emn;
+					property.Tag=923926528 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4478,11 +4478,11 @@ namespace Independentsoft.Msg {
 
 				if (attachment.ContentLocation!=null){
 					byte[] bytes=messageEncoding.GetBytes(attachment.ContentLocation);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122673) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122673) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=923992064 | emn;
+					property.Tag=923992064 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4492,11 +4492,11 @@ namespace Independentsoft.Msg {
 
 				if (attachment.ContentDisposition!=null){
 					byte[] bytes=messageEncoding.GetBytes(attachment.ContentDisposition);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122761) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122761) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=924188672 | emn;
+					property.Tag=924188672 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4562,11 +4562,11 @@ namespace Independentsoft.Msg {
 
 				if (attachment.Extension!=null){
 					byte[] bytes=messageEncoding.GetBytes(attachment.Extension);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118957) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118957) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=922943488 | emn;
+					property.Tag=922943488 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4576,11 +4576,11 @@ namespace Independentsoft.Msg {
 
 				if (attachment.FileName!=null){
 					byte[] bytes=messageEncoding.GetBytes(attachment.FileName);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118923) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118923) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=923009024 | emn;
+					property.Tag=923009024 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4600,11 +4600,11 @@ namespace Independentsoft.Msg {
 
 				if (attachment.LongFileName!=null){
 					byte[] bytes=messageEncoding.GetBytes(attachment.LongFileName);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122746) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122746) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=923205632 | emn;
+					property.Tag=923205632 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4614,11 +4614,11 @@ namespace Independentsoft.Msg {
 
 				if (attachment.LongPathName!=null){
 					byte[] bytes=messageEncoding.GetBytes(attachment.LongPathName);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122776) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122776) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=923598848 | emn;
+					property.Tag=923598848 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4648,11 +4648,11 @@ namespace Independentsoft.Msg {
 
 				if (attachment.MimeTag!=null){
 					byte[] bytes=messageEncoding.GetBytes(attachment.MimeTag);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122643) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122643) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=923664384 | emn;
+					property.Tag=923664384 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4662,11 +4662,11 @@ namespace Independentsoft.Msg {
 
 				if (attachment.PathName!=null){
 					byte[] bytes=messageEncoding.GetBytes(attachment.PathName);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122658) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122658) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=923271168 | emn;
+					property.Tag=923271168 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4722,11 +4722,11 @@ namespace Independentsoft.Msg {
 
 				if (attachment.TransportName!=null){
 					byte[] bytes=messageEncoding.GetBytes(attachment.TransportName);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118983) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118983) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=923533312 | emn;
+					property.Tag=923533312 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;
@@ -4736,11 +4736,11 @@ namespace Independentsoft.Msg {
 
 				if (attachment.DisplayName!=null){
 					byte[] bytes=messageEncoding.GetBytes(attachment.DisplayName);
-					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121204) + emm, bytes);
+					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121204) + stringTypeSuffix, bytes);
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.Tag=805371904 | emn;
+					property.Tag=805371904 | stringTypeCode;
 					property.Type=PropertyType.String8;
 					property.Size=(uint)(bytes.Length + terminatorLength);
 					property.IsReadable=true;

@@ -20,7 +20,7 @@ namespace Independentsoft.Msg
 			// top-level message has 8 more bytes, so its records start at offset 32.
 			int index = 24;
 
-			edu = new Dictionary<string, PropertyEntry>();
+			propertyEntries = new Dictionary<string, PropertyEntry>();
 			// The header gives the recipient and attachment counts that drive the loops at the end
 			// of this method. If the stream is missing, both counts stay 0 and no recipients or
 			// attachments are read.
@@ -90,7 +90,7 @@ namespace Independentsoft.Msg
 					// dropped silently.
 					try
 					{
-						edu.Add(key, property);
+						propertyEntries.Add(key, property);
 					}
 					catch (ArgumentException)
 					{
@@ -98,56 +98,56 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			PropertyEntry propertyAccessLevel = edu.ContainsKey(StringTable.Get(34598)) ? edu[StringTable.Get(34598)] : null;
+			PropertyEntry propertyAccessLevel = propertyEntries.ContainsKey(StringTable.Get(34598)) ? propertyEntries[StringTable.Get(34598)] : null;
 
 			if (propertyAccessLevel != null && propertyAccessLevel.Value != null)
 			{
-				efc = BitConverter.ToUInt32(propertyAccessLevel.Value, 0);
+				internetCodePage = BitConverter.ToUInt32(propertyAccessLevel.Value, 0);
 			}
 
-			PropertyEntry propertyFlagsValue = edu.ContainsKey(StringTable.Get(34623)) ? edu[StringTable.Get(34623)] : null;
+			PropertyEntry propertyFlagsValue = propertyEntries.ContainsKey(StringTable.Get(34623)) ? propertyEntries[StringTable.Get(34623)] : null;
 
 			if (propertyFlagsValue != null && propertyFlagsValue.Value != null)
 			{
-				eez = BitConverter.ToUInt32(propertyFlagsValue.Value, 0);
+				messageCodePage = BitConverter.ToUInt32(propertyFlagsValue.Value, 0);
 			}
 
 			// The value from the second lookup takes priority over the first as the code page
 			// source. The first is used only when the second is zero or missing.
-			if (eez > 0)
+			if (messageCodePage > 0)
 			{
 				// Code page 1200 is remapped to 65000 before the encoding lookup.
-				eez = eez == 1200 ? 65000u : eez;
+				messageCodePage = messageCodePage == 1200 ? 65000u : messageCodePage;
 
 				// An unknown or unsupported code page leaves defaultEncoding unchanged instead of
 				// failing the load.
 				try
 				{
-					messageEncoding = System.Text.Encoding.GetEncoding((int)eez);
+					messageEncoding = System.Text.Encoding.GetEncoding((int)messageCodePage);
 				}
 				catch
 				{
 				}
 			}
-			else if (efc > 0)
+			else if (internetCodePage > 0)
 			{
-				efc = efc == 1200 ? 65000u : efc;
+				internetCodePage = internetCodePage == 1200 ? 65000u : internetCodePage;
 
 				try
 				{
-					messageEncoding = System.Text.Encoding.GetEncoding((int)efc);
+					messageEncoding = System.Text.Encoding.GetEncoding((int)internetCodePage);
 				}
 				catch
 				{
 				}
 			}
 
-			PropertyEntry propertyStoreSupportMask = edu.ContainsKey(StringTable.Get(34568)) ? edu[StringTable.Get(34568)] : null;
+			PropertyEntry propertyStoreSupportMask = propertyEntries.ContainsKey(StringTable.Get(34568)) ? propertyEntries[StringTable.Get(34568)] : null;
 
 			if (propertyStoreSupportMask != null && propertyStoreSupportMask.Value != null)
 			{
 				uint storeSupportMask = BitConverter.ToUInt32(propertyStoreSupportMask.Value, 0);
-				egt = MsgEnumMapper.ToStoreSupportMasks(storeSupportMask);
+				storeSupportMasks = MsgEnumMapper.ToStoreSupportMasks(storeSupportMask);
 
 				// When bit 0x40000 of the mask is set, it overrides any code page chosen above.
 				// Strings then decode as UTF-16, and the type suffixes used to build stream names
@@ -155,10 +155,10 @@ namespace Independentsoft.Msg
 				if ((storeSupportMask & 0x40000) == 0x40000)
 				{
 					messageEncoding = System.Text.Encoding.Unicode;
-					emm = StringTable.Get(34561);
-					emn = 31;
-					emo = StringTable.Get(34566);
-					emp = 4127;
+					stringTypeSuffix = StringTable.Get(34561);
+					stringTypeCode = 31;
+					multiValuedStringTypeSuffix = StringTable.Get(34566);
+					multiValuedStringTypeCode = 4127;
 				}
 			}
 
@@ -167,7 +167,7 @@ namespace Independentsoft.Msg
 			// string readers below strip exactly this many bytes from each value.
 			int terminationLength = messageEncoding.GetBytes(StringTable.Get(34587)).Length;
 
-			PropertyEntry propertyCreationTime = edu.ContainsKey(StringTable.Get(34589)) ? edu[StringTable.Get(34589)] : null;
+			PropertyEntry propertyCreationTime = propertyEntries.ContainsKey(StringTable.Get(34589)) ? propertyEntries[StringTable.Get(34589)] : null;
 
 			if (propertyCreationTime != null && propertyCreationTime.Value != null)
 			{
@@ -191,7 +191,7 @@ namespace Independentsoft.Msg
 						// The base date has an unspecified Kind, and ToLocalTime treats that as
 						// UTC. The stored time is therefore taken as UTC and converted to the
 						// machine's local zone.
-						eem = postFiletime.AddTicks(fileTime).ToLocalTime();
+						creationTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -199,7 +199,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			PropertyEntry propertyLastModificationTime = edu.ContainsKey(StringTable.Get(34582)) ? edu[StringTable.Get(34582)] : null;
+			PropertyEntry propertyLastModificationTime = propertyEntries.ContainsKey(StringTable.Get(34582)) ? propertyEntries[StringTable.Get(34582)] : null;
 
 			if (propertyLastModificationTime != null && propertyLastModificationTime.Value != null)
 			{
@@ -213,7 +213,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						een = postFiletime.AddTicks(fileTime).ToLocalTime();
+						lastModificationTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -221,7 +221,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			PropertyEntry propertyClientSubmitTime = edu.ContainsKey(StringTable.Get(34799)) ? edu[StringTable.Get(34799)] : null;
+			PropertyEntry propertyClientSubmitTime = propertyEntries.ContainsKey(StringTable.Get(34799)) ? propertyEntries[StringTable.Get(34799)] : null;
 
 			if (propertyClientSubmitTime != null && propertyClientSubmitTime.Value != null)
 			{
@@ -235,7 +235,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						eeo = postFiletime.AddTicks(fileTime).ToLocalTime();
+						messageDeliveryTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -243,7 +243,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			PropertyEntry propertyClientSubmitTimeValue = edu.ContainsKey(StringTable.Get(34808)) ? edu[StringTable.Get(34808)] : null;
+			PropertyEntry propertyClientSubmitTimeValue = propertyEntries.ContainsKey(StringTable.Get(34808)) ? propertyEntries[StringTable.Get(34808)] : null;
 
 			if (propertyClientSubmitTimeValue != null && propertyClientSubmitTimeValue.Value != null)
 			{
@@ -257,7 +257,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						eep = postFiletime.AddTicks(fileTime).ToLocalTime();
+						clientSubmitTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -265,7 +265,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			PropertyEntry propertyDeferredDeliveryTime = edu.ContainsKey(StringTable.Get(34801)) ? edu[StringTable.Get(34801)] : null;
+			PropertyEntry propertyDeferredDeliveryTime = propertyEntries.ContainsKey(StringTable.Get(34801)) ? propertyEntries[StringTable.Get(34801)] : null;
 
 			if (propertyDeferredDeliveryTime != null && propertyDeferredDeliveryTime.Value != null)
 			{
@@ -279,7 +279,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						eeq = postFiletime.AddTicks(fileTime).ToLocalTime();
+						deferredDeliveryTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -287,7 +287,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			PropertyEntry propertyProviderSubmitTime = edu.ContainsKey(StringTable.Get(34762)) ? edu[StringTable.Get(34762)] : null;
+			PropertyEntry propertyProviderSubmitTime = propertyEntries.ContainsKey(StringTable.Get(34762)) ? propertyEntries[StringTable.Get(34762)] : null;
 
 			if (propertyProviderSubmitTime != null && propertyProviderSubmitTime.Value != null)
 			{
@@ -301,7 +301,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						eer = postFiletime.AddTicks(fileTime).ToLocalTime();
+						providerSubmitTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -309,7 +309,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			PropertyEntry propertyReportTime = edu.ContainsKey(StringTable.Get(34755)) ? edu[StringTable.Get(34755)] : null;
+			PropertyEntry propertyReportTime = propertyEntries.ContainsKey(StringTable.Get(34755)) ? propertyEntries[StringTable.Get(34755)] : null;
 
 			if (propertyReportTime != null && propertyReportTime.Value != null)
 			{
@@ -323,7 +323,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						ees = postFiletime.AddTicks(fileTime).ToLocalTime();
+						reportTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -331,7 +331,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			PropertyEntry propertyLastVerbExecutionTime = edu.ContainsKey(StringTable.Get(34780)) ? edu[StringTable.Get(34780)] : null;
+			PropertyEntry propertyLastVerbExecutionTime = propertyEntries.ContainsKey(StringTable.Get(34780)) ? propertyEntries[StringTable.Get(34780)] : null;
 
 			if (propertyLastVerbExecutionTime != null && propertyLastVerbExecutionTime.Value != null)
 			{
@@ -345,7 +345,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						egq = postFiletime.AddTicks(fileTime).ToLocalTime();
+						lastVerbExecutionTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -353,29 +353,29 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			PropertyEntry propertyIconIndex = edu.ContainsKey(StringTable.Get(34773)) ? edu[StringTable.Get(34773)] : null;
+			PropertyEntry propertyIconIndex = propertyEntries.ContainsKey(StringTable.Get(34773)) ? propertyEntries[StringTable.Get(34773)] : null;
 
 			if (propertyIconIndex != null && propertyIconIndex.Value != null)
 			{
-				efa = BitConverter.ToUInt32(propertyIconIndex.Value, 0);
+				iconIndex = BitConverter.ToUInt32(propertyIconIndex.Value, 0);
 			}
 
-			PropertyEntry propertyResponseFlags = edu.ContainsKey(StringTable.Get(34734)) ? edu[StringTable.Get(34734)] : null;
+			PropertyEntry propertyResponseFlags = propertyEntries.ContainsKey(StringTable.Get(34734)) ? propertyEntries[StringTable.Get(34734)] : null;
 
 			if (propertyResponseFlags != null && propertyResponseFlags.Value != null)
 			{
-				efb = BitConverter.ToUInt32(propertyResponseFlags.Value, 0);
+				size = BitConverter.ToUInt32(propertyResponseFlags.Value, 0);
 			}
 
-			PropertyEntry propertyMessageFlags = edu.ContainsKey(StringTable.Get(34727)) ? edu[StringTable.Get(34727)] : null;
+			PropertyEntry propertyMessageFlags = propertyEntries.ContainsKey(StringTable.Get(34727)) ? propertyEntries[StringTable.Get(34727)] : null;
 
 			if (propertyMessageFlags != null && propertyMessageFlags.Value != null)
 			{
 				uint value = BitConverter.ToUInt32(propertyMessageFlags.Value, 0);
-				egs = MsgEnumMapper.ToMessageFlags(value);
+				messageFlags = MsgEnumMapper.ToMessageFlags(value);
 			}
 
-			PropertyEntry propertyIsHidden = edu.ContainsKey(StringTable.Get(34736)) ? edu[StringTable.Get(34736)] : null;
+			PropertyEntry propertyIsHidden = propertyEntries.ContainsKey(StringTable.Get(34736)) ? propertyEntries[StringTable.Get(34736)] : null;
 
 			if (propertyIsHidden != null && propertyIsHidden.Value != null)
 			{
@@ -383,11 +383,11 @@ namespace Independentsoft.Msg
 
 				if (value > 0)
 				{
-					efe = true;
+					isHidden = true;
 				}
 			}
 
-			PropertyEntry propertyHasAttachmentsFlag = edu.ContainsKey(StringTable.Get(34697)) ? edu[StringTable.Get(34697)] : null;
+			PropertyEntry propertyHasAttachmentsFlag = propertyEntries.ContainsKey(StringTable.Get(34697)) ? propertyEntries[StringTable.Get(34697)] : null;
 
 			if (propertyHasAttachmentsFlag != null && propertyHasAttachmentsFlag.Value != null)
 			{
@@ -395,11 +395,11 @@ namespace Independentsoft.Msg
 
 				if (value > 0)
 				{
-					eff = true;
+					isReadOnly = true;
 				}
 			}
 
-			PropertyEntry propertyIsDraft = edu.ContainsKey(StringTable.Get(34690)) ? edu[StringTable.Get(34690)] : null;
+			PropertyEntry propertyIsDraft = propertyEntries.ContainsKey(StringTable.Get(34690)) ? propertyEntries[StringTable.Get(34690)] : null;
 
 			if (propertyIsDraft != null && propertyIsDraft.Value != null)
 			{
@@ -407,11 +407,11 @@ namespace Independentsoft.Msg
 
 				if (value > 0)
 				{
-					efg = true;
+					isSystem = true;
 				}
 			}
 
-			PropertyEntry propertyDisableFullFidelity = edu.ContainsKey(StringTable.Get(34715)) ? edu[StringTable.Get(34715)] : null;
+			PropertyEntry propertyDisableFullFidelity = propertyEntries.ContainsKey(StringTable.Get(34715)) ? propertyEntries[StringTable.Get(34715)] : null;
 
 			if (propertyDisableFullFidelity != null && propertyDisableFullFidelity.Value != null)
 			{
@@ -419,11 +419,11 @@ namespace Independentsoft.Msg
 
 				if (value > 0)
 				{
-					efh = true;
+					disableFullFidelity = true;
 				}
 			}
 
-			PropertyEntry propertyHasAttachment = edu.ContainsKey(StringTable.Get(34708)) ? edu[StringTable.Get(34708)] : null;
+			PropertyEntry propertyHasAttachment = propertyEntries.ContainsKey(StringTable.Get(34708)) ? propertyEntries[StringTable.Get(34708)] : null;
 
 			if (propertyHasAttachment != null && propertyHasAttachment.Value != null)
 			{
@@ -431,11 +431,11 @@ namespace Independentsoft.Msg
 
 				if (value > 0)
 				{
-					efi = true;
+					hasAttachment = true;
 				}
 			}
 
-			PropertyEntry propertyDeliveryReceiptRequested = edu.ContainsKey(StringTable.Get(34413)) ? edu[StringTable.Get(34413)] : null;
+			PropertyEntry propertyDeliveryReceiptRequested = propertyEntries.ContainsKey(StringTable.Get(34413)) ? propertyEntries[StringTable.Get(34413)] : null;
 
 			if (propertyDeliveryReceiptRequested != null && propertyDeliveryReceiptRequested.Value != null)
 			{
@@ -443,11 +443,11 @@ namespace Independentsoft.Msg
 
 				if (value > 0)
 				{
-					efj = true;
+					rtfInSync = true;
 				}
 			}
 
-			PropertyEntry propertyReadReceiptRequested = edu.ContainsKey(StringTable.Get(34406)) ? edu[StringTable.Get(34406)] : null;
+			PropertyEntry propertyReadReceiptRequested = propertyEntries.ContainsKey(StringTable.Get(34406)) ? propertyEntries[StringTable.Get(34406)] : null;
 
 			if (propertyReadReceiptRequested != null && propertyReadReceiptRequested.Value != null)
 			{
@@ -455,11 +455,11 @@ namespace Independentsoft.Msg
 
 				if (value > 0)
 				{
-					efk = true;
+					readReceiptRequested = true;
 				}
 			}
 
-			PropertyEntry propertyDeliveryReportRequested = edu.ContainsKey(StringTable.Get(34431)) ? edu[StringTable.Get(34431)] : null;
+			PropertyEntry propertyDeliveryReportRequested = propertyEntries.ContainsKey(StringTable.Get(34431)) ? propertyEntries[StringTable.Get(34431)] : null;
 
 			if (propertyDeliveryReportRequested != null && propertyDeliveryReportRequested.Value != null)
 			{
@@ -467,64 +467,64 @@ namespace Independentsoft.Msg
 
 				if (value > 0)
 				{
-					efl = true;
+					deliveryReportRequested = true;
 				}
 			}
 
-			PropertyEntry propertySensitivity = edu.ContainsKey(StringTable.Get(34376)) ? edu[StringTable.Get(34376)] : null;
+			PropertyEntry propertySensitivity = propertyEntries.ContainsKey(StringTable.Get(34376)) ? propertyEntries[StringTable.Get(34376)] : null;
 
 			if (propertySensitivity != null && propertySensitivity.Value != null)
 			{
 				uint value = BitConverter.ToUInt32(propertySensitivity.Value, 0);
-				efn = MsgEnumMapper.ToSensitivity(value);
+				sensitivity = MsgEnumMapper.ToSensitivity(value);
 			}
 
-			PropertyEntry propertyLastVerbExecuted = edu.ContainsKey(StringTable.Get(34369)) ? edu[StringTable.Get(34369)] : null;
+			PropertyEntry propertyLastVerbExecuted = propertyEntries.ContainsKey(StringTable.Get(34369)) ? propertyEntries[StringTable.Get(34369)] : null;
 
 			if (propertyLastVerbExecuted != null && propertyLastVerbExecuted.Value != null)
 			{
 				uint value = BitConverter.ToUInt32(propertyLastVerbExecuted.Value, 0);
-				egr = MsgEnumMapper.ToLastVerbExecuted(value);
+				lastVerbExecuted = MsgEnumMapper.ToLastVerbExecuted(value);
 			}
 
-			PropertyEntry propertyImportance = edu.ContainsKey(StringTable.Get(34394)) ? edu[StringTable.Get(34394)] : null;
+			PropertyEntry propertyImportance = propertyEntries.ContainsKey(StringTable.Get(34394)) ? propertyEntries[StringTable.Get(34394)] : null;
 
 			if (propertyImportance != null && propertyImportance.Value != null)
 			{
 				uint value = BitConverter.ToUInt32(propertyImportance.Value, 0);
-				efo = MsgEnumMapper.ToImportance(value);
+				importance = MsgEnumMapper.ToImportance(value);
 			}
 
-			PropertyEntry propertyPriority = edu.ContainsKey(StringTable.Get(34387)) ? edu[StringTable.Get(34387)] : null;
+			PropertyEntry propertyPriority = propertyEntries.ContainsKey(StringTable.Get(34387)) ? propertyEntries[StringTable.Get(34387)] : null;
 
 			if (propertyPriority != null && propertyPriority.Value != null)
 			{
 				uint value = BitConverter.ToUInt32(propertyPriority.Value, 0);
-				efp = MsgEnumMapper.ToPriority(value);
+				priority = MsgEnumMapper.ToPriority(value);
 			}
 
-			PropertyEntry propertyFlagIcon = edu.ContainsKey(StringTable.Get(34348)) ? edu[StringTable.Get(34348)] : null;
+			PropertyEntry propertyFlagIcon = propertyEntries.ContainsKey(StringTable.Get(34348)) ? propertyEntries[StringTable.Get(34348)] : null;
 
 			if (propertyFlagIcon != null && propertyFlagIcon.Value != null)
 			{
 				uint value = BitConverter.ToUInt32(propertyFlagIcon.Value, 0);
-				efq = MsgEnumMapper.ToFlagIcon(value);
+				flagIcon = MsgEnumMapper.ToFlagIcon(value);
 			}
 
-			PropertyEntry propertyFlagStatus = edu.ContainsKey(StringTable.Get(34341)) ? edu[StringTable.Get(34341)] : null;
+			PropertyEntry propertyFlagStatus = propertyEntries.ContainsKey(StringTable.Get(34341)) ? propertyEntries[StringTable.Get(34341)] : null;
 
 			if (propertyFlagStatus != null && propertyFlagStatus.Value != null)
 			{
 				uint value = BitConverter.ToUInt32(propertyFlagStatus.Value, 0);
-				efr = MsgEnumMapper.ToFlagStatus(value);
+				flagStatus = MsgEnumMapper.ToFlagStatus(value);
 			}
 
-			PropertyEntry propertyObjectType = edu.ContainsKey(StringTable.Get(34366)) ? edu[StringTable.Get(34366)] : null;
+			PropertyEntry propertyObjectType = propertyEntries.ContainsKey(StringTable.Get(34366)) ? propertyEntries[StringTable.Get(34366)] : null;
 
 			if (propertyObjectType != null && propertyObjectType.Value != null)
 			{
 				uint value = BitConverter.ToUInt32(propertyObjectType.Value, 0);
-				efs = MsgEnumMapper.ToObjectType(value);
+				objectType = MsgEnumMapper.ToObjectType(value);
 			}
 
 			// Named properties are found in two steps. First, names maps the set and id to a
@@ -536,14 +536,14 @@ namespace Independentsoft.Msg
 			{
 				// The suffix depends on the string encoding chosen above. A file whose strings
 				// were written in the other width will therefore not match here.
-				string key = names[lastVerbTextEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[lastVerbTextEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
 					// The whole buffer is decoded, so any terminator stored in a single-valued
 					// string is kept in the result.
-					egu = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					outlookVersion = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -552,11 +552,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(lastVerbValueEntryId) && names[lastVerbValueEntryId] != null)
 			{
 				string key = names[lastVerbValueEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					egv = BitConverter.ToUInt32(property.Value, 0);
+					outlookInternalVersion = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -565,7 +565,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(commonStartEntryId) && names[commonStartEntryId] != null)
 			{
 				string key = names[commonStartEntryId] + StringTable.Get(34316);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -579,7 +579,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							egw = postFiletime.AddTicks(fileTime).ToLocalTime();
+							commonStartTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -593,7 +593,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(commonEndEntryId) && names[commonEndEntryId] != null)
 			{
 				string key = names[commonEndEntryId] + StringTable.Get(34316);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -607,7 +607,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							egx = postFiletime.AddTicks(fileTime).ToLocalTime();
+							commonEndTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -621,7 +621,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(dueTimeEntryId) && names[dueTimeEntryId] != null)
 			{
 				string key = names[dueTimeEntryId] + StringTable.Get(34316);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -635,7 +635,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							egy = postFiletime.AddTicks(fileTime).ToLocalTime();
+							flagDueBy = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -648,8 +648,8 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(categoryListEntryId) && names[categoryListEntryId] != null)
 			{
-				string key = names[categoryListEntryId] + emo;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[categoryListEntryId] + multiValuedStringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				// In a multi-valued string property, the header value holds 4 bytes per element,
 				// so the element count is ValueLength / 4. For example, ValueLength 12 gives 3
@@ -657,7 +657,7 @@ namespace Independentsoft.Msg
 				if (property != null && property.Value != null)
 				{
 					uint count = property.Size / 4;
-					ehc = new List<string>();
+					companies = new List<string>();
 
 					for (int i = 0; i < count; i++)
 					{
@@ -671,7 +671,7 @@ namespace Independentsoft.Msg
 						{
 							// The trailing terminator is cut off. With UTF-16, a 10-byte stream
 							// yields 4 characters.
-							ehc.Add(messageEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
+							companies.Add(messageEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
 						}
 					}
 				}
@@ -681,13 +681,13 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(contactNamesEntryId) && names[contactNamesEntryId] != null)
 			{
-				string key = names[contactNamesEntryId] + emo;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[contactNamesEntryId] + multiValuedStringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
 					uint count = property.Size / 4;
-					ehd = new List<string>();
+					contactNames = new List<string>();
 
 					for (int i = 0; i < count; i++)
 					{
@@ -696,7 +696,7 @@ namespace Independentsoft.Msg
 
 						if (valueStream != null && valueStream.Buffer != null && valueStream.Buffer.Length >= terminationLength)
 						{
-							ehd.Add(messageEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
+							contactNames.Add(messageEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
 						}
 					}
 				}
@@ -706,13 +706,13 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(ignoredListEntryId) && names[ignoredListEntryId] != null)
 			{
-				string key = names[ignoredListEntryId] + emo;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[ignoredListEntryId] + multiValuedStringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
 					uint count = property.Size / 4;
-					ehe = new List<string>();
+					keywords = new List<string>();
 
 					for (int i = 0; i < count; i++)
 					{
@@ -724,7 +724,7 @@ namespace Independentsoft.Msg
 
 						if (valueStream != null && valueStream.Buffer != null && valueStream.Buffer.Length >= valueTerminationLength)
 						{
-							ehe.Add(messageEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - valueTerminationLength));
+							keywords.Add(messageEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - valueTerminationLength));
 						}
 					}
 				}
@@ -734,12 +734,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(billingInformationEntryId) && names[billingInformationEntryId] != null)
 			{
-				string key = names[billingInformationEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[billingInformationEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ehf = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					billingInformation = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -747,12 +747,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(mileageEntryId) && names[mileageEntryId] != null)
 			{
-				string key = names[mileageEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[mileageEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ehg = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					mileage = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -760,12 +760,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(internetAccountNameEntryId) && names[internetAccountNameEntryId] != null)
 			{
-				string key = names[internetAccountNameEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[internetAccountNameEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ehm = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					internetAccountName = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -773,12 +773,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(locationNamesEntryId) && names[locationNamesEntryId] != null)
 			{
-				string key = names[locationNamesEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[locationNamesEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ehh = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					reminderSoundFile = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -787,7 +787,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isPrivateEntryId) && names[isPrivateEntryId] != null)
 			{
 				string key = names[isPrivateEntryId] + StringTable.Get(34305);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -795,7 +795,7 @@ namespace Independentsoft.Msg
 
 					if (value > 0)
 					{
-						ehi = true;
+						isPrivate = true;
 					}
 				}
 			}
@@ -805,7 +805,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isResponseRequestedEntryId) && names[isResponseRequestedEntryId] != null)
 			{
 				string key = names[isResponseRequestedEntryId] + StringTable.Get(34305);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -813,7 +813,7 @@ namespace Independentsoft.Msg
 
 					if (value > 0)
 					{
-						ehk = true;
+						reminderOverrideDefault = true;
 					}
 				}
 			}
@@ -823,7 +823,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isPrivate2EntryId) && names[isPrivate2EntryId] != null)
 			{
 				string key = names[isPrivate2EntryId] + StringTable.Get(34305);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -831,7 +831,7 @@ namespace Independentsoft.Msg
 
 					if (value > 0)
 					{
-						ehl = true;
+						reminderPlaySound = true;
 					}
 				}
 			}
@@ -841,7 +841,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(appointmentStartEntryId) && names[appointmentStartEntryId] != null)
 			{
 				string key = names[appointmentStartEntryId] + StringTable.Get(34316);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -855,7 +855,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							ehn = postFiletime.AddTicks(fileTime).ToLocalTime();
+							appointmentStartTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -869,7 +869,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(appointmentEndEntryId) && names[appointmentEndEntryId] != null)
 			{
 				string key = names[appointmentEndEntryId] + StringTable.Get(34316);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -883,7 +883,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							eho = postFiletime.AddTicks(fileTime).ToLocalTime();
+							appointmentEndTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -896,12 +896,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(contactNameEntryId) && names[contactNameEntryId] != null)
 			{
-				string key = names[contactNameEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[contactNameEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ehq = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					location = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -911,12 +911,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(appointmentMessageClassEntryId) && names[appointmentMessageClassEntryId] != null)
 			{
-				string key = names[appointmentMessageClassEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[appointmentMessageClassEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ehv = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					appointmentMessageClass = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -924,12 +924,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(contactPhoneEntryId) && names[contactPhoneEntryId] != null)
 			{
-				string key = names[contactPhoneEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[contactPhoneEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ehw = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					timeZone = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -937,12 +937,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(contactUrlEntryId) && names[contactUrlEntryId] != null)
 			{
-				string key = names[contactUrlEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[contactUrlEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ehx = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					recurrencePatternDescription = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -951,13 +951,13 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(appointmentRecurrenceEntryId) && names[appointmentRecurrenceEntryId] != null)
 			{
 				string key = names[appointmentRecurrenceEntryId] + StringTable.Get(34310);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
 					// The recurrence blob is parsed by RecurrencePattern, which receives the raw
 					// bytes unchanged.
-					ehy = new RecurrencePattern(property.Value);
+					recurrencePattern = new RecurrencePattern(property.Value);
 				}
 			}
 
@@ -968,11 +968,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(taskRecurrenceEntryId) && names[taskRecurrenceEntryId] != null)
 			{
 				string key = names[taskRecurrenceEntryId] + StringTable.Get(34310);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ehy = new RecurrencePattern(property.Value);
+					recurrencePattern = new RecurrencePattern(property.Value);
 				}
 			}
 
@@ -981,12 +981,12 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(busyStatusEntryId) && names[busyStatusEntryId] != null)
 			{
 				string key = names[busyStatusEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
 					uint value = BitConverter.ToUInt32(property.Value, 0);
-					ehr = MsgEnumMapper.ToBusyStatus(value);
+					busyStatus = MsgEnumMapper.ToBusyStatus(value);
 				}
 			}
 
@@ -995,12 +995,12 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(meetingStatusEntryId) && names[meetingStatusEntryId] != null)
 			{
 				string key = names[meetingStatusEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
 					uint value = BitConverter.ToUInt32(property.Value, 0);
-					ehs = MsgEnumMapper.ToMeetingStatus(value);
+					meetingStatus = MsgEnumMapper.ToMeetingStatus(value);
 				}
 			}
 
@@ -1009,12 +1009,12 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(responseStatusEntryId) && names[responseStatusEntryId] != null)
 			{
 				string key = names[responseStatusEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
 					uint value = BitConverter.ToUInt32(property.Value, 0);
-					eht = MsgEnumMapper.ToResponseStatus(value);
+					responseStatus = MsgEnumMapper.ToResponseStatus(value);
 				}
 			}
 
@@ -1023,12 +1023,12 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(recurrenceTypeEntryId) && names[recurrenceTypeEntryId] != null)
 			{
 				string key = names[recurrenceTypeEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
 					uint value = BitConverter.ToUInt32(property.Value, 0);
-					ehu = MsgEnumMapper.ToRecurrenceType(value);
+					recurrenceType = MsgEnumMapper.ToRecurrenceType(value);
 				}
 			}
 
@@ -1037,11 +1037,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(guidEntryId) && names[guidEntryId] != null)
 			{
 				string key = names[guidEntryId] + StringTable.Get(34310);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ehz = property.Value;
+					guid = property.Value;
 				}
 			}
 
@@ -1050,11 +1050,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(labelEntryId) && names[labelEntryId] != null)
 			{
 				string key = names[labelEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eia = BitConverter.ToInt32(property.Value, 0);
+					label = BitConverter.ToInt32(property.Value, 0);
 				}
 			}
 
@@ -1063,11 +1063,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(durationEntryId) && names[durationEntryId] != null)
 			{
 				string key = names[durationEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eib = BitConverter.ToUInt32(property.Value, 0);
+					duration = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1075,12 +1075,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(ownerEntryId) && names[ownerEntryId] != null)
 			{
-				string key = names[ownerEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[ownerEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eie = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					owner = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1088,12 +1088,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(delegatorEntryId) && names[delegatorEntryId] != null)
 			{
-				string key = names[delegatorEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[delegatorEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eif = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					delegator = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1102,14 +1102,14 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(percentComplete2EntryId) && names[percentComplete2EntryId] != null)
 			{
 				string key = names[percentComplete2EntryId] + StringTable.Get(34331);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
 					// The stored value is a fraction and is scaled to a percentage here. For
 					// example, 0.25 becomes 25.
-					eig = BitConverter.ToDouble(property.Value, 0);
-					eig *= 100d;
+					percentComplete = BitConverter.ToDouble(property.Value, 0);
+					percentComplete *= 100d;
 				}
 			}
 
@@ -1118,11 +1118,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(actualWorkEntryId) && names[actualWorkEntryId] != null)
 			{
 				string key = names[actualWorkEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eih = BitConverter.ToUInt32(property.Value, 0);
+					actualWork = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1131,11 +1131,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(taskSizeEntryId) && names[taskSizeEntryId] != null)
 			{
 				string key = names[taskSizeEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eii = BitConverter.ToUInt32(property.Value, 0);
+					totalWork = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1144,7 +1144,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isTaskCompleteEntryId) && names[isTaskCompleteEntryId] != null)
 			{
 				string key = names[isTaskCompleteEntryId] + StringTable.Get(34305);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -1152,7 +1152,7 @@ namespace Independentsoft.Msg
 
 					if (value > 0)
 					{
-						eij = true;
+						isTeamTask = true;
 					}
 				}
 			}
@@ -1162,7 +1162,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isCompleteEntryId) && names[isCompleteEntryId] != null)
 			{
 				string key = names[isCompleteEntryId] + StringTable.Get(34305);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -1170,7 +1170,7 @@ namespace Independentsoft.Msg
 
 					if (value > 0)
 					{
-						eik = true;
+						isComplete = true;
 					}
 				}
 			}
@@ -1180,7 +1180,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isAllDayEventEntryId) && names[isAllDayEventEntryId] != null)
 			{
 				string key = names[isAllDayEventEntryId] + StringTable.Get(34305);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -1188,7 +1188,7 @@ namespace Independentsoft.Msg
 
 					if (value > 0)
 					{
-						egz = true;
+						isRecurring = true;
 					}
 				}
 			}
@@ -1198,7 +1198,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isAllDayEvent2EntryId) && names[isAllDayEvent2EntryId] != null)
 			{
 				string key = names[isAllDayEvent2EntryId] + StringTable.Get(34305);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -1206,7 +1206,7 @@ namespace Independentsoft.Msg
 
 					if (value > 0)
 					{
-						ehp = true;
+						isAllDayEvent = true;
 					}
 				}
 			}
@@ -1216,7 +1216,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isMeetingEntryId) && names[isMeetingEntryId] != null)
 			{
 				string key = names[isMeetingEntryId] + StringTable.Get(34305);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -1224,7 +1224,7 @@ namespace Independentsoft.Msg
 
 					if (value > 0)
 					{
-						ehj = true;
+						isReminderSet = true;
 					}
 				}
 			}
@@ -1234,7 +1234,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(dateCompletedTimeEntryId) && names[dateCompletedTimeEntryId] != null)
 			{
 				string key = names[dateCompletedTimeEntryId] + StringTable.Get(34316);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -1248,7 +1248,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							eha = postFiletime.AddTicks(fileTime).ToLocalTime();
+							reminderTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -1262,11 +1262,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(percentCompleteEntryId) && names[percentCompleteEntryId] != null)
 			{
 				string key = names[percentCompleteEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ehb = BitConverter.ToUInt32(property.Value, 0);
+					reminderMinutesBeforeStart = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1275,7 +1275,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(occurrenceStartEntryId) && names[occurrenceStartEntryId] != null)
 			{
 				string key = names[occurrenceStartEntryId] + StringTable.Get(34316);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -1289,7 +1289,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							eic = postFiletime.AddTicks(fileTime).ToLocalTime();
+							taskStartDate = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -1303,7 +1303,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(occurrenceEndEntryId) && names[occurrenceEndEntryId] != null)
 			{
 				string key = names[occurrenceEndEntryId] + StringTable.Get(34316);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -1317,7 +1317,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							eid = postFiletime.AddTicks(fileTime).ToLocalTime();
+							taskDueDate = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -1331,7 +1331,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(dateCompletedEntryId) && names[dateCompletedEntryId] != null)
 			{
 				string key = names[dateCompletedEntryId] + StringTable.Get(34316);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -1345,7 +1345,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							eil = postFiletime.AddTicks(fileTime).ToLocalTime();
+							dateCompleted = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -1359,12 +1359,12 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(taskStatusEntryId) && names[taskStatusEntryId] != null)
 			{
 				string key = names[taskStatusEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
 					uint value = BitConverter.ToUInt32(property.Value, 0);
-					eim = MsgEnumMapper.ToTaskStatus(value);
+					taskStatus = MsgEnumMapper.ToTaskStatus(value);
 				}
 			}
 
@@ -1373,12 +1373,12 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(taskOwnershipEntryId) && names[taskOwnershipEntryId] != null)
 			{
 				string key = names[taskOwnershipEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
 					uint value = BitConverter.ToUInt32(property.Value, 0);
-					ein = MsgEnumMapper.ToTaskOwnership(value);
+					taskOwnership = MsgEnumMapper.ToTaskOwnership(value);
 				}
 			}
 
@@ -1387,12 +1387,12 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(taskDelegationStateEntryId) && names[taskDelegationStateEntryId] != null)
 			{
 				string key = names[taskDelegationStateEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
 					uint value = BitConverter.ToUInt32(property.Value, 0);
-					eio = MsgEnumMapper.ToTaskDelegationState(value);
+					taskDelegationState = MsgEnumMapper.ToTaskDelegationState(value);
 				}
 			}
 
@@ -1401,11 +1401,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(noteTopEntryId) && names[noteTopEntryId] != null)
 			{
 				string key = names[noteTopEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eis = BitConverter.ToUInt32(property.Value, 0);
+					noteTop = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1414,11 +1414,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(noteLeftEntryId) && names[noteLeftEntryId] != null)
 			{
 				string key = names[noteLeftEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eir = BitConverter.ToUInt32(property.Value, 0);
+					noteLeft = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1427,11 +1427,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(noteHeightEntryId) && names[noteHeightEntryId] != null)
 			{
 				string key = names[noteHeightEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eiq = BitConverter.ToUInt32(property.Value, 0);
+					noteHeight = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1440,11 +1440,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(noteWidthEntryId) && names[noteWidthEntryId] != null)
 			{
 				string key = names[noteWidthEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eip = BitConverter.ToUInt32(property.Value, 0);
+					noteWidth = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1453,12 +1453,12 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(noteColorEntryId) && names[noteColorEntryId] != null)
 			{
 				string key = names[noteColorEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
 					uint value = BitConverter.ToUInt32(property.Value, 0);
-					eit = MsgEnumMapper.ToNoteColor(value);
+					noteColor = MsgEnumMapper.ToNoteColor(value);
 				}
 			}
 
@@ -1467,7 +1467,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(journalStartEntryId) && names[journalStartEntryId] != null)
 			{
 				string key = names[journalStartEntryId] + StringTable.Get(34316);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -1481,7 +1481,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							eiu = postFiletime.AddTicks(fileTime).ToLocalTime();
+							journalStartTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -1495,7 +1495,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(journalEndEntryId) && names[journalEndEntryId] != null)
 			{
 				string key = names[journalEndEntryId] + StringTable.Get(34316);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -1509,7 +1509,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							eiv = postFiletime.AddTicks(fileTime).ToLocalTime();
+							journalEndTime = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -1522,12 +1522,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(journalTypeEntryId) && names[journalTypeEntryId] != null)
 			{
-				string key = names[journalTypeEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[journalTypeEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eiw = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					journalType = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1535,12 +1535,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(journalTypeDescriptionEntryId) && names[journalTypeDescriptionEntryId] != null)
 			{
-				string key = names[journalTypeDescriptionEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[journalTypeDescriptionEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eix = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					journalTypeDescription = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1549,15 +1549,15 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(journalDurationEntryId) && names[journalDurationEntryId] != null)
 			{
 				string key = names[journalDurationEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eiy = BitConverter.ToUInt32(property.Value, 0);
+					journalDuration = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
-			PropertyEntry propertyBirthday = edu.ContainsKey(StringTable.Get(34320)) ? edu[StringTable.Get(34320)] : null;
+			PropertyEntry propertyBirthday = propertyEntries.ContainsKey(StringTable.Get(34320)) ? propertyEntries[StringTable.Get(34320)] : null;
 
 			if (propertyBirthday != null && propertyBirthday.Value != null)
 			{
@@ -1571,7 +1571,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						eiz = postFiletime.AddTicks(fileTime).ToLocalTime();
+						birthday = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -1582,26 +1582,26 @@ namespace Independentsoft.Msg
 			// The key and the element stream names below are built from two different table
 			// entries. The count comes from the first, and the element values are read from
 			// streams named after the second.
-			PropertyEntry propertyChildrenNames = edu.ContainsKey(StringTable.Get(34537) + emo) ? edu[StringTable.Get(34537) + emo] : null;
+			PropertyEntry propertyChildrenNames = propertyEntries.ContainsKey(StringTable.Get(34537) + multiValuedStringTypeSuffix) ? propertyEntries[StringTable.Get(34537) + multiValuedStringTypeSuffix] : null;
 
 			if (propertyChildrenNames != null && propertyChildrenNames.Value != null)
 			{
 				uint count = propertyChildrenNames.Size / 4;
-				eja = new List<string>();
+				childrenNames = new List<string>();
 
 				for (int i = 0; i < count; i++)
 				{
-					string streamName = StringTable.Get(34542) + emo + StringTable.Get(35193) + String.Format(StringTable.Get(34607), i);
+					string streamName = StringTable.Get(34542) + multiValuedStringTypeSuffix + StringTable.Get(35193) + String.Format(StringTable.Get(34607), i);
 					Stream valueStream = (Stream)entryList[streamName];
 
 					if (valueStream != null && valueStream.Buffer != null && valueStream.Buffer.Length >= terminationLength)
 					{
-						eja.Add(messageEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
+						childrenNames.Add(messageEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
 					}
 				}
 			}
 
-			PropertyEntry propertyLastModifiedDate = edu.ContainsKey(StringTable.Get(34559)) ? edu[StringTable.Get(34559)] : null;
+			PropertyEntry propertyLastModifiedDate = propertyEntries.ContainsKey(StringTable.Get(34559)) ? propertyEntries[StringTable.Get(34559)] : null;
 
 			if (propertyLastModifiedDate != null && propertyLastModifiedDate.Value != null)
 			{
@@ -1615,7 +1615,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						elj = postFiletime.AddTicks(fileTime).ToLocalTime();
+						weddingAnniversary = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -1623,14 +1623,14 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			PropertyEntry propertyGender = edu.ContainsKey(StringTable.Get(34504)) ? edu[StringTable.Get(34504)] : null;
+			PropertyEntry propertyGender = propertyEntries.ContainsKey(StringTable.Get(34504)) ? propertyEntries[StringTable.Get(34504)] : null;
 
 			if (propertyGender != null && propertyGender.Value != null)
 			{
 				// This value is read as a signed 16-bit number, unlike the other small flags,
 				// which are read as unsigned.
 				short value = BitConverter.ToInt16(propertyGender.Value, 0);
-				elk = MsgEnumMapper.ToGender(value);
+				gender = MsgEnumMapper.ToGender(value);
 			}
 
 			string selectedMailingAddressEntryId = MessageUtil.CreateKey(32802, StandardPropertySet.Address);
@@ -1638,12 +1638,12 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(selectedMailingAddressEntryId) && names[selectedMailingAddressEntryId] != null)
 			{
 				string key = names[selectedMailingAddressEntryId] + StringTable.Get(34359);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
 					uint value = BitConverter.ToUInt32(property.Value, 0);
-					ell = MsgEnumMapper.ToSelectedMailingAddress(value);
+					selectedMailingAddress = MsgEnumMapper.ToSelectedMailingAddress(value);
 				}
 			}
 
@@ -1652,7 +1652,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(contactHasPictureEntryId) && names[contactHasPictureEntryId] != null)
 			{
 				string key = names[contactHasPictureEntryId] + StringTable.Get(34305);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
@@ -1660,7 +1660,7 @@ namespace Independentsoft.Msg
 
 					if (value > 0)
 					{
-						elm = true;
+						contactHasPicture = true;
 					}
 				}
 			}
@@ -1669,12 +1669,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(bccNamesEntryId) && names[bccNamesEntryId] != null)
 			{
-				string key = names[bccNamesEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[bccNamesEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eln = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					fileAs = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1682,12 +1682,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(ccNamesEntryId) && names[ccNamesEntryId] != null)
 			{
-				string key = names[ccNamesEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[ccNamesEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					elo = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					instantMessengerAddress = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1695,12 +1695,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(internetFreeBusyAddressEntryId) && names[internetFreeBusyAddressEntryId] != null)
 			{
-				string key = names[internetFreeBusyAddressEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[internetFreeBusyAddressEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					elp = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					internetFreeBusyAddress = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1708,12 +1708,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(businessAddressEntryId) && names[businessAddressEntryId] != null)
 			{
-				string key = names[businessAddressEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[businessAddressEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					elq = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					businessAddress = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1721,12 +1721,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(businessAddressStreetEntryId) && names[businessAddressStreetEntryId] != null)
 			{
-				string key = names[businessAddressStreetEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[businessAddressStreetEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ekz = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					businessAddressStreet = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1734,12 +1734,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(businessAddressCityEntryId) && names[businessAddressCityEntryId] != null)
 			{
-				string key = names[businessAddressCityEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[businessAddressCityEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ekv = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					businessAddressCity = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1747,12 +1747,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(businessAddressStateEntryId) && names[businessAddressStateEntryId] != null)
 			{
-				string key = names[businessAddressStateEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[businessAddressStateEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eky = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					businessAddressState = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1760,12 +1760,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(businessAddressPostalCodeEntryId) && names[businessAddressPostalCodeEntryId] != null)
 			{
-				string key = names[businessAddressPostalCodeEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[businessAddressPostalCodeEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ekw = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					businessAddressPostalCode = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1773,12 +1773,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(businessAddressCountryEntryId) && names[businessAddressCountryEntryId] != null)
 			{
-				string key = names[businessAddressCountryEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[businessAddressCountryEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eku = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					businessAddressCountry = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1786,12 +1786,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(homeAddressEntryId) && names[homeAddressEntryId] != null)
 			{
-				string key = names[homeAddressEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[homeAddressEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					elr = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					homeAddress = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1799,12 +1799,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(otherAddressEntryId) && names[otherAddressEntryId] != null)
 			{
-				string key = names[otherAddressEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[otherAddressEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					els = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					otherAddress = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1812,12 +1812,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(email1AddressEntryId) && names[email1AddressEntryId] != null)
 			{
-				string key = names[email1AddressEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[email1AddressEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					elt = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					email1Address = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1825,12 +1825,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(email2AddressEntryId) && names[email2AddressEntryId] != null)
 			{
-				string key = names[email2AddressEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[email2AddressEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					elu = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					email2Address = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1838,12 +1838,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(email3AddressEntryId) && names[email3AddressEntryId] != null)
 			{
-				string key = names[email3AddressEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[email3AddressEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					elv = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					email3Address = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1851,12 +1851,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(email1DisplayNameEntryId) && names[email1DisplayNameEntryId] != null)
 			{
-				string key = names[email1DisplayNameEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[email1DisplayNameEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					elw = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					email1DisplayName = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1864,12 +1864,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(email2DisplayNameEntryId) && names[email2DisplayNameEntryId] != null)
 			{
-				string key = names[email2DisplayNameEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[email2DisplayNameEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					elx = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					email2DisplayName = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1877,12 +1877,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(email3DisplayNameEntryId) && names[email3DisplayNameEntryId] != null)
 			{
-				string key = names[email3DisplayNameEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[email3DisplayNameEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ely = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					email3DisplayName = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1890,12 +1890,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(email1DisplayAsEntryId) && names[email1DisplayAsEntryId] != null)
 			{
-				string key = names[email1DisplayAsEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[email1DisplayAsEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					elz = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					email1DisplayAs = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1903,12 +1903,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(email2DisplayAsEntryId) && names[email2DisplayAsEntryId] != null)
 			{
-				string key = names[email2DisplayAsEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[email2DisplayAsEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					ema = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					email2DisplayAs = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1916,12 +1916,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(email3DisplayAsEntryId) && names[email3DisplayAsEntryId] != null)
 			{
-				string key = names[email3DisplayAsEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[email3DisplayAsEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					emb = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					email3DisplayAs = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1929,12 +1929,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(deferredDeliveryTextEntryId) && names[deferredDeliveryTextEntryId] != null)
 			{
-				string key = names[deferredDeliveryTextEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[deferredDeliveryTextEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					emc = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					email1Type = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1942,12 +1942,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(email2TypeEntryId) && names[email2TypeEntryId] != null)
 			{
-				string key = names[email2TypeEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[email2TypeEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					emd = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					email2Type = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1955,12 +1955,12 @@ namespace Independentsoft.Msg
 
 			if (names != null && names.ContainsKey(email3TypeEntryId) && names[email3TypeEntryId] != null)
 			{
-				string key = names[email3TypeEntryId] + emm;
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				string key = names[email3TypeEntryId] + stringTypeSuffix;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					eme = messageEncoding.GetString(property.Value, 0, property.Value.Length);
+					email3Type = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1969,11 +1969,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email1EntryIdPropertyId) && names[email1EntryIdPropertyId] != null)
 			{
 				string key = names[email1EntryIdPropertyId] + StringTable.Get(34310);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					emf = property.Value;
+					email1EntryId = property.Value;
 				}
 			}
 
@@ -1982,11 +1982,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email2EntryIdPropertyId) && names[email2EntryIdPropertyId] != null)
 			{
 				string key = names[email2EntryIdPropertyId] + StringTable.Get(34310);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					emg = property.Value;
+					email2EntryId = property.Value;
 				}
 			}
 
@@ -1995,11 +1995,11 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email3EntryIdPropertyId) && names[email3EntryIdPropertyId] != null)
 			{
 				string key = names[email3EntryIdPropertyId] + StringTable.Get(34310);
-				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = propertyEntries.ContainsKey(key) ? propertyEntries[key] : null;
 
 				if (property != null && property.Value != null)
 				{
-					emh = property.Value;
+					email3EntryId = property.Value;
 				}
 			}
 
@@ -2026,11 +2026,11 @@ namespace Independentsoft.Msg
 
 					// Every stored key that starts with the mapped prefix is applied in turn, so
 					// the last match in dictionary order decides the final Type and Value.
-					foreach (string propertyKey in edu.Keys)
+					foreach (string propertyKey in propertyEntries.Keys)
 					{
 						if (propertyKey.StartsWith(prefix))
 						{
-							PropertyEntry property = edu[propertyKey];
+							PropertyEntry property = propertyEntries[propertyKey];
 							extendedProperties[i].Tag.Type = property.Type;
 
 							if (extendedProperties[i].Tag.Type == PropertyType.MultipleBinary)
@@ -2103,81 +2103,81 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			Stream messageClassStream = (Stream)entryList[StringTable.Get(34502) + emm];
+			Stream messageClassStream = (Stream)entryList[StringTable.Get(34502) + stringTypeSuffix];
 
 			if (messageClassStream != null && messageClassStream.Buffer != null)
 			{
-				edv = messageEncoding.GetString(messageClassStream.Buffer, 0, messageClassStream.Buffer.Length);
+				messageClass = messageEncoding.GetString(messageClassStream.Buffer, 0, messageClassStream.Buffer.Length);
 			}
 
-			Stream subjectStream = (Stream)entryList[StringTable.Get(33763) + emm];
+			Stream subjectStream = (Stream)entryList[StringTable.Get(33763) + stringTypeSuffix];
 
 			if (subjectStream != null && subjectStream.Buffer != null)
 			{
-				edw = messageEncoding.GetString(subjectStream.Buffer, 0, subjectStream.Buffer.Length);
+				subject = messageEncoding.GetString(subjectStream.Buffer, 0, subjectStream.Buffer.Length);
 			}
 
-			Stream bodyStream = (Stream)entryList[StringTable.Get(33780) + emm];
+			Stream bodyStream = (Stream)entryList[StringTable.Get(33780) + stringTypeSuffix];
 
 			if (bodyStream != null && bodyStream.Buffer != null)
 			{
-				edx = messageEncoding.GetString(bodyStream.Buffer, 0, bodyStream.Buffer.Length);
+				subjectPrefix = messageEncoding.GetString(bodyStream.Buffer, 0, bodyStream.Buffer.Length);
 			}
 
-			Stream bodyHtmlStream = (Stream)entryList[StringTable.Get(33733) + emm];
+			Stream bodyHtmlStream = (Stream)entryList[StringTable.Get(33733) + stringTypeSuffix];
 
 			if (bodyHtmlStream != null && bodyHtmlStream.Buffer != null)
 			{
-				edy = messageEncoding.GetString(bodyHtmlStream.Buffer, 0, bodyHtmlStream.Buffer.Length);
+				conversationTopic = messageEncoding.GetString(bodyHtmlStream.Buffer, 0, bodyHtmlStream.Buffer.Length);
 			}
 
-			Stream categoriesStream = (Stream)entryList[StringTable.Get(33750) + emm];
+			Stream categoriesStream = (Stream)entryList[StringTable.Get(33750) + stringTypeSuffix];
 
 			if (categoriesStream != null && categoriesStream.Buffer != null)
 			{
-				edz = messageEncoding.GetString(categoriesStream.Buffer, 0, categoriesStream.Buffer.Length);
+				displayBcc = messageEncoding.GetString(categoriesStream.Buffer, 0, categoriesStream.Buffer.Length);
 			}
 
-			Stream conversationTopicStream = (Stream)entryList[StringTable.Get(33703) + emm];
+			Stream conversationTopicStream = (Stream)entryList[StringTable.Get(33703) + stringTypeSuffix];
 
 			if (conversationTopicStream != null && conversationTopicStream.Buffer != null)
 			{
-				eea = messageEncoding.GetString(conversationTopicStream.Buffer, 0, conversationTopicStream.Buffer.Length);
+				displayCc = messageEncoding.GetString(conversationTopicStream.Buffer, 0, conversationTopicStream.Buffer.Length);
 			}
 
-			Stream conversationIndexStream = (Stream)entryList[StringTable.Get(33004) + emm];
+			Stream conversationIndexStream = (Stream)entryList[StringTable.Get(33004) + stringTypeSuffix];
 
 			if (conversationIndexStream != null && conversationIndexStream.Buffer != null)
 			{
-				eeb = messageEncoding.GetString(conversationIndexStream.Buffer, 0, conversationIndexStream.Buffer.Length);
+				displayTo = messageEncoding.GetString(conversationIndexStream.Buffer, 0, conversationIndexStream.Buffer.Length);
 			}
 
-			Stream internetMessageIdStream = (Stream)entryList[StringTable.Get(33021) + emm];
+			Stream internetMessageIdStream = (Stream)entryList[StringTable.Get(33021) + stringTypeSuffix];
 
 			if (internetMessageIdStream != null && internetMessageIdStream.Buffer != null)
 			{
-				eec = messageEncoding.GetString(internetMessageIdStream.Buffer, 0, internetMessageIdStream.Buffer.Length);
+				originalDisplayTo = messageEncoding.GetString(internetMessageIdStream.Buffer, 0, internetMessageIdStream.Buffer.Length);
 			}
 
-			Stream inReplyToStream = (Stream)entryList[StringTable.Get(32974) + emm];
+			Stream inReplyToStream = (Stream)entryList[StringTable.Get(32974) + stringTypeSuffix];
 
 			if (inReplyToStream != null && inReplyToStream.Buffer != null)
 			{
-				eed = messageEncoding.GetString(inReplyToStream.Buffer, 0, inReplyToStream.Buffer.Length);
+				replyTo = messageEncoding.GetString(inReplyToStream.Buffer, 0, inReplyToStream.Buffer.Length);
 			}
 
-			Stream normalizedSubjectStream = (Stream)entryList[StringTable.Get(32991) + emm];
+			Stream normalizedSubjectStream = (Stream)entryList[StringTable.Get(32991) + stringTypeSuffix];
 
 			if (normalizedSubjectStream != null && normalizedSubjectStream.Buffer != null)
 			{
-				eee = messageEncoding.GetString(normalizedSubjectStream.Buffer, 0, normalizedSubjectStream.Buffer.Length);
+				normalizedSubject = messageEncoding.GetString(normalizedSubjectStream.Buffer, 0, normalizedSubjectStream.Buffer.Length);
 			}
 
-			Stream bodyTextStream = (Stream)entryList[StringTable.Get(32928) + emm];
+			Stream bodyTextStream = (Stream)entryList[StringTable.Get(32928) + stringTypeSuffix];
 
 			if (bodyTextStream != null && bodyTextStream.Buffer != null)
 			{
-				eef = messageEncoding.GetString(bodyTextStream.Buffer, 0, bodyTextStream.Buffer.Length);
+				body = messageEncoding.GetString(bodyTextStream.Buffer, 0, bodyTextStream.Buffer.Length);
 			}
 
 			// The binary streams here are stored as the buffer references themselves, with no copy
@@ -2186,101 +2186,101 @@ namespace Independentsoft.Msg
 
 			if (rtfCompressedStream != null && rtfCompressedStream.Buffer != null)
 			{
-				eeg = rtfCompressedStream.Buffer;
+				rtfCompressed = rtfCompressedStream.Buffer;
 			}
 
 			Stream bodyBinaryStream = (Stream)entryList[StringTable.Get(32856)];
 
 			if (bodyBinaryStream != null && bodyBinaryStream.Buffer != null)
 			{
-				eeh = bodyBinaryStream.Buffer;
+				searchKey = bodyBinaryStream.Buffer;
 			}
 
 			Stream changeKeyStream = (Stream)entryList[StringTable.Get(32813)];
 
 			if (changeKeyStream != null && changeKeyStream.Buffer != null)
 			{
-				eei = changeKeyStream.Buffer;
+				changeKey = changeKeyStream.Buffer;
 			}
 
 			Stream entryIdStream = (Stream)entryList[StringTable.Get(32818)];
 
 			if (entryIdStream != null && entryIdStream.Buffer != null)
 			{
-				eej = entryIdStream.Buffer;
+				entryId = entryIdStream.Buffer;
 			}
 
 			Stream iconStream = (Stream)entryList[StringTable.Get(32775)];
 
 			if (iconStream != null && iconStream.Buffer != null)
 			{
-				eek = iconStream.Buffer;
+				readReceiptEntryId = iconStream.Buffer;
 			}
 
 			Stream readReceiptSearchKeyStream = (Stream)entryList[StringTable.Get(34519)];
 
 			if (readReceiptSearchKeyStream != null && readReceiptSearchKeyStream.Buffer != null)
 			{
-				eel = readReceiptSearchKeyStream.Buffer;
+				readReceiptSearchKey = readReceiptSearchKeyStream.Buffer;
 			}
 
-			Stream reportTextStream = (Stream)entryList[StringTable.Get(34492) + emm];
+			Stream reportTextStream = (Stream)entryList[StringTable.Get(34492) + stringTypeSuffix];
 
 			if (reportTextStream != null && reportTextStream.Buffer != null)
 			{
-				eet = messageEncoding.GetString(reportTextStream.Buffer, 0, reportTextStream.Buffer.Length);
+				reportText = messageEncoding.GetString(reportTextStream.Buffer, 0, reportTextStream.Buffer.Length);
 			}
 
-			Stream creatorNameStream = (Stream)entryList[StringTable.Get(34445) + emm];
+			Stream creatorNameStream = (Stream)entryList[StringTable.Get(34445) + stringTypeSuffix];
 
 			if (creatorNameStream != null && creatorNameStream.Buffer != null)
 			{
-				eeu = messageEncoding.GetString(creatorNameStream.Buffer, 0, creatorNameStream.Buffer.Length);
+				creatorName = messageEncoding.GetString(creatorNameStream.Buffer, 0, creatorNameStream.Buffer.Length);
 			}
 
-			Stream displayToStream = (Stream)entryList[StringTable.Get(34462) + emm];
+			Stream displayToStream = (Stream)entryList[StringTable.Get(34462) + stringTypeSuffix];
 
 			if (displayToStream != null && displayToStream.Buffer != null)
 			{
-				eev = messageEncoding.GetString(displayToStream.Buffer, 0, displayToStream.Buffer.Length);
+				lastModifierName = messageEncoding.GetString(displayToStream.Buffer, 0, displayToStream.Buffer.Length);
 			}
 
-			Stream displayCcStream = (Stream)entryList[StringTable.Get(33135) + emm];
+			Stream displayCcStream = (Stream)entryList[StringTable.Get(33135) + stringTypeSuffix];
 
 			if (displayCcStream != null && displayCcStream.Buffer != null)
 			{
-				eew = messageEncoding.GetString(displayCcStream.Buffer, 0, displayCcStream.Buffer.Length);
+				internetMessageId = messageEncoding.GetString(displayCcStream.Buffer, 0, displayCcStream.Buffer.Length);
 			}
 
-			Stream displayBccStream = (Stream)entryList[StringTable.Get(33606) + emm];
+			Stream displayBccStream = (Stream)entryList[StringTable.Get(33606) + stringTypeSuffix];
 
 			if (displayBccStream != null && displayBccStream.Buffer != null)
 			{
-				eex = messageEncoding.GetString(displayBccStream.Buffer, 0, displayBccStream.Buffer.Length);
+				inReplyTo = messageEncoding.GetString(displayBccStream.Buffer, 0, displayBccStream.Buffer.Length);
 			}
 
-			Stream internetReferencesStream = (Stream)entryList[StringTable.Get(33623) + emm];
+			Stream internetReferencesStream = (Stream)entryList[StringTable.Get(33623) + stringTypeSuffix];
 
 			if (internetReferencesStream != null && internetReferencesStream.Buffer != null)
 			{
-				eey = messageEncoding.GetString(internetReferencesStream.Buffer, 0, internetReferencesStream.Buffer.Length);
+				internetReferences = messageEncoding.GetString(internetReferencesStream.Buffer, 0, internetReferencesStream.Buffer.Length);
 			}
 
 			Stream conversationIndex2Stream = (Stream)entryList[StringTable.Get(33592)];
 
 			if (conversationIndex2Stream != null && conversationIndex2Stream.Buffer != null)
 			{
-				efd = conversationIndex2Stream.Buffer;
+				conversationIndex = conversationIndex2Stream.Buffer;
 			}
 
 			Stream bodyHtmlBinaryStream = (Stream)entryList[StringTable.Get(33549)];
-			Stream bodyHtmlTextStream = (Stream)entryList[StringTable.Get(33554) + emm];
+			Stream bodyHtmlTextStream = (Stream)entryList[StringTable.Get(33554) + stringTypeSuffix];
 
 			// When the binary HTML body exists, it is preferred. The text stream is converted only
 			// when the binary stream is missing.
 			if (bodyHtmlBinaryStream != null && bodyHtmlBinaryStream.Buffer != null)
 			{
-				efm = bodyHtmlBinaryStream.Buffer;
+				bodyHtml = bodyHtmlBinaryStream.Buffer;
 			}
 			else if (bodyHtmlTextStream != null && bodyHtmlTextStream.Buffer != null)
 			{
@@ -2291,24 +2291,24 @@ namespace Independentsoft.Msg
 					// This always tries the first code page read above, even when it is zero. The
 					// result is used only when that code page is nonzero and resolved to an
 					// encoding.
-					htmlEncoding = System.Text.Encoding.GetEncoding((int)efc);
+					htmlEncoding = System.Text.Encoding.GetEncoding((int)internetCodePage);
 				}
 				catch
 				{
 				}
 
-				if (efc > 0 && htmlEncoding != null)
+				if (internetCodePage > 0 && htmlEncoding != null)
 				{
 					string htmlText = htmlEncoding.GetString(bodyHtmlTextStream.Buffer, 0, bodyHtmlTextStream.Buffer.Length);
 					// The text is decoded and re-encoded with the same encoding, so bodyHtml2
 					// always holds bytes in that encoding.
-					efm = htmlEncoding.GetBytes(htmlText);
+					bodyHtml = htmlEncoding.GetBytes(htmlText);
 				}
 				else if (Utf8Validator.ValidateBytes(bodyHtmlTextStream.Buffer, bodyHtmlTextStream.Buffer.Length))
 				{
 					System.Text.Encoding utf8Encoding = System.Text.Encoding.UTF8;
 					string utf8Text = utf8Encoding.GetString(bodyHtmlTextStream.Buffer, 0, bodyHtmlTextStream.Buffer.Length);
-					efm = utf8Encoding.GetBytes(utf8Text);
+					bodyHtml = utf8Encoding.GetBytes(utf8Text);
 				}
 				else
 				{
@@ -2342,592 +2342,592 @@ namespace Independentsoft.Msg
 					// The original bytes are decoded again with the chosen encoding, not with the
 					// default-encoding text used for the search.
 					text = charsetEncoding.GetString(bodyHtmlTextStream.Buffer, 0, bodyHtmlTextStream.Buffer.Length);
-					efm = charsetEncoding.GetBytes(text);
+					bodyHtml = charsetEncoding.GetBytes(text);
 				}
 			}
 
-			Stream flagRequestStream = (Stream)entryList[StringTable.Get(40184) + emm];
+			Stream flagRequestStream = (Stream)entryList[StringTable.Get(40184) + stringTypeSuffix];
 
 			if (flagRequestStream != null && flagRequestStream.Buffer != null)
 			{
-				eft = messageEncoding.GetString(flagRequestStream.Buffer, 0, flagRequestStream.Buffer.Length);
+				receivedRepresentingAddressType = messageEncoding.GetString(flagRequestStream.Buffer, 0, flagRequestStream.Buffer.Length);
 			}
 
-			Stream receivedRepresentingEmailStream = (Stream)entryList[StringTable.Get(40137) + emm];
+			Stream receivedRepresentingEmailStream = (Stream)entryList[StringTable.Get(40137) + stringTypeSuffix];
 
 			if (receivedRepresentingEmailStream != null && receivedRepresentingEmailStream.Buffer != null)
 			{
-				efu = messageEncoding.GetString(receivedRepresentingEmailStream.Buffer, 0, receivedRepresentingEmailStream.Buffer.Length);
+				receivedRepresentingEmailAddress = messageEncoding.GetString(receivedRepresentingEmailStream.Buffer, 0, receivedRepresentingEmailStream.Buffer.Length);
 			}
 
 			Stream attachmentTableStream = (Stream)entryList[StringTable.Get(40154)];
 
 			if (attachmentTableStream != null && attachmentTableStream.Buffer != null)
 			{
-				efv = attachmentTableStream.Buffer;
+				receivedRepresentingEntryId = attachmentTableStream.Buffer;
 			}
 
-			Stream displayNameTextStream = (Stream)entryList[StringTable.Get(40111) + emm];
+			Stream displayNameTextStream = (Stream)entryList[StringTable.Get(40111) + stringTypeSuffix];
 
 			if (displayNameTextStream != null && displayNameTextStream.Buffer != null)
 			{
-				efw = messageEncoding.GetString(displayNameTextStream.Buffer, 0, displayNameTextStream.Buffer.Length);
+				receivedRepresentingName = messageEncoding.GetString(displayNameTextStream.Buffer, 0, displayNameTextStream.Buffer.Length);
 			}
 
 			Stream receivedRepresentingSearchKeyStream = (Stream)entryList[StringTable.Get(40112)];
 
 			if (receivedRepresentingSearchKeyStream != null && receivedRepresentingSearchKeyStream.Buffer != null)
 			{
-				efx = receivedRepresentingSearchKeyStream.Buffer;
+				receivedRepresentingSearchKey = receivedRepresentingSearchKeyStream.Buffer;
 			}
 
-			Stream ownerNameStream = (Stream)entryList[StringTable.Get(40746) + emm];
+			Stream ownerNameStream = (Stream)entryList[StringTable.Get(40746) + stringTypeSuffix];
 
 			if (ownerNameStream != null && ownerNameStream.Buffer != null)
 			{
-				efy = messageEncoding.GetString(ownerNameStream.Buffer, 0, ownerNameStream.Buffer.Length);
+				receivedByAddressType = messageEncoding.GetString(ownerNameStream.Buffer, 0, ownerNameStream.Buffer.Length);
 			}
 
-			Stream ownerEmailStream = (Stream)entryList[StringTable.Get(40763) + emm];
+			Stream ownerEmailStream = (Stream)entryList[StringTable.Get(40763) + stringTypeSuffix];
 
 			if (ownerEmailStream != null && ownerEmailStream.Buffer != null)
 			{
-				efz = messageEncoding.GetString(ownerEmailStream.Buffer, 0, ownerEmailStream.Buffer.Length);
+				receivedByEmailAddress = messageEncoding.GetString(ownerEmailStream.Buffer, 0, ownerEmailStream.Buffer.Length);
 			}
 
 			Stream ownerDataStream = (Stream)entryList[StringTable.Get(40716)];
 
 			if (ownerDataStream != null && ownerDataStream.Buffer != null)
 			{
-				ega = ownerDataStream.Buffer;
+				receivedByEntryId = ownerDataStream.Buffer;
 			}
 
-			Stream phoneticTextStream = (Stream)entryList[StringTable.Get(40721) + emm];
+			Stream phoneticTextStream = (Stream)entryList[StringTable.Get(40721) + stringTypeSuffix];
 
 			if (phoneticTextStream != null && phoneticTextStream.Buffer != null)
 			{
-				egb = messageEncoding.GetString(phoneticTextStream.Buffer, 0, phoneticTextStream.Buffer.Length);
+				receivedByName = messageEncoding.GetString(phoneticTextStream.Buffer, 0, phoneticTextStream.Buffer.Length);
 			}
 
 			Stream phoneticDataStream = (Stream)entryList[StringTable.Get(40930)];
 
 			if (phoneticDataStream != null && phoneticDataStream.Buffer != null)
 			{
-				egc = phoneticDataStream.Buffer;
+				receivedBySearchKey = phoneticDataStream.Buffer;
 			}
 
-			Stream nicknameStream = (Stream)entryList[StringTable.Get(40951) + emm];
+			Stream nicknameStream = (Stream)entryList[StringTable.Get(40951) + stringTypeSuffix];
 
 			if (nicknameStream != null && nicknameStream.Buffer != null)
 			{
-				egd = messageEncoding.GetString(nicknameStream.Buffer, 0, nicknameStream.Buffer.Length);
+				senderAddressType = messageEncoding.GetString(nicknameStream.Buffer, 0, nicknameStream.Buffer.Length);
 			}
 
-			Stream givenNameStream = (Stream)entryList[StringTable.Get(40920) + emm];
+			Stream givenNameStream = (Stream)entryList[StringTable.Get(40920) + stringTypeSuffix];
 
 			if (givenNameStream != null && givenNameStream.Buffer != null)
 			{
-				ege = messageEncoding.GetString(givenNameStream.Buffer, 0, givenNameStream.Buffer.Length);
+				senderEmailAddress = messageEncoding.GetString(givenNameStream.Buffer, 0, givenNameStream.Buffer.Length);
 			}
 
-			Stream senderSmtpAddressStream = (Stream)entryList[StringTable.Get(40873) + emm];
+			Stream senderSmtpAddressStream = (Stream)entryList[StringTable.Get(40873) + stringTypeSuffix];
 
 			if (senderSmtpAddressStream != null && senderSmtpAddressStream.Buffer != null)
 			{
-				egf = messageEncoding.GetString(senderSmtpAddressStream.Buffer, 0, senderSmtpAddressStream.Buffer.Length);
+				senderSmtpAddress = messageEncoding.GetString(senderSmtpAddressStream.Buffer, 0, senderSmtpAddressStream.Buffer.Length);
 			}
 
 			Stream initialsStream = (Stream)entryList[StringTable.Get(40890)];
 
 			if (initialsStream != null && initialsStream.Buffer != null)
 			{
-				egg = initialsStream.Buffer;
+				senderEntryId = initialsStream.Buffer;
 			}
 
-			Stream middleNameTextStream = (Stream)entryList[StringTable.Get(40847) + emm];
+			Stream middleNameTextStream = (Stream)entryList[StringTable.Get(40847) + stringTypeSuffix];
 
 			if (middleNameTextStream != null && middleNameTextStream.Buffer != null)
 			{
-				egh = messageEncoding.GetString(middleNameTextStream.Buffer, 0, middleNameTextStream.Buffer.Length);
+				senderName = messageEncoding.GetString(middleNameTextStream.Buffer, 0, middleNameTextStream.Buffer.Length);
 			}
 
 			Stream middleNameDataStream = (Stream)entryList[StringTable.Get(33672)];
 
 			if (middleNameDataStream != null && middleNameDataStream.Buffer != null)
 			{
-				egi = middleNameDataStream.Buffer;
+				senderSearchKey = middleNameDataStream.Buffer;
 			}
 
-			Stream senderFromAddressTypeStream = (Stream)entryList[StringTable.Get(33693) + emm];
+			Stream senderFromAddressTypeStream = (Stream)entryList[StringTable.Get(33693) + stringTypeSuffix];
 
 			if (senderFromAddressTypeStream != null && senderFromAddressTypeStream.Buffer != null)
 			{
-				egj = messageEncoding.GetString(senderFromAddressTypeStream.Buffer, 0, senderFromAddressTypeStream.Buffer.Length);
+				sentRepresentingAddressType = messageEncoding.GetString(senderFromAddressTypeStream.Buffer, 0, senderFromAddressTypeStream.Buffer.Length);
 			}
 
-			Stream departmentStream = (Stream)entryList[StringTable.Get(33390) + emm];
+			Stream departmentStream = (Stream)entryList[StringTable.Get(33390) + stringTypeSuffix];
 
 			if (departmentStream != null && departmentStream.Buffer != null)
 			{
-				egk = messageEncoding.GetString(departmentStream.Buffer, 0, departmentStream.Buffer.Length);
+				sentRepresentingEmailAddress = messageEncoding.GetString(departmentStream.Buffer, 0, departmentStream.Buffer.Length);
 			}
 
-			Stream companyTextStream = (Stream)entryList[StringTable.Get(33407) + emm];
+			Stream companyTextStream = (Stream)entryList[StringTable.Get(33407) + stringTypeSuffix];
 
 			if (companyTextStream != null && companyTextStream.Buffer != null)
 			{
-				egl = messageEncoding.GetString(companyTextStream.Buffer, 0, companyTextStream.Buffer.Length);
+				sentRepresentingSmtpAddress = messageEncoding.GetString(companyTextStream.Buffer, 0, companyTextStream.Buffer.Length);
 			}
 
 			Stream logoStream = (Stream)entryList[StringTable.Get(33344)];
 
 			if (logoStream != null && logoStream.Buffer != null)
 			{
-				egm = logoStream.Buffer;
+				sentRepresentingEntryId = logoStream.Buffer;
 			}
 
-			Stream locationTextStream = (Stream)entryList[StringTable.Get(33029) + emm];
+			Stream locationTextStream = (Stream)entryList[StringTable.Get(33029) + stringTypeSuffix];
 
 			if (locationTextStream != null && locationTextStream.Buffer != null)
 			{
-				egn = messageEncoding.GetString(locationTextStream.Buffer, 0, locationTextStream.Buffer.Length);
+				sentRepresentingName = messageEncoding.GetString(locationTextStream.Buffer, 0, locationTextStream.Buffer.Length);
 			}
 
 			Stream photoStream = (Stream)entryList[StringTable.Get(33046)];
 
 			if (photoStream != null && photoStream.Buffer != null)
 			{
-				ego = photoStream.Buffer;
+				sentRepresentingSearchKey = photoStream.Buffer;
 			}
 
-			Stream homePhoneTextStream = (Stream)entryList[StringTable.Get(33275) + emm];
+			Stream homePhoneTextStream = (Stream)entryList[StringTable.Get(33275) + stringTypeSuffix];
 
 			if (homePhoneTextStream != null && homePhoneTextStream.Buffer != null)
 			{
-				egp = messageEncoding.GetString(homePhoneTextStream.Buffer, 0, homePhoneTextStream.Buffer.Length);
+				transportMessageHeaders = messageEncoding.GetString(homePhoneTextStream.Buffer, 0, homePhoneTextStream.Buffer.Length);
 			}
 
-			Stream assistentNameStream = (Stream)entryList[StringTable.Get(33228) + emm];
+			Stream assistentNameStream = (Stream)entryList[StringTable.Get(33228) + stringTypeSuffix];
 
 			if (assistentNameStream != null && assistentNameStream.Buffer != null)
 			{
-				ejb = messageEncoding.GetString(assistentNameStream.Buffer, 0, assistentNameStream.Buffer.Length);
+				assistentName = messageEncoding.GetString(assistentNameStream.Buffer, 0, assistentNameStream.Buffer.Length);
 			}
 
-			Stream assistentPhoneStream = (Stream)entryList[StringTable.Get(33245) + emm];
+			Stream assistentPhoneStream = (Stream)entryList[StringTable.Get(33245) + stringTypeSuffix];
 
 			if (assistentPhoneStream != null && assistentPhoneStream.Buffer != null)
 			{
-				ejc = messageEncoding.GetString(assistentPhoneStream.Buffer, 0, assistentPhoneStream.Buffer.Length);
+				assistentPhone = messageEncoding.GetString(assistentPhoneStream.Buffer, 0, assistentPhoneStream.Buffer.Length);
 			}
 
-			Stream businessPhone2Stream = (Stream)entryList[StringTable.Get(40441) + emm];
+			Stream businessPhone2Stream = (Stream)entryList[StringTable.Get(40441) + stringTypeSuffix];
 
 			if (businessPhone2Stream != null && businessPhone2Stream.Buffer != null)
 			{
-				eje = messageEncoding.GetString(businessPhone2Stream.Buffer, 0, businessPhone2Stream.Buffer.Length);
+				businessPhone2 = messageEncoding.GetString(businessPhone2Stream.Buffer, 0, businessPhone2Stream.Buffer.Length);
 			}
 
-			Stream businessFaxStream = (Stream)entryList[StringTable.Get(40394) + emm];
+			Stream businessFaxStream = (Stream)entryList[StringTable.Get(40394) + stringTypeSuffix];
 
 			if (businessFaxStream != null && businessFaxStream.Buffer != null)
 			{
-				ejf = messageEncoding.GetString(businessFaxStream.Buffer, 0, businessFaxStream.Buffer.Length);
+				businessFax = messageEncoding.GetString(businessFaxStream.Buffer, 0, businessFaxStream.Buffer.Length);
 			}
 
-			Stream businessHomePageStream = (Stream)entryList[StringTable.Get(40411) + emm];
+			Stream businessHomePageStream = (Stream)entryList[StringTable.Get(40411) + stringTypeSuffix];
 
 			if (businessHomePageStream != null && businessHomePageStream.Buffer != null)
 			{
-				ejg = messageEncoding.GetString(businessHomePageStream.Buffer, 0, businessHomePageStream.Buffer.Length);
+				businessHomePage = messageEncoding.GetString(businessHomePageStream.Buffer, 0, businessHomePageStream.Buffer.Length);
 			}
 
-			Stream callbackPhoneStream = (Stream)entryList[StringTable.Get(40364) + emm];
+			Stream callbackPhoneStream = (Stream)entryList[StringTable.Get(40364) + stringTypeSuffix];
 
 			if (callbackPhoneStream != null && callbackPhoneStream.Buffer != null)
 			{
-				ejh = messageEncoding.GetString(callbackPhoneStream.Buffer, 0, callbackPhoneStream.Buffer.Length);
+				callbackPhone = messageEncoding.GetString(callbackPhoneStream.Buffer, 0, callbackPhoneStream.Buffer.Length);
 			}
 
-			Stream carPhoneStream = (Stream)entryList[StringTable.Get(40381) + emm];
+			Stream carPhoneStream = (Stream)entryList[StringTable.Get(40381) + stringTypeSuffix];
 
 			if (carPhoneStream != null && carPhoneStream.Buffer != null)
 			{
-				eji = messageEncoding.GetString(carPhoneStream.Buffer, 0, carPhoneStream.Buffer.Length);
+				carPhone = messageEncoding.GetString(carPhoneStream.Buffer, 0, carPhoneStream.Buffer.Length);
 			}
 
-			Stream cellularPhoneStream = (Stream)entryList[StringTable.Get(32945) + emm];
+			Stream cellularPhoneStream = (Stream)entryList[StringTable.Get(32945) + stringTypeSuffix];
 
 			if (cellularPhoneStream != null && cellularPhoneStream.Buffer != null)
 			{
-				ejj = messageEncoding.GetString(cellularPhoneStream.Buffer, 0, cellularPhoneStream.Buffer.Length);
+				cellularPhone = messageEncoding.GetString(cellularPhoneStream.Buffer, 0, cellularPhoneStream.Buffer.Length);
 			}
 
-			Stream companyMainPhoneStream = (Stream)entryList[StringTable.Get(32898) + emm];
+			Stream companyMainPhoneStream = (Stream)entryList[StringTable.Get(32898) + stringTypeSuffix];
 
 			if (companyMainPhoneStream != null && companyMainPhoneStream.Buffer != null)
 			{
-				ejk = messageEncoding.GetString(companyMainPhoneStream.Buffer, 0, companyMainPhoneStream.Buffer.Length);
+				companyMainPhone = messageEncoding.GetString(companyMainPhoneStream.Buffer, 0, companyMainPhoneStream.Buffer.Length);
 			}
 
-			Stream companyNameStream = (Stream)entryList[StringTable.Get(32915) + emm];
+			Stream companyNameStream = (Stream)entryList[StringTable.Get(32915) + stringTypeSuffix];
 
 			if (companyNameStream != null && companyNameStream.Buffer != null)
 			{
-				ejl = messageEncoding.GetString(companyNameStream.Buffer, 0, companyNameStream.Buffer.Length);
+				companyName = messageEncoding.GetString(companyNameStream.Buffer, 0, companyNameStream.Buffer.Length);
 			}
 
-			Stream computerNetworkNameStream = (Stream)entryList[StringTable.Get(33636) + emm];
+			Stream computerNetworkNameStream = (Stream)entryList[StringTable.Get(33636) + stringTypeSuffix];
 
 			if (computerNetworkNameStream != null && computerNetworkNameStream.Buffer != null)
 			{
-				ejm = messageEncoding.GetString(computerNetworkNameStream.Buffer, 0, computerNetworkNameStream.Buffer.Length);
+				computerNetworkName = messageEncoding.GetString(computerNetworkNameStream.Buffer, 0, computerNetworkNameStream.Buffer.Length);
 			}
 
 			// This direct stream comes after the named-property read of the same field, so when
 			// both exist it overwrites that value. The same applies to the other address fields
 			// read here.
-			Stream businessAddressCountryStream = (Stream)entryList[StringTable.Get(33513) + emm];
+			Stream businessAddressCountryStream = (Stream)entryList[StringTable.Get(33513) + stringTypeSuffix];
 
 			if (businessAddressCountryStream != null && businessAddressCountryStream.Buffer != null)
 			{
-				eku = messageEncoding.GetString(businessAddressCountryStream.Buffer, 0, businessAddressCountryStream.Buffer.Length);
+				businessAddressCountry = messageEncoding.GetString(businessAddressCountryStream.Buffer, 0, businessAddressCountryStream.Buffer.Length);
 			}
 
-			Stream assistantNameStream = (Stream)entryList[StringTable.Get(33653) + emm];
+			Stream assistantNameStream = (Stream)entryList[StringTable.Get(33653) + stringTypeSuffix];
 
 			if (assistantNameStream != null && assistantNameStream.Buffer != null)
 			{
-				ejn = messageEncoding.GetString(assistantNameStream.Buffer, 0, assistantNameStream.Buffer.Length);
+				customerId = messageEncoding.GetString(assistantNameStream.Buffer, 0, assistantNameStream.Buffer.Length);
 			}
 
-			Stream assistantPhoneStream = (Stream)entryList[StringTable.Get(40334) + emm];
+			Stream assistantPhoneStream = (Stream)entryList[StringTable.Get(40334) + stringTypeSuffix];
 
 			if (assistantPhoneStream != null && assistantPhoneStream.Buffer != null)
 			{
-				ejo = messageEncoding.GetString(assistantPhoneStream.Buffer, 0, assistantPhoneStream.Buffer.Length);
+				departmentName = messageEncoding.GetString(assistantPhoneStream.Buffer, 0, assistantPhoneStream.Buffer.Length);
 			}
 
-			Stream displayNameStream = (Stream)entryList[StringTable.Get(40351) + emm];
+			Stream displayNameStream = (Stream)entryList[StringTable.Get(40351) + stringTypeSuffix];
 
 			if (displayNameStream != null && displayNameStream.Buffer != null)
 			{
-				ejp = messageEncoding.GetString(displayNameStream.Buffer, 0, displayNameStream.Buffer.Length);
+				displayName = messageEncoding.GetString(displayNameStream.Buffer, 0, displayNameStream.Buffer.Length);
 			}
 
-			Stream displayNamePrefixStream = (Stream)entryList[StringTable.Get(40032) + emm];
+			Stream displayNamePrefixStream = (Stream)entryList[StringTable.Get(40032) + stringTypeSuffix];
 
 			if (displayNamePrefixStream != null && displayNamePrefixStream.Buffer != null)
 			{
-				ejq = messageEncoding.GetString(displayNamePrefixStream.Buffer, 0, displayNamePrefixStream.Buffer.Length);
+				displayNamePrefix = messageEncoding.GetString(displayNamePrefixStream.Buffer, 0, displayNamePrefixStream.Buffer.Length);
 			}
 
-			Stream childrenNames2Stream = (Stream)entryList[StringTable.Get(40049) + emm];
+			Stream childrenNames2Stream = (Stream)entryList[StringTable.Get(40049) + stringTypeSuffix];
 
 			if (childrenNames2Stream != null && childrenNames2Stream.Buffer != null)
 			{
-				ejr = messageEncoding.GetString(childrenNames2Stream.Buffer, 0, childrenNames2Stream.Buffer.Length);
+				ftpSite = messageEncoding.GetString(childrenNames2Stream.Buffer, 0, childrenNames2Stream.Buffer.Length);
 			}
 
-			Stream generationStream = (Stream)entryList[StringTable.Get(40002) + emm];
+			Stream generationStream = (Stream)entryList[StringTable.Get(40002) + stringTypeSuffix];
 
 			if (generationStream != null && generationStream.Buffer != null)
 			{
-				ejs = messageEncoding.GetString(generationStream.Buffer, 0, generationStream.Buffer.Length);
+				generation = messageEncoding.GetString(generationStream.Buffer, 0, generationStream.Buffer.Length);
 			}
 
-			Stream anniversaryStream = (Stream)entryList[StringTable.Get(40069) + emm];
+			Stream anniversaryStream = (Stream)entryList[StringTable.Get(40069) + stringTypeSuffix];
 
 			if (anniversaryStream != null && anniversaryStream.Buffer != null)
 			{
-				ejt = messageEncoding.GetString(anniversaryStream.Buffer, 0, anniversaryStream.Buffer.Length);
+				givenName = messageEncoding.GetString(anniversaryStream.Buffer, 0, anniversaryStream.Buffer.Length);
 			}
 
-			Stream birthdayTextStream = (Stream)entryList[StringTable.Get(40086) + emm];
+			Stream birthdayTextStream = (Stream)entryList[StringTable.Get(40086) + stringTypeSuffix];
 
 			if (birthdayTextStream != null && birthdayTextStream.Buffer != null)
 			{
-				eju = messageEncoding.GetString(birthdayTextStream.Buffer, 0, birthdayTextStream.Buffer.Length);
+				governmentId = messageEncoding.GetString(birthdayTextStream.Buffer, 0, birthdayTextStream.Buffer.Length);
 			}
 
-			Stream hobbiesStream = (Stream)entryList[StringTable.Get(40807) + emm];
+			Stream hobbiesStream = (Stream)entryList[StringTable.Get(40807) + stringTypeSuffix];
 
 			if (hobbiesStream != null && hobbiesStream.Buffer != null)
 			{
-				ejv = messageEncoding.GetString(hobbiesStream.Buffer, 0, hobbiesStream.Buffer.Length);
+				hobbies = messageEncoding.GetString(hobbiesStream.Buffer, 0, hobbiesStream.Buffer.Length);
 			}
 
-			Stream homePhone2Stream = (Stream)entryList[StringTable.Get(40776) + emm];
+			Stream homePhone2Stream = (Stream)entryList[StringTable.Get(40776) + stringTypeSuffix];
 
 			if (homePhone2Stream != null && homePhone2Stream.Buffer != null)
 			{
-				ejw = messageEncoding.GetString(homePhone2Stream.Buffer, 0, homePhone2Stream.Buffer.Length);
+				homePhone2 = messageEncoding.GetString(homePhone2Stream.Buffer, 0, homePhone2Stream.Buffer.Length);
 			}
 
-			Stream homeAddressCityStream = (Stream)entryList[StringTable.Get(40793) + emm];
+			Stream homeAddressCityStream = (Stream)entryList[StringTable.Get(40793) + stringTypeSuffix];
 
 			if (homeAddressCityStream != null && homeAddressCityStream.Buffer != null)
 			{
-				ejx = messageEncoding.GetString(homeAddressCityStream.Buffer, 0, homeAddressCityStream.Buffer.Length);
+				homeAddressCity = messageEncoding.GetString(homeAddressCityStream.Buffer, 0, homeAddressCityStream.Buffer.Length);
 			}
 
-			Stream accountNameStream = (Stream)entryList[StringTable.Get(40276) + emm];
+			Stream accountNameStream = (Stream)entryList[StringTable.Get(40276) + stringTypeSuffix];
 
 			if (accountNameStream != null && accountNameStream.Buffer != null)
 			{
-				ejy = messageEncoding.GetString(accountNameStream.Buffer, 0, accountNameStream.Buffer.Length);
+				homeAddressCountry = messageEncoding.GetString(accountNameStream.Buffer, 0, accountNameStream.Buffer.Length);
 			}
 
-			Stream customerIdStream = (Stream)entryList[StringTable.Get(40229) + emm];
+			Stream customerIdStream = (Stream)entryList[StringTable.Get(40229) + stringTypeSuffix];
 
 			if (customerIdStream != null && customerIdStream.Buffer != null)
 			{
-				ejz = messageEncoding.GetString(customerIdStream.Buffer, 0, customerIdStream.Buffer.Length);
+				homeAddressPostalCode = messageEncoding.GetString(customerIdStream.Buffer, 0, customerIdStream.Buffer.Length);
 			}
 
-			Stream governmentIdStream = (Stream)entryList[StringTable.Get(40246) + emm];
+			Stream governmentIdStream = (Stream)entryList[StringTable.Get(40246) + stringTypeSuffix];
 
 			if (governmentIdStream != null && governmentIdStream.Buffer != null)
 			{
-				eka = messageEncoding.GetString(governmentIdStream.Buffer, 0, governmentIdStream.Buffer.Length);
+				homeAddressPostOfficeBox = messageEncoding.GetString(governmentIdStream.Buffer, 0, governmentIdStream.Buffer.Length);
 			}
 
-			Stream homeAddressStateStream = (Stream)entryList[StringTable.Get(40199) + emm];
+			Stream homeAddressStateStream = (Stream)entryList[StringTable.Get(40199) + stringTypeSuffix];
 
 			if (homeAddressStateStream != null && homeAddressStateStream.Buffer != null)
 			{
-				ekb = messageEncoding.GetString(homeAddressStateStream.Buffer, 0, homeAddressStateStream.Buffer.Length);
+				homeAddressState = messageEncoding.GetString(homeAddressStateStream.Buffer, 0, homeAddressStateStream.Buffer.Length);
 			}
 
-			Stream homeAddressStreetStream = (Stream)entryList[StringTable.Get(40424) + emm];
+			Stream homeAddressStreetStream = (Stream)entryList[StringTable.Get(40424) + stringTypeSuffix];
 
 			if (homeAddressStreetStream != null && homeAddressStreetStream.Buffer != null)
 			{
-				ekc = messageEncoding.GetString(homeAddressStreetStream.Buffer, 0, homeAddressStreetStream.Buffer.Length);
+				homeAddressStreet = messageEncoding.GetString(homeAddressStreetStream.Buffer, 0, homeAddressStreetStream.Buffer.Length);
 			}
 
-			Stream callbackNumberStream = (Stream)entryList[StringTable.Get(33198) + emm];
+			Stream callbackNumberStream = (Stream)entryList[StringTable.Get(33198) + stringTypeSuffix];
 
 			if (callbackNumberStream != null && callbackNumberStream.Buffer != null)
 			{
-				ekd = messageEncoding.GetString(callbackNumberStream.Buffer, 0, callbackNumberStream.Buffer.Length);
+				homeFax = messageEncoding.GetString(callbackNumberStream.Buffer, 0, callbackNumberStream.Buffer.Length);
 			}
 
-			Stream homePhoneStream = (Stream)entryList[StringTable.Get(33215) + emm];
+			Stream homePhoneStream = (Stream)entryList[StringTable.Get(33215) + stringTypeSuffix];
 
 			if (homePhoneStream != null && homePhoneStream.Buffer != null)
 			{
-				eke = messageEncoding.GetString(homePhoneStream.Buffer, 0, homePhoneStream.Buffer.Length);
+				homePhone = messageEncoding.GetString(homePhoneStream.Buffer, 0, homePhoneStream.Buffer.Length);
 			}
 
-			Stream carPhoneNumberStream = (Stream)entryList[StringTable.Get(33152) + emm];
+			Stream carPhoneNumberStream = (Stream)entryList[StringTable.Get(33152) + stringTypeSuffix];
 
 			if (carPhoneNumberStream != null && carPhoneNumberStream.Buffer != null)
 			{
-				ekf = messageEncoding.GetString(carPhoneNumberStream.Buffer, 0, carPhoneNumberStream.Buffer.Length);
+				initials = messageEncoding.GetString(carPhoneNumberStream.Buffer, 0, carPhoneNumberStream.Buffer.Length);
 			}
 
-			Stream isdnStream = (Stream)entryList[StringTable.Get(33169) + emm];
+			Stream isdnStream = (Stream)entryList[StringTable.Get(33169) + stringTypeSuffix];
 
 			if (isdnStream != null && isdnStream.Buffer != null)
 			{
-				ekg = messageEncoding.GetString(isdnStream.Buffer, 0, isdnStream.Buffer.Length);
+				isdn = messageEncoding.GetString(isdnStream.Buffer, 0, isdnStream.Buffer.Length);
 			}
 
-			Stream businessAddressCityStream = (Stream)entryList[StringTable.Get(33304) + emm];
+			Stream businessAddressCityStream = (Stream)entryList[StringTable.Get(33304) + stringTypeSuffix];
 
 			if (businessAddressCityStream != null && businessAddressCityStream.Buffer != null)
 			{
-				ekv = messageEncoding.GetString(businessAddressCityStream.Buffer, 0, businessAddressCityStream.Buffer.Length);
+				businessAddressCity = messageEncoding.GetString(businessAddressCityStream.Buffer, 0, businessAddressCityStream.Buffer.Length);
 			}
 
-			Stream managerNameStream = (Stream)entryList[StringTable.Get(32866) + emm];
+			Stream managerNameStream = (Stream)entryList[StringTable.Get(32866) + stringTypeSuffix];
 
 			if (managerNameStream != null && managerNameStream.Buffer != null)
 			{
-				ekh = messageEncoding.GetString(managerNameStream.Buffer, 0, managerNameStream.Buffer.Length);
+				managerName = messageEncoding.GetString(managerNameStream.Buffer, 0, managerNameStream.Buffer.Length);
 			}
 
-			Stream businessPhoneNumberStream = (Stream)entryList[StringTable.Get(33423) + emm];
+			Stream businessPhoneNumberStream = (Stream)entryList[StringTable.Get(33423) + stringTypeSuffix];
 
 			if (businessPhoneNumberStream != null && businessPhoneNumberStream.Buffer != null)
 			{
-				eki = messageEncoding.GetString(businessPhoneNumberStream.Buffer, 0, businessPhoneNumberStream.Buffer.Length);
+				middleName = messageEncoding.GetString(businessPhoneNumberStream.Buffer, 0, businessPhoneNumberStream.Buffer.Length);
 			}
 
-			Stream business2PhoneNumberStream = (Stream)entryList[StringTable.Get(33424) + emm];
+			Stream business2PhoneNumberStream = (Stream)entryList[StringTable.Get(33424) + stringTypeSuffix];
 
 			if (business2PhoneNumberStream != null && business2PhoneNumberStream.Buffer != null)
 			{
-				ekj = messageEncoding.GetString(business2PhoneNumberStream.Buffer, 0, business2PhoneNumberStream.Buffer.Length);
+				nickname = messageEncoding.GetString(business2PhoneNumberStream.Buffer, 0, business2PhoneNumberStream.Buffer.Length);
 			}
 
-			Stream businessFaxNumberStream = (Stream)entryList[StringTable.Get(40289) + emm];
+			Stream businessFaxNumberStream = (Stream)entryList[StringTable.Get(40289) + stringTypeSuffix];
 
 			if (businessFaxNumberStream != null && businessFaxNumberStream.Buffer != null)
 			{
-				ekk = messageEncoding.GetString(businessFaxNumberStream.Buffer, 0, businessFaxNumberStream.Buffer.Length);
+				officeLocation = messageEncoding.GetString(businessFaxNumberStream.Buffer, 0, businessFaxNumberStream.Buffer.Length);
 			}
 
-			Stream businessPhoneStream = (Stream)entryList[StringTable.Get(40306) + emm];
+			Stream businessPhoneStream = (Stream)entryList[StringTable.Get(40306) + stringTypeSuffix];
 
 			if (businessPhoneStream != null && businessPhoneStream.Buffer != null)
 			{
-				ejd = messageEncoding.GetString(businessPhoneStream.Buffer, 0, businessPhoneStream.Buffer.Length);
+				businessPhone = messageEncoding.GetString(businessPhoneStream.Buffer, 0, businessPhoneStream.Buffer.Length);
 			}
 
-			Stream homePhone2NumberStream = (Stream)entryList[StringTable.Get(40259) + emm];
+			Stream homePhone2NumberStream = (Stream)entryList[StringTable.Get(40259) + stringTypeSuffix];
 
 			if (homePhone2NumberStream != null && homePhone2NumberStream.Buffer != null)
 			{
-				ekl = messageEncoding.GetString(homePhone2NumberStream.Buffer, 0, homePhone2NumberStream.Buffer.Length);
+				otherAddressCity = messageEncoding.GetString(homePhone2NumberStream.Buffer, 0, homePhone2NumberStream.Buffer.Length);
 			}
 
-			Stream homeFaxNumberStream = (Stream)entryList[StringTable.Get(33136) + emm];
+			Stream homeFaxNumberStream = (Stream)entryList[StringTable.Get(33136) + stringTypeSuffix];
 
 			if (homeFaxNumberStream != null && homeFaxNumberStream.Buffer != null)
 			{
-				ekm = messageEncoding.GetString(homeFaxNumberStream.Buffer, 0, homeFaxNumberStream.Buffer.Length);
+				otherAddressCountry = messageEncoding.GetString(homeFaxNumberStream.Buffer, 0, homeFaxNumberStream.Buffer.Length);
 			}
 
-			Stream otherAddressPostalCodeStream = (Stream)entryList[StringTable.Get(33089) + emm];
+			Stream otherAddressPostalCodeStream = (Stream)entryList[StringTable.Get(33089) + stringTypeSuffix];
 
 			if (otherAddressPostalCodeStream != null && otherAddressPostalCodeStream.Buffer != null)
 			{
-				ekn = messageEncoding.GetString(otherAddressPostalCodeStream.Buffer, 0, otherAddressPostalCodeStream.Buffer.Length);
+				otherAddressPostalCode = messageEncoding.GetString(otherAddressPostalCodeStream.Buffer, 0, otherAddressPostalCodeStream.Buffer.Length);
 			}
 
-			Stream companyMainPhone2Stream = (Stream)entryList[StringTable.Get(33106) + emm];
+			Stream companyMainPhone2Stream = (Stream)entryList[StringTable.Get(33106) + stringTypeSuffix];
 
 			if (companyMainPhone2Stream != null && companyMainPhone2Stream.Buffer != null)
 			{
-				eko = messageEncoding.GetString(companyMainPhone2Stream.Buffer, 0, companyMainPhone2Stream.Buffer.Length);
+				otherAddressState = messageEncoding.GetString(companyMainPhone2Stream.Buffer, 0, companyMainPhone2Stream.Buffer.Length);
 			}
 
-			Stream otherAddressStreetStream = (Stream)entryList[StringTable.Get(33059) + emm];
+			Stream otherAddressStreetStream = (Stream)entryList[StringTable.Get(33059) + stringTypeSuffix];
 
 			if (otherAddressStreetStream != null && otherAddressStreetStream.Buffer != null)
 			{
-				ekp = messageEncoding.GetString(otherAddressStreetStream.Buffer, 0, otherAddressStreetStream.Buffer.Length);
+				otherAddressStreet = messageEncoding.GetString(otherAddressStreetStream.Buffer, 0, otherAddressStreetStream.Buffer.Length);
 			}
 
-			Stream assistantPhoneNumberStream = (Stream)entryList[StringTable.Get(33076) + emm];
+			Stream assistantPhoneNumberStream = (Stream)entryList[StringTable.Get(33076) + stringTypeSuffix];
 
 			if (assistantPhoneNumberStream != null && assistantPhoneNumberStream.Buffer != null)
 			{
-				ekq = messageEncoding.GetString(assistantPhoneNumberStream.Buffer, 0, assistantPhoneNumberStream.Buffer.Length);
+				otherPhone = messageEncoding.GetString(assistantPhoneNumberStream.Buffer, 0, assistantPhoneNumberStream.Buffer.Length);
 			}
 
-			Stream pagerStream = (Stream)entryList[StringTable.Get(33365) + emm];
+			Stream pagerStream = (Stream)entryList[StringTable.Get(33365) + stringTypeSuffix];
 
 			if (pagerStream != null && pagerStream.Buffer != null)
 			{
-				ekr = messageEncoding.GetString(pagerStream.Buffer, 0, pagerStream.Buffer.Length);
+				pager = messageEncoding.GetString(pagerStream.Buffer, 0, pagerStream.Buffer.Length);
 			}
 
-			Stream personalHomePageStream = (Stream)entryList[StringTable.Get(33318) + emm];
+			Stream personalHomePageStream = (Stream)entryList[StringTable.Get(33318) + stringTypeSuffix];
 
 			if (personalHomePageStream != null && personalHomePageStream.Buffer != null)
 			{
-				eks = messageEncoding.GetString(personalHomePageStream.Buffer, 0, personalHomePageStream.Buffer.Length);
+				personalHomePage = messageEncoding.GetString(personalHomePageStream.Buffer, 0, personalHomePageStream.Buffer.Length);
 			}
 
-			Stream postalAddressStream = (Stream)entryList[StringTable.Get(33335) + emm];
+			Stream postalAddressStream = (Stream)entryList[StringTable.Get(33335) + stringTypeSuffix];
 
 			if (postalAddressStream != null && postalAddressStream.Buffer != null)
 			{
-				ekt = messageEncoding.GetString(postalAddressStream.Buffer, 0, postalAddressStream.Buffer.Length);
+				postalAddress = messageEncoding.GetString(postalAddressStream.Buffer, 0, postalAddressStream.Buffer.Length);
 			}
 
-			Stream businessAddressPostalCodeStream = (Stream)entryList[StringTable.Get(33530) + emm];
+			Stream businessAddressPostalCodeStream = (Stream)entryList[StringTable.Get(33530) + stringTypeSuffix];
 
 			if (businessAddressPostalCodeStream != null && businessAddressPostalCodeStream.Buffer != null)
 			{
-				ekw = messageEncoding.GetString(businessAddressPostalCodeStream.Buffer, 0, businessAddressPostalCodeStream.Buffer.Length);
+				businessAddressPostalCode = messageEncoding.GetString(businessAddressPostalCodeStream.Buffer, 0, businessAddressPostalCodeStream.Buffer.Length);
 			}
 
-			Stream businessAddressPostOfficeBoxStream = (Stream)entryList[StringTable.Get(33483) + emm];
+			Stream businessAddressPostOfficeBoxStream = (Stream)entryList[StringTable.Get(33483) + stringTypeSuffix];
 
 			if (businessAddressPostOfficeBoxStream != null && businessAddressPostOfficeBoxStream.Buffer != null)
 			{
-				ekx = messageEncoding.GetString(businessAddressPostOfficeBoxStream.Buffer, 0, businessAddressPostOfficeBoxStream.Buffer.Length);
+				businessAddressPostOfficeBox = messageEncoding.GetString(businessAddressPostOfficeBoxStream.Buffer, 0, businessAddressPostOfficeBoxStream.Buffer.Length);
 			}
 
-			Stream businessAddressStateStream = (Stream)entryList[StringTable.Get(33500) + emm];
+			Stream businessAddressStateStream = (Stream)entryList[StringTable.Get(33500) + stringTypeSuffix];
 
 			if (businessAddressStateStream != null && businessAddressStateStream.Buffer != null)
 			{
-				eky = messageEncoding.GetString(businessAddressStateStream.Buffer, 0, businessAddressStateStream.Buffer.Length);
+				businessAddressState = messageEncoding.GetString(businessAddressStateStream.Buffer, 0, businessAddressStateStream.Buffer.Length);
 			}
 
-			Stream businessAddressStreetStream = (Stream)entryList[StringTable.Get(33453) + emm];
+			Stream businessAddressStreetStream = (Stream)entryList[StringTable.Get(33453) + stringTypeSuffix];
 
 			if (businessAddressStreetStream != null && businessAddressStreetStream.Buffer != null)
 			{
-				ekz = messageEncoding.GetString(businessAddressStreetStream.Buffer, 0, businessAddressStreetStream.Buffer.Length);
+				businessAddressStreet = messageEncoding.GetString(businessAddressStreetStream.Buffer, 0, businessAddressStreetStream.Buffer.Length);
 			}
 
-			Stream homeCountryStream = (Stream)entryList[StringTable.Get(33470) + emm];
+			Stream homeCountryStream = (Stream)entryList[StringTable.Get(33470) + stringTypeSuffix];
 
 			if (homeCountryStream != null && homeCountryStream.Buffer != null)
 			{
-				ela = messageEncoding.GetString(homeCountryStream.Buffer, 0, homeCountryStream.Buffer.Length);
+				primaryFax = messageEncoding.GetString(homeCountryStream.Buffer, 0, homeCountryStream.Buffer.Length);
 			}
 
-			Stream otherStreetStream = (Stream)entryList[StringTable.Get(40019) + emm];
+			Stream otherStreetStream = (Stream)entryList[StringTable.Get(40019) + stringTypeSuffix];
 
 			if (otherStreetStream != null && otherStreetStream.Buffer != null)
 			{
-				elb = messageEncoding.GetString(otherStreetStream.Buffer, 0, otherStreetStream.Buffer.Length);
+				primaryPhone = messageEncoding.GetString(otherStreetStream.Buffer, 0, otherStreetStream.Buffer.Length);
 			}
 
-			Stream otherCityStream = (Stream)entryList[StringTable.Get(39972) + emm];
+			Stream otherCityStream = (Stream)entryList[StringTable.Get(39972) + stringTypeSuffix];
 
 			if (otherCityStream != null && otherCityStream.Buffer != null)
 			{
-				elc = messageEncoding.GetString(otherCityStream.Buffer, 0, otherCityStream.Buffer.Length);
+				profession = messageEncoding.GetString(otherCityStream.Buffer, 0, otherCityStream.Buffer.Length);
 			}
 
-			Stream otherStateStream = (Stream)entryList[StringTable.Get(39989) + emm];
+			Stream otherStateStream = (Stream)entryList[StringTable.Get(39989) + stringTypeSuffix];
 
 			if (otherStateStream != null && otherStateStream.Buffer != null)
 			{
-				eld = messageEncoding.GetString(otherStateStream.Buffer, 0, otherStateStream.Buffer.Length);
+				radioPhone = messageEncoding.GetString(otherStateStream.Buffer, 0, otherStateStream.Buffer.Length);
 			}
 
-			Stream otherPostalCodeStream = (Stream)entryList[StringTable.Get(39942) + emm];
+			Stream otherPostalCodeStream = (Stream)entryList[StringTable.Get(39942) + stringTypeSuffix];
 
 			if (otherPostalCodeStream != null && otherPostalCodeStream.Buffer != null)
 			{
-				ele = messageEncoding.GetString(otherPostalCodeStream.Buffer, 0, otherPostalCodeStream.Buffer.Length);
+				spouseName = messageEncoding.GetString(otherPostalCodeStream.Buffer, 0, otherPostalCodeStream.Buffer.Length);
 			}
 
-			Stream otherCountryStream = (Stream)entryList[StringTable.Get(39959) + emm];
+			Stream otherCountryStream = (Stream)entryList[StringTable.Get(39959) + stringTypeSuffix];
 
 			if (otherCountryStream != null && otherCountryStream.Buffer != null)
 			{
-				elf = messageEncoding.GetString(otherCountryStream.Buffer, 0, otherCountryStream.Buffer.Length);
+				surname = messageEncoding.GetString(otherCountryStream.Buffer, 0, otherCountryStream.Buffer.Length);
 			}
 
-			Stream jobTitleStream = (Stream)entryList[StringTable.Get(40848) + emm];
+			Stream jobTitleStream = (Stream)entryList[StringTable.Get(40848) + stringTypeSuffix];
 
 			if (jobTitleStream != null && jobTitleStream.Buffer != null)
 			{
-				elg = messageEncoding.GetString(jobTitleStream.Buffer, 0, jobTitleStream.Buffer.Length);
+				telex = messageEncoding.GetString(jobTitleStream.Buffer, 0, jobTitleStream.Buffer.Length);
 			}
 
-			Stream companyNameTextStream = (Stream)entryList[StringTable.Get(40545) + emm];
+			Stream companyNameTextStream = (Stream)entryList[StringTable.Get(40545) + stringTypeSuffix];
 
 			if (companyNameTextStream != null && companyNameTextStream.Buffer != null)
 			{
-				elh = messageEncoding.GetString(companyNameTextStream.Buffer, 0, companyNameTextStream.Buffer.Length);
+				title = messageEncoding.GetString(companyNameTextStream.Buffer, 0, companyNameTextStream.Buffer.Length);
 			}
 
-			Stream officeLocationStream = (Stream)entryList[StringTable.Get(40562) + emm];
+			Stream officeLocationStream = (Stream)entryList[StringTable.Get(40562) + stringTypeSuffix];
 
 			if (officeLocationStream != null && officeLocationStream.Buffer != null)
 			{
-				eli = messageEncoding.GetString(officeLocationStream.Buffer, 0, officeLocationStream.Buffer.Length);
+				ttyTddPhone = messageEncoding.GetString(officeLocationStream.Buffer, 0, officeLocationStream.Buffer.Length);
 			}
 
 			// Recipient storages are looked up by index from 0 to recipientCount - 1. A missing
@@ -3031,14 +3031,14 @@ namespace Independentsoft.Msg
 
 					// Recipient strings use the message's encoding. A recipient storage has no
 					// code page of its own here.
-					Stream recipientDisplayNameStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40351) + emm];
-					Stream recipientAddressTypeStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40607) + emm];
-					Stream recipientEmailAddressStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40590) + emm];
-					Stream recipientSmtpAddressStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40694) + emm];
-					Stream recipientDisplayName7BitStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40637) + emm];
-					Stream recipientTransmitableDisplayNameStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40468) + emm];
-					Stream recipientOriginatingAddressTypeStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40677) + emm];
-					Stream recipientOriginatingEmailAddressStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40620) + emm];
+					Stream recipientDisplayNameStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40351) + stringTypeSuffix];
+					Stream recipientAddressTypeStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40607) + stringTypeSuffix];
+					Stream recipientEmailAddressStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40590) + stringTypeSuffix];
+					Stream recipientSmtpAddressStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40694) + stringTypeSuffix];
+					Stream recipientDisplayName7BitStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40637) + stringTypeSuffix];
+					Stream recipientTransmitableDisplayNameStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40468) + stringTypeSuffix];
+					Stream recipientOriginatingAddressTypeStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40677) + stringTypeSuffix];
+					Stream recipientOriginatingEmailAddressStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40620) + stringTypeSuffix];
 					Stream recipientEntryIdStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(32818)];
 					Stream recipientSearchKeyStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(32856)];
 					Stream recipientInstanceKeyStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40647)];
@@ -3301,22 +3301,22 @@ namespace Independentsoft.Msg
 				}
 
 				Stream additionalInfoStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39179)];
-				Stream contentBaseStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39345) + emm];
-				Stream contentIdStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(38999) + emm];
-				Stream contentLocationStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39298) + emm];
-				Stream contentDispositionStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(38982) + emm];
+				Stream contentBaseStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39345) + stringTypeSuffix];
+				Stream contentIdStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(38999) + stringTypeSuffix];
+				Stream contentLocationStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39298) + stringTypeSuffix];
+				Stream contentDispositionStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(38982) + stringTypeSuffix];
 				Stream dataStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39414)];
 				Stream encodingStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39184)];
-				Stream extensionStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39029) + emm];
-				Stream fileNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39139) + emm];
-				Stream longFileNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(38930) + emm];
-				Stream longPathNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39012) + emm];
-				Stream mimeTagStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39397) + emm];
-				Stream pathNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39315) + emm];
+				Stream extensionStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39029) + stringTypeSuffix];
+				Stream fileNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39139) + stringTypeSuffix];
+				Stream longFileNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(38930) + stringTypeSuffix];
+				Stream longPathNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39012) + stringTypeSuffix];
+				Stream mimeTagStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39397) + stringTypeSuffix];
+				Stream pathNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39315) + stringTypeSuffix];
 				Stream renderingStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39387)];
 				Stream tagStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(38925)];
-				Stream transportNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39328) + emm];
-				Stream attachmentDisplayNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(40351) + emm];
+				Stream transportNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39328) + stringTypeSuffix];
+				Stream attachmentDisplayNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(40351) + stringTypeSuffix];
 
 				// When the data entry is a storage rather than a stream, that storage and this
 				// attachment's property stream are both kept on the attachment. Only the raw Data
@@ -3418,7 +3418,7 @@ namespace Independentsoft.Msg
 
 				// Attachments are added in index order, and indexes whose storage is missing are
 				// skipped.
-				emj.Add(attachment);
+				attachments.Add(attachment);
 			}
 		}
 	}
