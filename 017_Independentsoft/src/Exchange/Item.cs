@@ -231,11 +231,11 @@ namespace Independentsoft.Exchange
                         writer.Write(0x414C454D); //Specifies comp data is not compressed
 
                         //32 bits Specifies CRC32 of comp data
-                        w crc = new w();
+                        Crc32 crc = new Crc32();
                         // The checksum covers only the data bytes, not the header fields written
                         // before it.
-                        crc.eaz(value, 0, value.Length);
-                        writer.Write(crc.hln); 
+                        crc.Update(value, 0, value.Length);
+                        writer.Write(crc.Value); 
 
                         //Specifies un-comp data
                         writer.Write(value); 

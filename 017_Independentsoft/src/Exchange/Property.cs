@@ -244,11 +244,11 @@ namespace Independentsoft.Exchange
                         writer.Write(rawLength);
                         writer.Write(magic);
 
-                        w crc = new w();
+                        Crc32 crc = new Crc32();
 
-                        crc.eaz(rtfData, 0, rtfData.Length);
+                        crc.Update(rtfData, 0, rtfData.Length);
 
-                        writer.Write(crc.hln);
+                        writer.Write(crc.Value);
                         writer.Write(rtfData);
 
                         byte[] compressedRtfData = new byte[output.Length];

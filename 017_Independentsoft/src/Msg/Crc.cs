@@ -1,13 +1,13 @@
 /// <summary>
 /// The CRC-32 used by compressed RTF and by the named-property stream ids: the usual
-/// reflected polynomial 0xEDB88320, starting from 0 and with no final inversion. eaz adds bytes
-/// and hln holds the value so far.
+/// reflected polynomial 0xEDB88320, starting from 0 and with no final inversion. Update adds bytes
+/// and Value holds the value so far.
 /// </summary>
-internal class w
+internal class Crc32
 {
     private static readonly uint[] table = CreateTable();
 
-    internal uint hln;
+    internal uint Value;
 
     private static uint[] CreateTable()
     {
@@ -28,11 +28,11 @@ internal class w
         return result;
     }
 
-    internal void eaz(byte[] data, int offset, int count)
+    internal void Update(byte[] data, int offset, int count)
     {
         for (int i = offset; i < offset + count; i++)
         {
-            hln = table[(hln ^ data[i]) & 0xFF] ^ (hln >> 8);
+            Value = table[(Value ^ data[i]) & 0xFF] ^ (Value >> 8);
         }
     }
 }

@@ -178,10 +178,10 @@ namespace Independentsoft.Msg
                         compressedRtfWriter.Write(rawSize);
                         compressedRtfWriter.Write(magic);
 
-                        w priorityCrc = new w();
-                        priorityCrc.eaz(value, 0, value.Length);
+                        Crc32 crc = new Crc32();
+                        crc.Update(value, 0, value.Length);
 
-                        compressedRtfWriter.Write(priorityCrc.hln);
+                        compressedRtfWriter.Write(crc.Value);
                         compressedRtfWriter.Write(value);
 
                         rtfCompressed = new byte[stream.Length];

@@ -176,9 +176,9 @@ namespace Independentsoft.Msg
                 }
                 else
                 {
-                    w crc = new w();
-                    crc.eaz(messageEncoding.GetBytes(namedPropertyEntries[i].Name), 0, messageEncoding.GetByteCount(namedPropertyEntries[i].Name));
-                    uint nameCrc = crc.hln;
+                    Crc32 crc = new Crc32();
+                    crc.Update(messageEncoding.GetBytes(namedPropertyEntries[i].Name), 0, messageEncoding.GetByteCount(namedPropertyEntries[i].Name));
+                    uint nameCrc = crc.Value;
                     // The bucket record holds the name's CRC where the entry stream holds its offset.
                     Array.Copy(BitConverter.GetBytes(nameCrc), 0, recipient, 0, 4);
 
