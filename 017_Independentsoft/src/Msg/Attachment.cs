@@ -42,7 +42,7 @@ namespace Independentsoft.Msg
         /// The attachment's own property stream, kept for an OLE attachment that is written back
         /// with its storages.
         /// </summary>
-        internal Independentsoft.IO.StructuredStorage.Stream hlm;
+        internal Independentsoft.IO.StructuredStorage.Stream propertiesStream;
 
         public Attachment()
         {

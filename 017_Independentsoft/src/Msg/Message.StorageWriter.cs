@@ -3408,7 +3408,7 @@ namespace Independentsoft.Msg {
 			if (gender!=Independentsoft.Msg.Gender.None){
 				PropertyEntry property=new PropertyEntry();
 				property.Tag=978124802;
-				// A 16-bit integer, so x.ebb must return a 2-byte-sized value for the entry to
+				// A 16-bit integer, so MsgEnumMapper.GenderToCode must return a 2-byte-sized value for the entry to
 				// line up.
 				property.Type=PropertyType.Integer16;
 				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.GenderToCode(gender));
@@ -4841,7 +4841,7 @@ namespace Independentsoft.Msg {
 				// property stream built above is not written.
 				if (attachment.DataObjectStorage!=null && attachment.Method==AttachmentMethod.Ole){
 					storage.DirectoryEntries.Add(attachment.DataObjectStorage);
-					storage.DirectoryEntries.Add(attachment.hlm);
+					storage.DirectoryEntries.Add(attachment.propertiesStream);
 				}else{
 					Independentsoft.IO.StructuredStorage.Stream attachmentPropertiesStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116204), attachmentProperties.ToArray());
 					storage.DirectoryEntries.Add(attachmentPropertiesStream);

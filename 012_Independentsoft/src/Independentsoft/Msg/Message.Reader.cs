@@ -3327,7 +3327,7 @@ namespace Independentsoft.Msg
 					{
 						Storage dataObjectStorage = (Storage)attachmentStorage.DirectoryEntries[StringTable.Get(38968)];
 						attachment.DataObjectStorage = dataObjectStorage;
-						attachment.hlm = attachmentPropertiesStream;
+						attachment.propertiesStream = attachmentPropertiesStream;
 					}
 				}
 
