@@ -10,18 +10,18 @@ internal partial class MimeUtil
     /// <summary>
     /// Null or any unrecognised value yields Binary, so only one spelling maps to QuotedPrintable.
     /// </summary>
-    internal static HeaderEncoding ParseHeaderEncoding(string e)
+    internal static HeaderEncoding ParseHeaderEncoding(string value)
     {
-        if (e == null)
+        if (value == null)
         {
             return HeaderEncoding.Binary;
         }
 
         // Upper-cased before comparing, so the match ignores case. Uses the current culture's
         // casing rules.
-        e = e.ToUpper();
+        value = value.ToUpper();
 
-        if (e == ch.hgy(19459))
+        if (value == ch.hgy(19459))
         {
             return HeaderEncoding.QuotedPrintable;
         }
@@ -35,9 +35,9 @@ internal partial class MimeUtil
     /// Not a full round trip with ParseHeaderEncoding: Binary is written as a different string from
     /// the one that parses to QuotedPrintable.
     /// </summary>
-    internal static string GetHeaderEncodingString(HeaderEncoding e)
+    internal static string GetHeaderEncodingString(HeaderEncoding encoding)
     {
-        if (e == HeaderEncoding.QuotedPrintable)
+        if (encoding == HeaderEncoding.QuotedPrintable)
         {
             return ch.hgy(19459);
         }
@@ -50,30 +50,30 @@ internal partial class MimeUtil
     /// <summary>
     /// Null and unknown encodings both fall back to SevenBit.
     /// </summary>
-    internal static ContentTransferEncoding ParseContentTransferEncoding(string e)
+    internal static ContentTransferEncoding ParseContentTransferEncoding(string value)
     {
-        if (e == null)
+        if (value == null)
         {
             return ContentTransferEncoding.SevenBit;
         }
         else
         {
             // Lower-cased so that names in any case match the lower-case forms compared below.
-            e = e.ToLower();
+            value = value.ToLower();
 
-            if (e == ch.hgy(19471))
+            if (value == ch.hgy(19471))
             {
                 return ContentTransferEncoding.Base64;
             }
-            else if (e == ch.hgy(19958))
+            else if (value == ch.hgy(19958))
             {
                 return ContentTransferEncoding.QuotedPrintable;
             }
-            else if (e == ch.hgy(19943))
+            else if (value == ch.hgy(19943))
             {
                 return ContentTransferEncoding.EightBit;
             }
-            else if (e == ch.hgy(19948))
+            else if (value == ch.hgy(19948))
             {
                 return ContentTransferEncoding.Binary;
             }
@@ -88,9 +88,9 @@ internal partial class MimeUtil
     /// SevenBit, and any value not listed, take the default branch. Its string differs from the
     /// four above, so parsing it back yields SevenBit.
     /// </summary>
-    internal static string GetContentTransferEncodingString(ContentTransferEncoding e)
+    internal static string GetContentTransferEncodingString(ContentTransferEncoding encoding)
     {
-        switch (e)
+        switch (encoding)
         {
             case ContentTransferEncoding.Base64: return ch.hgy(19471);
             case ContentTransferEncoding.QuotedPrintable: return ch.hgy(19958);
@@ -103,9 +103,9 @@ internal partial class MimeUtil
     /// <summary>
     /// Anything other than Inline is written as the attachment form.
     /// </summary>
-    internal static string GetContentDispositionTypeString(ContentDispositionType e)
+    internal static string GetContentDispositionTypeString(ContentDispositionType type)
     {
-        switch (e)
+        switch (type)
         {
             case ContentDispositionType.Inline: return ch.hgy(19550);
             default: return ch.hgy(19920);
@@ -115,9 +115,9 @@ internal partial class MimeUtil
     /// <summary>
     /// Null, empty or unknown input is treated as an attachment.
     /// </summary>
-    internal static ContentDispositionType ParseContentDispositionType(string e)
+    internal static ContentDispositionType ParseContentDispositionType(string value)
     {
-        if (e == null)
+        if (value == null)
         {
             return ContentDispositionType.Attachment;
         }
@@ -125,8 +125,8 @@ internal partial class MimeUtil
         {
             // Trimmed as well as lower-cased, so padding around the value does not stop an Inline
             // match.
-            e = e.ToLower().Trim();
-            if (e == ch.hgy(19550))
+            value = value.ToLower().Trim();
+            if (value == ch.hgy(19550))
             {
                 return ContentDispositionType.Inline;
             }
@@ -142,9 +142,9 @@ internal partial class MimeUtil
     /// value, or the two stop round-tripping. ContentLength and any unlisted value use the default
     /// string.
     /// </summary>
-    internal static string GetStandardHeaderString(StandardHeader e)
+    internal static string GetStandardHeaderString(StandardHeader header)
     {
-        switch (e)
+        switch (header)
         {
             case StandardHeader.ResentDate: return ch.hgy(19931);
             case StandardHeader.ResentFrom: return ch.hgy(19919);
@@ -183,123 +183,123 @@ internal partial class MimeUtil
     /// Comparison is exact and case-sensitive, unlike the lookups in HeaderList. Any string not
     /// listed, including null, returns ContentLength.
     /// </summary>
-    internal static StandardHeader ParseStandardHeader(string e)
+    internal static StandardHeader ParseStandardHeader(string name)
     {
         // The order of these tests follows GetStandardHeaderString. A new header needs an entry in
         // both methods.
-        if (e == ch.hgy(19931))
+        if (name == ch.hgy(19931))
         {
             return StandardHeader.ResentDate;
         }
-        else if (e == ch.hgy(19919))
+        else if (name == ch.hgy(19919))
         {
             return StandardHeader.ResentFrom;
         }
-        else if (e == ch.hgy(19891))
+        else if (name == ch.hgy(19891))
         {
             return StandardHeader.ResentSender;
         }
-        else if (e == ch.hgy(19873))
+        else if (name == ch.hgy(19873))
         {
             return StandardHeader.ResentTo;
         }
-        else if (e == ch.hgy(19883))
+        else if (name == ch.hgy(19883))
         {
             return StandardHeader.ResentCc;
         }
-        else if (e == ch.hgy(19869))
+        else if (name == ch.hgy(19869))
         {
             return StandardHeader.ResentBcc;
         }
-        else if (e == ch.hgy(19840))
+        else if (name == ch.hgy(19840))
         {
             return StandardHeader.ResentMessageID;
         }
-        else if (e == ch.hgy(19826))
+        else if (name == ch.hgy(19826))
         {
             return StandardHeader.From;
         }
-        else if (e == ch.hgy(19839))
+        else if (name == ch.hgy(19839))
         {
             return StandardHeader.Sender;
         }
-        else if (e == ch.hgy(19814))
+        else if (name == ch.hgy(19814))
         {
             return StandardHeader.ReplyTo;
         }
-        else if (e == ch.hgy(19823))
+        else if (name == ch.hgy(19823))
         {
             return StandardHeader.To;
         }
-        else if (e == ch.hgy(19818))
+        else if (name == ch.hgy(19818))
         {
             return StandardHeader.Cc;
         }
-        else if (e == ch.hgy(19797))
+        else if (name == ch.hgy(19797))
         {
             return StandardHeader.Bcc;
         }
-        else if (e == ch.hgy(19793))
+        else if (name == ch.hgy(19793))
         {
             return StandardHeader.MessageID;
         }
-        else if (e == ch.hgy(19780))
+        else if (name == ch.hgy(19780))
         {
             return StandardHeader.InReplyTo;
         }
-        else if (e == ch.hgy(19784))
+        else if (name == ch.hgy(19784))
         {
             return StandardHeader.References;
         }
-        else if (e == ch.hgy(19763))
+        else if (name == ch.hgy(19763))
         {
             return StandardHeader.Subject;
         }
-        else if (e == ch.hgy(19771))
+        else if (name == ch.hgy(19771))
         {
             return StandardHeader.Comments;
         }
-        else if (e == ch.hgy(19756))
+        else if (name == ch.hgy(19756))
         {
             return StandardHeader.Keywords;
         }
-        else if (e == ch.hgy(19733))
+        else if (name == ch.hgy(19733))
         {
             return StandardHeader.Date;
         }
-        else if (e == ch.hgy(19730))
+        else if (name == ch.hgy(19730))
         {
             return StandardHeader.ReturnPath;
         }
-        else if (e == ch.hgy(19718))
+        else if (name == ch.hgy(19718))
         {
             return StandardHeader.Received;
         }
-        else if (e == ch.hgy(19727))
+        else if (name == ch.hgy(19727))
         {
             return StandardHeader.MimeVersion;
         }
-        else if (e == ch.hgy(20220))
+        else if (name == ch.hgy(20220))
         {
             return StandardHeader.ContentType;
         }
-        else if (e == ch.hgy(20193))
+        else if (name == ch.hgy(20193))
         {
             return StandardHeader.ContentID;
         }
-        else if (e == ch.hgy(20180))
+        else if (name == ch.hgy(20180))
         {
             return StandardHeader.ContentTransferEncoding;
         }
-        else if (e == ch.hgy(20174))
+        else if (name == ch.hgy(20174))
         {
             return StandardHeader.ContentDescription;
         }
-        else if (e == ch.hgy(20154))
+        else if (name == ch.hgy(20154))
         {
             return StandardHeader.ContentDisposition;
         }
-        else if (e == ch.hgy(20118))
+        else if (name == ch.hgy(20118))
         {
             return StandardHeader.ContentLocation;
         }

@@ -2,12 +2,12 @@ using System;
 using System.IO;
 
 internal class Utf8Validator {
-	internal static bool ValidateStream(Stream e) {
+	internal static bool ValidateStream(Stream stream) {
 		var read = default(int);
 		var size = 4096;
 		var buffer = new byte[size];
 		while (true) {
-			read = e.Read(buffer, 0, size);
+			read = stream.Read(buffer, 0, size);
 			// A short read is taken as end of stream; a stream of exactly 4096 bytes fills the
 			// buffer, so it is re-read once into 8192 bytes.
 			if (read < size) {
@@ -16,7 +16,7 @@ internal class Utf8Validator {
 			buffer = null;
 			size *= 2;
 			// Each retry restarts from the beginning, so the stream must be seekable.
-			e.Seek(0L, SeekOrigin.Begin);
+			stream.Seek(0L, SeekOrigin.Begin);
 			buffer = new byte[size];
 		}
 	}
@@ -25,12 +25,12 @@ internal class Utf8Validator {
 	/// Returns false at the first malformed or truncated sequence; an empty range (count 0) is
 	/// valid. Example: C3 A9 41 advances by 2 then 1 and returns true.
 	/// </summary>
-	internal static bool ValidateBytes(byte[] e, int count) {
+	internal static bool ValidateBytes(byte[] bytes, int count) {
 		var length = default(int);
 		var position = 0;
 		while (position < count) {
 			length = 0;
-			if (!ValidateSequence(e, position, count, ref length)) {
+			if (!ValidateSequence(bytes, position, count, ref length)) {
 				return false;
 			}
 			position += length;
@@ -38,15 +38,15 @@ internal class Utf8Validator {
 		return true;
 	}
 
-	internal static bool ValidateSequence(byte[] e, int position, int count, ref int length) {
-		if (count > e.Length) {
+	internal static bool ValidateSequence(byte[] bytes, int position, int count, ref int length) {
+		if (count > bytes.Length) {
 			throw new ArgumentException(ch.hgy(119275));
 		}
 		if (position > count - 1) {
 			length = 0;
 			return true;
 		}
-		byte lead = e[position];
+		byte lead = bytes[position];
 		if (lead <= 127) {
 			length = 1;
 			return true;
@@ -57,7 +57,7 @@ internal class Utf8Validator {
 				length = 0;
 				return false;
 			}
-			if (e[position + 1] < 128 || e[position + 1] > 191) {
+			if (bytes[position + 1] < 128 || bytes[position + 1] > 191) {
 				length = 0;
 				return false;
 			}
@@ -70,7 +70,7 @@ internal class Utf8Validator {
 				length = 0;
 				return false;
 			}
-			if (e[position + 1] < 160 || e[position + 1] > 191 || e[position + 2] < 128 || e[position + 2] > 191) {
+			if (bytes[position + 1] < 160 || bytes[position + 1] > 191 || bytes[position + 2] < 128 || bytes[position + 2] > 191) {
 				length = 0;
 				return false;
 			}
@@ -82,7 +82,7 @@ internal class Utf8Validator {
 				length = 0;
 				return false;
 			}
-			if (e[position + 1] < 128 || e[position + 1] > 191 || e[position + 2] < 128 || e[position + 2] > 191) {
+			if (bytes[position + 1] < 128 || bytes[position + 1] > 191 || bytes[position + 2] < 128 || bytes[position + 2] > 191) {
 				length = 0;
 				return false;
 			}
@@ -95,7 +95,7 @@ internal class Utf8Validator {
 				length = 0;
 				return false;
 			}
-			if (e[position + 1] < 144 || e[position + 1] > 191 || e[position + 2] < 128 || e[position + 2] > 191 || e[position + 3] < 128 || e[position + 3] > 191) {
+			if (bytes[position + 1] < 144 || bytes[position + 1] > 191 || bytes[position + 2] < 128 || bytes[position + 2] > 191 || bytes[position + 3] < 128 || bytes[position + 3] > 191) {
 				length = 0;
 				return false;
 			}
@@ -108,7 +108,7 @@ internal class Utf8Validator {
 				length = 0;
 				return false;
 			}
-			if (e[position + 1] < 128 || e[position + 1] > 143 || e[position + 2] < 128 || e[position + 2] > 191 || e[position + 3] < 128 || e[position + 3] > 191) {
+			if (bytes[position + 1] < 128 || bytes[position + 1] > 143 || bytes[position + 2] < 128 || bytes[position + 2] > 191 || bytes[position + 3] < 128 || bytes[position + 3] > 191) {
 				length = 0;
 				return false;
 			}
@@ -122,7 +122,7 @@ internal class Utf8Validator {
 			length = 0;
 			return false;
 		}
-		if (e[position + 1] < 128 || e[position + 1] > 191 || e[position + 2] < 128 || e[position + 2] > 191 || e[position + 3] < 128 || e[position + 3] > 191) {
+		if (bytes[position + 1] < 128 || bytes[position + 1] > 191 || bytes[position + 2] < 128 || bytes[position + 2] > 191 || bytes[position + 3] < 128 || bytes[position + 3] > 191) {
 			length = 0;
 			return false;
 		}
