@@ -10,25 +10,25 @@ namespace Independentsoft.Msg
     	public partial class Message
 	{
         /// <summary>
-        /// Returns the index of the first entry in aa whose first 16 bytes match t, or -1 when t is
-        /// null or nothing matches. Both t and every entry must hold at least 16 bytes, or the
-        /// comparison throws.
+        /// Returns the index of the first entry in propertySets whose first 16 bytes match
+        /// propertySet, or -1 when propertySet is null or nothing matches. Both propertySet and
+        /// every entry must hold at least 16 bytes, or the comparison throws.
         /// </summary>
-        private static int Pos(byte[] t, IList<byte[]> aa)
+        private static int Pos(byte[] propertySet, IList<byte[]> propertySets)
 {
-    if (t == null)
+    if (propertySet == null)
     {
         return -1;
     }
 
-    for (int i = 0; i < aa.Count; i++)
+    for (int i = 0; i < propertySets.Count; i++)
     {
-        byte[] a = aa[i];
+        byte[] entry = propertySets[i];
         bool equal = true;
 
         for (int j = 0; j < 16; j++)
         {
-            if (t[j] != a[j])
+            if (propertySet[j] != entry[j])
             {
                 equal = false;
                 break;
