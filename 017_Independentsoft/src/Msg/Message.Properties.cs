@@ -81,9 +81,7 @@ namespace Independentsoft.Msg
 					// succeeded.
 					if(internetCodePage > 0 && encoding != null)
 					{
-						string body = encoding.GetString(bodyHtml, 0, bodyHtml.Length);
-
-						return body;
+						return encoding.GetString(bodyHtml, 0, bodyHtml.Length);
 					}
 					else if(Utf8Validator.ValidateBytes(bodyHtml, bodyHtml.Length))
 					{
@@ -122,9 +120,7 @@ namespace Independentsoft.Msg
 							encoding = Encoding.UTF7;
 						}
 
-						string body = encoding.GetString(bodyHtml, 0, bodyHtml.Length);
-					
-						return body;
+						return encoding.GetString(bodyHtml, 0, bodyHtml.Length);
 					}
 				}
 
