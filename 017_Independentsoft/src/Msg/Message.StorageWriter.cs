@@ -674,7 +674,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
-			// Each enum is skipped at None; other values go through an x.* conversion to their
+			// Each enum is skipped at None; other values go through a MsgEnumMapper conversion to their
 			// integer form.
 			if (sensitivity!=Independentsoft.Msg.Sensitivity.None){
 				PropertyEntry property=new PropertyEntry();
