@@ -12,7 +12,7 @@ internal class AllocationMapPage {
     }
 
     private void Read(System.IO.BinaryReader reader, uint position) {
-        reader.BaseStream.Position = (long)position;
+        reader.BaseStream.Position = position;
 
         // Layout from here on is 4 skipped bytes, a 496-byte map, then type, 2 skipped bytes,
         // block id and checksum; keep this order.
