@@ -19,7 +19,7 @@ internal class MessageUtil
         DateTime dt = new DateTime(1601, 1, 1);
         try
         {
-            return dt.AddMinutes((double) minutes);
+            return dt.AddMinutes(minutes);
         }
         catch (Exception)
         {

@@ -474,7 +474,7 @@ namespace Independentsoft.Msg
                         string key = MessageUtil.CreateKey(info.Id, info.PropertySet);
                         // The value is the property tag the item's streams use, 0x8000 plus the
                         // entry position, as 4 hex digits. Position 5 gives "8005".
-                        string value = string.Format("{0:X4}", (int)(0x8000 + temp));
+                        string value = string.Format("{0:X4}", 0x8000 + temp);
                         // When two entries produce the same key, the first one wins and later ones
                         // are skipped.
                         if (!userPropertiesReferenceMap.ContainsKey(key))
@@ -485,7 +485,7 @@ namespace Independentsoft.Msg
                     else if (info.Name != null)
                     {
                         string key = MessageUtil.CreateKey(info.Name, info.PropertySet);
-                        string value = string.Format("{0:X4}", (int)(0x8000 + temp));
+                        string value = string.Format("{0:X4}", 0x8000 + temp);
                         if (!userPropertiesReferenceMap.ContainsKey(key))
                         {
                             userPropertiesReferenceMap.Add(key, value);

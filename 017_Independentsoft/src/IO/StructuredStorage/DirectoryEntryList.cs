@@ -17,7 +17,7 @@ namespace Independentsoft.IO.StructuredStorage
 			{
 				for (int index = 0; index < Count; index++)
 				{
-					DirectoryEntry directoryEntry = (DirectoryEntry)(base[index]);
+					DirectoryEntry directoryEntry = base[index];
 
 					if (directoryEntry.Name == name) return directoryEntry;
 				}
