@@ -37,10 +37,10 @@ internal class MessageUtil
         {
             return id.ToString();
         }
-        ulong num = BitConverter.ToUInt64(guid, 0);
-        ulong num2 = BitConverter.ToUInt64(guid, 8);
-        string[] strArray = { id.ToString(), ";", num.ToString(), ";", num2.ToString() };
-        return string.Concat(strArray);
+        ulong low = BitConverter.ToUInt64(guid, 0);
+        ulong high = BitConverter.ToUInt64(guid, 8);
+        string[] parts = { id.ToString(), ";", low.ToString(), ";", high.ToString() };
+        return string.Concat(parts);
     }
 
     internal static string CreateKey(string id, byte[] guid)
@@ -49,10 +49,10 @@ internal class MessageUtil
         {
             return id;
         }
-        ulong num = BitConverter.ToUInt64(guid, 0);
-        ulong num2 = BitConverter.ToUInt64(guid, 8);
-        string[] strArray = { id, ";", num.ToString(), ";", num2.ToString() };
-        return string.Concat(strArray);
+        ulong low = BitConverter.ToUInt64(guid, 0);
+        ulong high = BitConverter.ToUInt64(guid, 8);
+        string[] parts = { id, ";", low.ToString(), ";", high.ToString() };
+        return string.Concat(parts);
     }
 
     /// <summary>
@@ -113,28 +113,28 @@ internal class MessageUtil
         {
             return new string[0];
         }
-        uint num = BitConverter.ToUInt32(data, 0);
+        uint count = BitConverter.ToUInt32(data, 0);
         // Counts above 0xffff are rejected, so a corrupt header cannot force a huge allocation.
-        if (num > 0xffff)
+        if (count > 0xffff)
         {
             return new string[0];
         }
-        string[] strArray = new string[num];
-        for (int i = 0; i < num; i++)
+        string[] strings = new string[count];
+        for (int i = 0; i < count; i++)
         {
             int start = BitConverter.ToInt32(data, (i * 4) + 4);
             int end = data.Length;
-            if (i < (num - 1))
+            if (i < (count - 1))
             {
                 end = BitConverter.ToInt32(data, (i * 4) + 8);
             }
             // An entry whose end lies before its start is left null instead of throwing.
             if (end >= start)
             {
-                strArray[i] = encoding.GetString(data, start, end - start);
+                strings[i] = encoding.GetString(data, start, end - start);
             }
         }
-        return strArray;
+        return strings;
     }
 
     /// <summary>
