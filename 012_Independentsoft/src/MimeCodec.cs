@@ -281,26 +281,26 @@ internal class MessageUtil
         byte[] destinationArray;
         using (MemoryStream stream = new MemoryStream())
         {
-            string[] strArray = names.Split(';');
-            for (int i = 0; i < strArray.Length; i++)
+            string[] nameList = names.Split(';');
+            for (int i = 0; i < nameList.Length; i++)
             {
-                byte[] buffer = new byte[] { 
+                byte[] header = new byte[] { 
                     0, 0, 0, 0, 0x81, 0x2b, 0x1f, 0xa4, 190, 0xa3, 0x10, 0x19, 0x9d, 110, 0, 
                     0xdd, 1, 15, 0x54, 2, 0, 0, 1, 0x80
                  };
-                byte[] bytes = Encoding.Unicode.GetBytes(strArray[i] + "<" + strArray[i] + "\0");
+                byte[] bytes = Encoding.Unicode.GetBytes(nameList[i] + "<" + nameList[i] + "\0");
                 byte[] padding = new byte[2];
-                int num2 = buffer.Length + bytes.Length;
-                stream.Write(BitConverter.GetBytes(num2), 0, 4);
-                stream.Write(buffer, 0, buffer.Length);
+                int recordLength = header.Length + bytes.Length;
+                stream.Write(BitConverter.GetBytes(recordLength), 0, 4);
+                stream.Write(header, 0, header.Length);
                 stream.Write(bytes, 0, bytes.Length);
                 stream.Write(padding, 0, padding.Length);
             }
             destinationArray = new byte[8L + stream.Position];
-            int num4 = strArray.Length;
-            int num3 = destinationArray.Length - 8;
-            Array.Copy(BitConverter.GetBytes(num4), 0, destinationArray, 0, 4);
-            Array.Copy(BitConverter.GetBytes(num3), 0, destinationArray, 4, 4);
+            int recordCount = nameList.Length;
+            int byteTotal = destinationArray.Length - 8;
+            Array.Copy(BitConverter.GetBytes(recordCount), 0, destinationArray, 0, 4);
+            Array.Copy(BitConverter.GetBytes(byteTotal), 0, destinationArray, 4, 4);
             // GetBuffer may be longer than the written data, so only stream.Position bytes are
             // copied.
             Array.Copy(stream.GetBuffer(), 0L, destinationArray, 8L, stream.Position);
