@@ -318,10 +318,10 @@ internal class MessageUtil
         int startIndex = rtf.IndexOf("ansicpg", StringComparison.Ordinal);
         if (startIndex > -1)
         {
-            int num2 = rtf.IndexOf("\\", startIndex + 7, StringComparison.Ordinal);
-            if (num2 > -1)
+            int endIndex = rtf.IndexOf("\\", startIndex + 7, StringComparison.Ordinal);
+            if (endIndex > -1)
             {
-                string value = rtf.Substring(startIndex + 7, num2 - startIndex - 7);
+                string value = rtf.Substring(startIndex + 7, endIndex - startIndex - 7);
                 try
                 {
                     int codepage = int.Parse(value);
@@ -348,12 +348,12 @@ internal class MessageUtil
         {
             return dictionary;
         }
-        int num2 = rtf.IndexOf("\r\n", i, StringComparison.Ordinal);
-        if (num2 <= 0)
+        int endIndex = rtf.IndexOf("\r\n", i, StringComparison.Ordinal);
+        if (endIndex <= 0)
         {
             return dictionary;
         }
-        string s = rtf.Substring(i + 8, num2 - i);
+        string s = rtf.Substring(i + 8, endIndex - i);
         StringReader reader = new StringReader(s);
         string line;
         while ((line = reader.ReadLine()) != null)
@@ -363,77 +363,77 @@ internal class MessageUtil
             {
                 continue;
             }
-            int num4 = line.IndexOf("{", startIndex, StringComparison.Ordinal);
-            if (num4 <= -1)
+            int braceIndex = line.IndexOf("{", startIndex, StringComparison.Ordinal);
+            if (braceIndex <= -1)
             {
                 continue;
             }
-            line = line.Substring(startIndex + 1, (num4 - startIndex) - 1);
-            string[] strArray = line.Split(new char[] { ' ', '\\' });
-            if ((strArray.Length <= 1) || !strArray[1].StartsWith("font_", StringComparison.Ordinal))
+            line = line.Substring(startIndex + 1, (braceIndex - startIndex) - 1);
+            string[] tokens = line.Split(new char[] { ' ', '\\' });
+            if ((tokens.Length <= 1) || !tokens[1].StartsWith("font_", StringComparison.Ordinal))
             {
                 continue;
             }
-            string str = strArray[1];
+            string fontTag = tokens[1];
             Encoding encoding = null;
-            for (int index = 2; index < strArray.Length; index++)
+            for (int index = 2; index < tokens.Length; index++)
             {
-                if (strArray[index] == "big5")
+                if (tokens[index] == "big5")
                 {
                     encoding = Encoding.GetEncoding(950);
                 }
-                else if (strArray[index] == "cp1250")
+                else if (tokens[index] == "cp1250")
                 {
                     encoding = Encoding.GetEncoding("windows-1250");
                 }
-                else if (strArray[index] == "cp1251")
+                else if (tokens[index] == "cp1251")
                 {
                     encoding = Encoding.GetEncoding("windows-1251");
                 }
-                else if (strArray[index] == "cp1252")
+                else if (tokens[index] == "cp1252")
                 {
                     encoding = Encoding.GetEncoding("windows-1252");
                 }
-                else if (strArray[index] == "cp1253")
+                else if (tokens[index] == "cp1253")
                 {
                     encoding = Encoding.GetEncoding("windows-1253");
                 }
-                else if (strArray[index] == "cp1254")
+                else if (tokens[index] == "cp1254")
                 {
                     encoding = Encoding.GetEncoding("windows-1254");
                 }
-                else if (strArray[index] == "cp1255")
+                else if (tokens[index] == "cp1255")
                 {
                     encoding = Encoding.GetEncoding("windows-1255");
                 }
-                else if (strArray[index] == "cp1256")
+                else if (tokens[index] == "cp1256")
                 {
                     encoding = Encoding.GetEncoding("windows-1256");
                 }
-                else if (strArray[index] == "cp1257")
+                else if (tokens[index] == "cp1257")
                 {
                     encoding = Encoding.GetEncoding("windows-1257");
                 }
-                else if (strArray[index] == "cp1258")
+                else if (tokens[index] == "cp1258")
                 {
                     encoding = Encoding.GetEncoding("windows-1258");
                 }
-                else if (strArray[index] == "cp874")
+                else if (tokens[index] == "cp874")
                 {
                     encoding = Encoding.GetEncoding("windows-874");
                 }
-                else if (strArray[index] == "cp437")
+                else if (tokens[index] == "cp437")
                 {
                     encoding = Encoding.GetEncoding("IBM437");
                 }
-                else if (strArray[index] == "cp850")
+                else if (tokens[index] == "cp850")
                 {
                     encoding = Encoding.GetEncoding("IBM850");
                 }
             }
-            if (!dictionary.ContainsKey(str))
+            if (!dictionary.ContainsKey(fontTag))
             {
-                dictionary.Add(str, encoding);
+                dictionary.Add(fontTag, encoding);
             }
         }
         return dictionary;
