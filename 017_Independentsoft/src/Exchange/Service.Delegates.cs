@@ -647,7 +647,7 @@ namespace Independentsoft.Exchange
         {
             // The cast picks the Mailbox overload, since a bare null would match more than one
             // overload.
-            return GetServiceConfiguration(null, serviceConfigurationType);
+            return GetServiceConfiguration((Mailbox)null, serviceConfigurationType);
         }
 
         /// <summary>

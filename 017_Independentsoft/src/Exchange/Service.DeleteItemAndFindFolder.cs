@@ -15,7 +15,7 @@ namespace Independentsoft.Exchange
 		{
 			// The null is cast so that the call resolves to the overload taking a Restriction and
 			// a PageView, rather than to another overload with the same arity.
-			return FindFolder(parentFolderId, propertyPaths, restriction, null, traversal);
+			return FindFolder(parentFolderId, propertyPaths, restriction, (PageView)null, traversal);
 		}
 
 		public FindFolderResponse FindFolder(FolderId parentFolderId, IList<PropertyPath> propertyPaths, PageView view, FolderQueryTraversal traversal)

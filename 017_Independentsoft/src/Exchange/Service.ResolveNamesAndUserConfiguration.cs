@@ -389,7 +389,7 @@ namespace Independentsoft.Exchange
         {
             // The cast picks the FolderId overload, because a bare null would be ambiguous with
             // the other two-argument overloads.
-            return ResolveNames(name, null);
+            return ResolveNames(name, (FolderId)null);
         }
 
         public ResolveNamesResponse ResolveNames(string name, FolderId parentFolderId)

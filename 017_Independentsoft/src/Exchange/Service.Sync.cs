@@ -639,7 +639,7 @@ namespace Independentsoft.Exchange
 	    {
 		    // The cast picks the FolderId overload; a bare null would be ambiguous with the
 		    // StandardFolder overloads.
-		    return SyncFolders(null, propertyPaths, state);
+		    return SyncFolders((FolderId)null, propertyPaths, state);
 	    }
 
 	    /// <summary>
