@@ -19,7 +19,7 @@ internal class MessageUtil
         DateTime dt = new DateTime(1601, 1, 1);
         try
         {
-            return dt.AddMinutes((double) minutes);
+            return dt.AddMinutes(minutes);
         }
         catch (Exception)
         {
@@ -37,10 +37,10 @@ internal class MessageUtil
         {
             return id.ToString();
         }
-        ulong num = BitConverter.ToUInt64(guid, 0);
-        ulong num2 = BitConverter.ToUInt64(guid, 8);
-        string[] strArray = { id.ToString(), ";", num.ToString(), ";", num2.ToString() };
-        return string.Concat(strArray);
+        ulong low = BitConverter.ToUInt64(guid, 0);
+        ulong high = BitConverter.ToUInt64(guid, 8);
+        string[] parts = { id.ToString(), ";", low.ToString(), ";", high.ToString() };
+        return string.Concat(parts);
     }
 
     internal static string CreateKey(string id, byte[] guid)
@@ -49,10 +49,10 @@ internal class MessageUtil
         {
             return id;
         }
-        ulong num = BitConverter.ToUInt64(guid, 0);
-        ulong num2 = BitConverter.ToUInt64(guid, 8);
-        string[] strArray = { id, ";", num.ToString(), ";", num2.ToString() };
-        return string.Concat(strArray);
+        ulong low = BitConverter.ToUInt64(guid, 0);
+        ulong high = BitConverter.ToUInt64(guid, 8);
+        string[] parts = { id, ";", low.ToString(), ";", high.ToString() };
+        return string.Concat(parts);
     }
 
     /// <summary>
@@ -113,28 +113,28 @@ internal class MessageUtil
         {
             return new string[0];
         }
-        uint num = BitConverter.ToUInt32(data, 0);
+        uint count = BitConverter.ToUInt32(data, 0);
         // Counts above 0xffff are rejected, so a corrupt header cannot force a huge allocation.
-        if (num > 0xffff)
+        if (count > 0xffff)
         {
             return new string[0];
         }
-        string[] strArray = new string[num];
-        for (int i = 0; i < num; i++)
+        string[] strings = new string[count];
+        for (int i = 0; i < count; i++)
         {
             int start = BitConverter.ToInt32(data, (i * 4) + 4);
             int end = data.Length;
-            if (i < (num - 1))
+            if (i < (count - 1))
             {
                 end = BitConverter.ToInt32(data, (i * 4) + 8);
             }
             // An entry whose end lies before its start is left null instead of throwing.
             if (end >= start)
             {
-                strArray[i] = encoding.GetString(data, start, end - start);
+                strings[i] = encoding.GetString(data, start, end - start);
             }
         }
-        return strArray;
+        return strings;
     }
 
     /// <summary>
@@ -281,26 +281,26 @@ internal class MessageUtil
         byte[] destinationArray;
         using (MemoryStream stream = new MemoryStream())
         {
-            string[] strArray = names.Split(';');
-            for (int i = 0; i < strArray.Length; i++)
+            string[] nameList = names.Split(';');
+            for (int i = 0; i < nameList.Length; i++)
             {
-                byte[] buffer = new byte[] { 
+                byte[] header = new byte[] { 
                     0, 0, 0, 0, 0x81, 0x2b, 0x1f, 0xa4, 190, 0xa3, 0x10, 0x19, 0x9d, 110, 0, 
                     0xdd, 1, 15, 0x54, 2, 0, 0, 1, 0x80
                  };
-                byte[] bytes = Encoding.Unicode.GetBytes(strArray[i] + "<" + strArray[i] + "\0");
+                byte[] bytes = Encoding.Unicode.GetBytes(nameList[i] + "<" + nameList[i] + "\0");
                 byte[] padding = new byte[2];
-                int num2 = buffer.Length + bytes.Length;
-                stream.Write(BitConverter.GetBytes(num2), 0, 4);
-                stream.Write(buffer, 0, buffer.Length);
+                int recordLength = header.Length + bytes.Length;
+                stream.Write(BitConverter.GetBytes(recordLength), 0, 4);
+                stream.Write(header, 0, header.Length);
                 stream.Write(bytes, 0, bytes.Length);
                 stream.Write(padding, 0, padding.Length);
             }
             destinationArray = new byte[8L + stream.Position];
-            int num4 = strArray.Length;
-            int num3 = destinationArray.Length - 8;
-            Array.Copy(BitConverter.GetBytes(num4), 0, destinationArray, 0, 4);
-            Array.Copy(BitConverter.GetBytes(num3), 0, destinationArray, 4, 4);
+            int recordCount = nameList.Length;
+            int byteTotal = destinationArray.Length - 8;
+            Array.Copy(BitConverter.GetBytes(recordCount), 0, destinationArray, 0, 4);
+            Array.Copy(BitConverter.GetBytes(byteTotal), 0, destinationArray, 4, 4);
             // GetBuffer may be longer than the written data, so only stream.Position bytes are
             // copied.
             Array.Copy(stream.GetBuffer(), 0L, destinationArray, 8L, stream.Position);
@@ -318,10 +318,10 @@ internal class MessageUtil
         int startIndex = rtf.IndexOf("ansicpg", StringComparison.Ordinal);
         if (startIndex > -1)
         {
-            int num2 = rtf.IndexOf("\\", startIndex + 7, StringComparison.Ordinal);
-            if (num2 > -1)
+            int endIndex = rtf.IndexOf("\\", startIndex + 7, StringComparison.Ordinal);
+            if (endIndex > -1)
             {
-                string value = rtf.Substring(startIndex + 7, num2 - startIndex - 7);
+                string value = rtf.Substring(startIndex + 7, endIndex - startIndex - 7);
                 try
                 {
                     int codepage = int.Parse(value);
@@ -348,12 +348,12 @@ internal class MessageUtil
         {
             return dictionary;
         }
-        int num2 = rtf.IndexOf("\r\n", i, StringComparison.Ordinal);
-        if (num2 <= 0)
+        int endIndex = rtf.IndexOf("\r\n", i, StringComparison.Ordinal);
+        if (endIndex <= 0)
         {
             return dictionary;
         }
-        string s = rtf.Substring(i + 8, num2 - i);
+        string s = rtf.Substring(i + 8, endIndex - i);
         StringReader reader = new StringReader(s);
         string line;
         while ((line = reader.ReadLine()) != null)
@@ -363,77 +363,77 @@ internal class MessageUtil
             {
                 continue;
             }
-            int num4 = line.IndexOf("{", startIndex, StringComparison.Ordinal);
-            if (num4 <= -1)
+            int braceIndex = line.IndexOf("{", startIndex, StringComparison.Ordinal);
+            if (braceIndex <= -1)
             {
                 continue;
             }
-            line = line.Substring(startIndex + 1, (num4 - startIndex) - 1);
-            string[] strArray = line.Split(new char[] { ' ', '\\' });
-            if ((strArray.Length <= 1) || !strArray[1].StartsWith("font_", StringComparison.Ordinal))
+            line = line.Substring(startIndex + 1, (braceIndex - startIndex) - 1);
+            string[] tokens = line.Split(new char[] { ' ', '\\' });
+            if ((tokens.Length <= 1) || !tokens[1].StartsWith("font_", StringComparison.Ordinal))
             {
                 continue;
             }
-            string str = strArray[1];
+            string fontTag = tokens[1];
             Encoding encoding = null;
-            for (int index = 2; index < strArray.Length; index++)
+            for (int index = 2; index < tokens.Length; index++)
             {
-                if (strArray[index] == "big5")
+                if (tokens[index] == "big5")
                 {
                     encoding = Encoding.GetEncoding(950);
                 }
-                else if (strArray[index] == "cp1250")
+                else if (tokens[index] == "cp1250")
                 {
                     encoding = Encoding.GetEncoding("windows-1250");
                 }
-                else if (strArray[index] == "cp1251")
+                else if (tokens[index] == "cp1251")
                 {
                     encoding = Encoding.GetEncoding("windows-1251");
                 }
-                else if (strArray[index] == "cp1252")
+                else if (tokens[index] == "cp1252")
                 {
                     encoding = Encoding.GetEncoding("windows-1252");
                 }
-                else if (strArray[index] == "cp1253")
+                else if (tokens[index] == "cp1253")
                 {
                     encoding = Encoding.GetEncoding("windows-1253");
                 }
-                else if (strArray[index] == "cp1254")
+                else if (tokens[index] == "cp1254")
                 {
                     encoding = Encoding.GetEncoding("windows-1254");
                 }
-                else if (strArray[index] == "cp1255")
+                else if (tokens[index] == "cp1255")
                 {
                     encoding = Encoding.GetEncoding("windows-1255");
                 }
-                else if (strArray[index] == "cp1256")
+                else if (tokens[index] == "cp1256")
                 {
                     encoding = Encoding.GetEncoding("windows-1256");
                 }
-                else if (strArray[index] == "cp1257")
+                else if (tokens[index] == "cp1257")
                 {
                     encoding = Encoding.GetEncoding("windows-1257");
                 }
-                else if (strArray[index] == "cp1258")
+                else if (tokens[index] == "cp1258")
                 {
                     encoding = Encoding.GetEncoding("windows-1258");
                 }
-                else if (strArray[index] == "cp874")
+                else if (tokens[index] == "cp874")
                 {
                     encoding = Encoding.GetEncoding("windows-874");
                 }
-                else if (strArray[index] == "cp437")
+                else if (tokens[index] == "cp437")
                 {
                     encoding = Encoding.GetEncoding("IBM437");
                 }
-                else if (strArray[index] == "cp850")
+                else if (tokens[index] == "cp850")
                 {
                     encoding = Encoding.GetEncoding("IBM850");
                 }
             }
-            if (!dictionary.ContainsKey(str))
+            if (!dictionary.ContainsKey(fontTag))
             {
-                dictionary.Add(str, encoding);
+                dictionary.Add(fontTag, encoding);
             }
         }
         return dictionary;

@@ -16,7 +16,7 @@ internal sealed class FormattingTable
     {
     }
 
-    public static FormattingTable dps(byte[] wordStream, byte[] tableStream, int offset, int length, bool characters)
+    public static FormattingTable Read(byte[] wordStream, byte[] tableStream, int offset, int length, bool characters)
     {
         FormattingTable table = new FormattingTable();
         if (wordStream == null || tableStream == null || length < 12 || offset < 0 || offset + length > tableStream.Length)
@@ -28,7 +28,7 @@ internal sealed class FormattingTable
         int pageNumbers = offset + (count + 1) * 4;
         for (int i = 0; i < count; i++)
         {
-            int page = LittleEndian.dnb(tableStream, pageNumbers + i * 4) & 0x3FFFFF;
+            int page = LittleEndian.ReadInt32(tableStream, pageNumbers + i * 4) & 0x3FFFFF;
             table.ReadPage(wordStream, page * PageSize, characters);
         }
         table.entries.Sort((x, y) => x.Start.CompareTo(y.Start));
@@ -46,8 +46,8 @@ internal sealed class FormattingTable
         for (int i = 0; i < runCount; i++)
         {
             FormattingTable.Entry entry = new FormattingTable.Entry();
-            entry.Start = LittleEndian.dnb(data, page + i * 4);
-            entry.End = LittleEndian.dnb(data, page + (i + 1) * 4);
+            entry.Start = LittleEndian.ReadInt32(data, page + i * 4);
+            entry.End = LittleEndian.ReadInt32(data, page + (i + 1) * 4);
             // Characters: one offset byte per run; paragraphs: 13-byte entries starting with it.
             // The byte is a word offset inside the page; 0 means no formatting codes.
             int wordOffset = characters ? data[offsets + i] : data[offsets + i * 13];
@@ -71,7 +71,7 @@ internal sealed class FormattingTable
                         blockLength = data[position + 1] * 2;
                         start = position + 2;
                     }
-                    entry.StyleIndex = LittleEndian.dmy(data, start);
+                    entry.StyleIndex = LittleEndian.ReadUInt16(data, start);
                     entry.Offset = start + 2;
                     entry.Length = blockLength - 2;
                 }
@@ -88,7 +88,7 @@ internal sealed class FormattingTable
     /// Finds the formatting of the run that holds stream position <paramref name="position"/>.
     /// Returns false (length 0, style 0) when no run holds it.
     /// </summary>
-    public bool dpt(int position, out int offset, out int length, out int styleIndex)
+    public bool FindRun(int position, out int offset, out int length, out int styleIndex)
     {
         offset = 0;
         length = 0;

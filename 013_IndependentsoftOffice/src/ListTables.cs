@@ -23,8 +23,8 @@ internal sealed class ListTables
     {
         try
         {
-            ReadLists(tableStream, (int)fib.dpl(73), (int)fib.dpm(73));
-            ReadOverrides(tableStream, (int)fib.dpl(74), (int)fib.dpm(74));
+            ReadLists(tableStream, (int)fib.GetTableOffset(73), (int)fib.GetTableLength(73));
+            ReadOverrides(tableStream, (int)fib.GetTableOffset(74), (int)fib.GetTableLength(74));
         }
         catch
         {
@@ -33,7 +33,7 @@ internal sealed class ListTables
     }
 
     /// <summary>True when the file holds list overrides that paragraphs can name.</summary>
-    public bool wdx
+    public bool HasLists
     {
         get
         {
@@ -44,7 +44,7 @@ internal sealed class ListTables
     /// <summary>
     /// Adds the lists to <paramref name="definitions"/>; IDs follow those already there.
     /// </summary>
-    public void dqd(NumberingDefinitions definitions)
+    public void AddTo(NumberingDefinitions definitions)
     {
         int firstAbstractId = 0;
         foreach (AbstractNumbering existing in definitions.AbstractNumberings)
@@ -74,7 +74,7 @@ internal sealed class ListTables
     }
 
     /// <summary>The numbering ID for a paragraph's 1-based list index.</summary>
-    public bool dqe(int listIndex, out int numberingId)
+    public bool TryGetNumberingId(int listIndex, out int numberingId)
     {
         numberingId = 0;
         if (listIndex < 1 || listIndex > overrideListIds.Count || !listIds.Contains(overrideListIds[listIndex - 1]))
@@ -93,13 +93,13 @@ internal sealed class ListTables
         }
         // A count, then 28-byte definitions (id, template code, nine style indexes, flags); the
         // levels of every definition follow the table in the same order.
-        int count = (short)LittleEndian.dmy(data, offset);
+        int count = (short)LittleEndian.ReadUInt16(data, offset);
         int levels = offset + 2 + count * 28;
         for (int i = 0; i < count && offset + 2 + (i + 1) * 28 <= data.Length; i++)
         {
             int definition = offset + 2 + i * 28;
             AbstractNumbering list = new AbstractNumbering();
-            list.TemplateCode = LittleEndian.dna(data, definition + 4).ToString("X8");
+            list.TemplateCode = LittleEndian.ReadUInt32(data, definition + 4).ToString("X8");
             bool simple = (data[definition + 26] & 1) != 0;
             list.MultiLevelType = simple ? MultiLevelType.SingleLevel : MultiLevelType.MultiLevel;
             int levelCount = simple ? 1 : 9;
@@ -107,7 +107,7 @@ internal sealed class ListTables
             {
                 list.Levels.Add(ReadLevel(data, ref levels, level));
             }
-            listIds.Add(LittleEndian.dnb(data, definition));
+            listIds.Add(LittleEndian.ReadInt32(data, definition));
             lists.Add(list);
         }
     }
@@ -116,7 +116,7 @@ internal sealed class ListTables
     {
         NumberingLevel level = new NumberingLevel();
         level.Level = levelNumber;
-        level.Start = LittleEndian.dnb(data, position);
+        level.Start = LittleEndian.ReadInt32(data, position);
         level.Format = GetFormat(data[position + 4]);
         switch (data[position + 5] & 3)
         {
@@ -151,12 +151,12 @@ internal sealed class ListTables
                 level.ParagraphProperties.Indentation = paragraph.Indentation;
             }
         }
-        int textLength = LittleEndian.dmy(data, position);
+        int textLength = LittleEndian.ReadUInt16(data, position);
         position += 2;
         StringBuilder text = new StringBuilder();
         for (int i = 0; i < textLength && position + 1 < data.Length; i++)
         {
-            char c = (char)LittleEndian.dmy(data, position);
+            char c = (char)LittleEndian.ReadUInt16(data, position);
             // A placeholder character holds the 0-based level whose number is shown there.
             if (placeholders.Contains(i + 1) && c < 9)
             {
@@ -207,10 +207,10 @@ internal sealed class ListTables
             return;
         }
         // A count, then 16-byte entries that start with the id of the list they use.
-        int count = LittleEndian.dnb(data, offset);
+        int count = LittleEndian.ReadInt32(data, offset);
         for (int i = 0; i < count && offset + 4 + (i + 1) * 16 <= offset + length; i++)
         {
-            overrideListIds.Add(LittleEndian.dnb(data, offset + 4 + i * 16));
+            overrideListIds.Add(LittleEndian.ReadInt32(data, offset + 4 + i * 16));
         }
     }
 }

@@ -116,8 +116,8 @@ namespace Independentsoft.Office.Odf
 									{
 										if (current is Text)
 										{
-											Text text2 = (Text)current;
-											text += text2.Value;
+											Text textElement = (Text)current;
+											text += textElement.Value;
 										}
 									}
 									else
@@ -127,11 +127,11 @@ namespace Independentsoft.Office.Odf
 										// matching the Markdown path.
 										if (space.Count > 0)
 										{
-											int num = 0;
-											while (num < space.Count)
+											int i = 0;
+											while (i < space.Count)
 											{
 												text += " ";
-												num++;
+												i++;
 											}
 										}
 										else
@@ -171,11 +171,9 @@ namespace Independentsoft.Office.Odf
 
 		public void SaveAsMarkdown(string file, bool overwrite)
 		{
-			bool flag = overwrite;
-
 			// Without overwrite an existing file is never replaced; the check runs before
 			// conversion, so no work is done when it fails.
-			if (!flag)
+			if (!overwrite)
 			{
 				if (System.IO.File.Exists(file))
 				{
@@ -249,8 +247,8 @@ namespace Independentsoft.Office.Odf
 						{
 							break;
 						}
-						string value = enumerator2.Current;
-						stringBuilder.AppendLine(value);
+						string definition = enumerator2.Current;
+						stringBuilder.AppendLine(definition);
 					}
 				}
 			}
@@ -268,8 +266,8 @@ namespace Independentsoft.Office.Odf
 						{
 							break;
 						}
-						string value2 = enumerator2.Current;
-						stringBuilder.AppendLine(value2);
+						string definition = enumerator2.Current;
+						stringBuilder.AppendLine(definition);
 					}
 				}
 			}
@@ -327,8 +325,8 @@ namespace Independentsoft.Office.Odf
 											{
 												break;
 											}
-											ITextContent content2 = enumerator.Current;
-											AppendTextContent(builder, content2, listLevel);
+											ITextContent sectionContent = enumerator.Current;
+											AppendTextContent(builder, sectionContent, listLevel);
 										}
 									}
 								}
@@ -350,8 +348,8 @@ namespace Independentsoft.Office.Odf
 			int level = heading.Level;
 			// Markdown supports heading levels 1 to 6 only, so the level is clamped: 0 or below
 			// gives "#", and 9 gives "######".
-			int num = System.Math.Min(System.Math.Max(level, 1), 6);
-			builder.Append(new string('#', num));
+			int markdownLevel = System.Math.Min(System.Math.Max(level, 1), 6);
+			builder.Append(new string('#', markdownLevel));
 			builder.Append(' ');
 			if (heading.Content != null)
 			{
@@ -474,8 +472,8 @@ namespace Independentsoft.Office.Odf
 							{
 								break;
 							}
-							IParagraphContent content2 = enumerator.Current;
-							stringBuilder.Append(AppendParagraphContent(content2));
+							IParagraphContent linkContent = enumerator.Current;
+							stringBuilder.Append(AppendParagraphContent(linkContent));
 						}
 					}
 				}
@@ -515,15 +513,15 @@ namespace Independentsoft.Office.Odf
 			}
 
 			Space space;
-			int num;
+			int spaceCount;
 
 			if (content is Space)
 			{
 				space = (Space)content;
 				// A space count of zero or less still stands for one space, so a Space element
 				// never disappears from the output.
-				num = ((space.Count <= 0) ? 1 : space.Count);
-				return new string(' ', num);
+				spaceCount = ((space.Count <= 0) ? 1 : space.Count);
+				return new string(' ', spaceCount);
 			}
 
 			if (content is SoftPageBreak)
@@ -591,8 +589,8 @@ namespace Independentsoft.Office.Odf
 											{
 												break;
 											}
-											IParagraphContent content3 = enumerator3.Current;
-											stringBuilder2.Append(AppendParagraphContent(content3));
+											IParagraphContent paragraphContent = enumerator3.Current;
+											stringBuilder2.Append(AppendParagraphContent(paragraphContent));
 										}
 									}
 								}
@@ -676,8 +674,8 @@ namespace Independentsoft.Office.Odf
 							{
 								break;
 							}
-							IParagraphContent content4 = enumerator3.Current;
-							stringBuilder3.Append(AppendParagraphContent(content4));
+							IParagraphContent rubyContent = enumerator3.Current;
+							stringBuilder3.Append(AppendParagraphContent(rubyContent));
 						}
 					}
 				}

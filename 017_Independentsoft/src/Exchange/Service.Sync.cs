@@ -144,7 +144,7 @@ namespace Independentsoft.Exchange
 	    /// <param name="state">Defines the current state of a cached copy of the server folder you want to synchronize with. The initial value specified in the State element must come from a previous response.</param>
 	    public SyncItemsResponse SyncItems(StandardFolder standardFolder, IList<PropertyPath> propertyPaths, string state)
 	    {
-		    return SyncItems(standardFolder, propertyPaths, state, (IList<ItemId>)null);
+		    return SyncItems(standardFolder, propertyPaths, state, null);
 	    }
 
         /// <summary>
@@ -582,8 +582,7 @@ namespace Independentsoft.Exchange
 			            {
 		                    string message = ResponseCodeMessages.GetErrorMessage(syncItemsResponse.ResponseCode);
 
-					        ServiceRequestException exception = new ServiceRequestException(message, syncItemsResponse.Message, syncItemsResponse.XmlMessage, exceptionMessage, syncItemsResponse.ServerVersionInfo);
-					        throw exception;									
+					        throw new ServiceRequestException(message, syncItemsResponse.Message, syncItemsResponse.XmlMessage, exceptionMessage, syncItemsResponse.ServerVersionInfo);
 			            }
 
 			            return syncItemsResponse;
@@ -713,7 +712,7 @@ namespace Independentsoft.Exchange
 	    public SyncFoldersResponse SyncFolders()
 	    {
 		    FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
-		    return SyncFolders((FolderId)null, folderShape);
+		    return SyncFolders(null, folderShape);
 	    }
 
 	    /// <summary>
@@ -723,7 +722,7 @@ namespace Independentsoft.Exchange
 	    public SyncFoldersResponse SyncFolders (string state)
 	    {
             FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
-            return SyncFolders((FolderId)null, folderShape, state);
+            return SyncFolders(null, folderShape, state);
 	    }
 
 	    /// <summary>
@@ -753,7 +752,7 @@ namespace Independentsoft.Exchange
 	    /// <param name="folderShape">Contains information about the information that should be returned with each folder. If AdditionalProperties is not required, the default value will be AllProperties.</param>
 	    public SyncFoldersResponse SyncFolders(FolderShape folderShape)
 	    {
-		    return SyncFolders((FolderId)null, folderShape);
+		    return SyncFolders(null, folderShape);
 	    }
 
 	    /// <summary>
@@ -763,7 +762,7 @@ namespace Independentsoft.Exchange
 	    /// <param name="state">Defines the current state of a cached copy of the folder hierarchy you want to synchronize with. The initial value specified in the State element must come from a previous response.</param>
 	    public SyncFoldersResponse SyncFolders(FolderShape folderShape, string state)
 	    {
-		    return SyncFolders((FolderId)null, folderShape, state);
+		    return SyncFolders(null, folderShape, state);
 	    }
 
 	    /// <summary>
@@ -834,8 +833,7 @@ namespace Independentsoft.Exchange
 			            {
 		                    string message = ResponseCodeMessages.GetErrorMessage(syncFoldersResponse.ResponseCode);
 
-					        ServiceRequestException exception = new ServiceRequestException(message, syncFoldersResponse.Message, syncFoldersResponse.XmlMessage, exceptionMessage, syncFoldersResponse.ServerVersionInfo);
-					        throw exception;	
+					        throw new ServiceRequestException(message, syncFoldersResponse.Message, syncFoldersResponse.XmlMessage, exceptionMessage, syncFoldersResponse.ServerVersionInfo);
 			            }
 			
 			            return syncFoldersResponse;

@@ -217,7 +217,7 @@ namespace Independentsoft.Webdav.Exchange
 
                     if(session.Proxy!=null)
                     {
-                        request.Proxy = (IWebProxy)session.Proxy;
+                        request.Proxy = session.Proxy;
                     }
                 }
 
@@ -383,7 +383,7 @@ namespace Independentsoft.Webdav.Exchange
 
         public bool CreateFolder(string address)
         {
-            return CreateFolder(address, (Property[])null);
+            return CreateFolder(address, null);
         }
 
         public bool CreateFolder(Property[] property)
@@ -393,7 +393,7 @@ namespace Independentsoft.Webdav.Exchange
 
         public bool CreateFolder(string address, FolderType type)
         {
-            return CreateFolder(address, type, (Property[])null);
+            return CreateFolder(address, type, null);
         }
 
         public bool CreateFolder(string address, FolderType type, Property[] property)
@@ -501,7 +501,7 @@ namespace Independentsoft.Webdav.Exchange
                 {
                     responseHeaders = response.Headers;
 
-                    if (((HttpStatusCode)response.StatusCode).Equals(HttpStatusCode.Created) || ((HttpStatusCode)response.StatusCode).ToString().Equals("507"))
+                    if (response.StatusCode.Equals(HttpStatusCode.Created) || response.StatusCode.ToString().Equals("507"))
                     {
                         createResult = true;
                     }
