@@ -1,6 +1,6 @@
 /// <summary>
-/// The file information block at the start of a .doc file's WordDocument stream, as the .doc
-/// importer DocImporter reads it: identifier, flags, text lengths of the stories and the offset/length
+/// The file information block at the start of a .doc file's WordDocument stream, as
+/// DocImporter reads it: identifier, flags, text lengths of the stories and the offset/length
 /// pairs (fc/lcb) that locate the tables in the table stream.
 /// </summary>
 internal sealed class FileInformationBlock

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Character or paragraph formatting of a .doc file, as the .doc importer DocImporter looks it up: the bin
+/// Character or paragraph formatting of a .doc file, as DocImporter looks it up: the bin
 /// table in the table stream names 512-byte formatting pages in the WordDocument stream, and each
 /// page maps ranges of stream positions to a block of formatting codes (for paragraphs preceded by
 /// the style index).

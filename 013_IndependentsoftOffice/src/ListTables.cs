@@ -5,7 +5,7 @@ using Independentsoft.Office.Word;
 using Independentsoft.Office.Word.Numbering;
 
 /// <summary>
-/// The list tables of a .doc file, as the .doc importer DocImporter reads them: the list definitions (each
+/// The list tables of a .doc file, as DocImporter reads them: the list definitions (each
 /// with one or nine levels, stored after the definitions) become abstract numberings, and the list
 /// format overrides, which paragraphs name by their 1-based list index, become numberings.
 /// </summary>

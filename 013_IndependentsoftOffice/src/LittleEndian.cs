@@ -1,5 +1,5 @@
 /// <summary>
-/// Little-endian readers for the binary .doc streams (the .doc importer DocImporter and its tables call
+/// Little-endian readers for the binary .doc streams (DocImporter and its tables call
 /// them). Readers past the buffer's end return 0, so a truncated structure reads as empty.
 /// </summary>
 internal static class LittleEndian

@@ -9,7 +9,7 @@ using Xunit;
 namespace IndependentsoftOffice.Word.Tests
 {
     /// <summary>
-    /// .doc import (WordDocument.LoadFromDoc through the importer DocImporter). The test writes a small Word 97 file itself: a
+    /// .doc import (WordDocument.LoadFromDoc through DocImporter). The test writes a small Word 97 file itself: a
     /// compound file with the WordDocument stream (file information block, 8-bit text, one character-formatting page) and
     /// the table stream (piece table, character bin table). The WordDocument stream's name is a hidden string, so the
     /// file names it through the same stand-in decoder the importer uses. Behind WordDocument()'s evaluation check.
