@@ -254,17 +254,9 @@ namespace Independentsoft.Office.Spreadsheet
 			if(zoomToFit)
 				text += " zoomToFit=\"1\"";
             
-            // The children are written as headerFooter, pageMargins, then pageSetup, which is the
-            // order the elements are written in.
+            // The children are written as pageMargins, pageSetup, then headerFooter, the order the
+            // schema's sequence gives them.
             string xml = "<customSheetView" + text + ">";
-
-            string headerfooterText = this.headerFooterSettings.ToString();
-            // The header and footer element is skipped when it carries nothing, so default
-            // settings add no element.
-            if (!Independentsoft.Office.Spreadsheet.HeaderFooterSettings.IsEmpty(headerfooterText))
-            {
-                xml += headerfooterText;
-            }                      
 
 			if(pageMargins != null)
 			{
@@ -276,6 +268,14 @@ namespace Independentsoft.Office.Spreadsheet
             {
                 xml += pageSetupSettingsText;
             }                       
+
+            string headerfooterText = this.headerFooterSettings.ToString();
+            // The header and footer element is skipped when it carries nothing, so default
+            // settings add no element.
+            if (!Independentsoft.Office.Spreadsheet.HeaderFooterSettings.IsEmpty(headerfooterText))
+            {
+                xml += headerfooterText;
+            }                      
 
             xml += "</customSheetView>";            
 			

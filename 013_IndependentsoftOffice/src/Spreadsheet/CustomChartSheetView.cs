@@ -262,17 +262,8 @@ namespace Independentsoft.Office.Spreadsheet
 			// The output element name is customSheetView, the same name the reader matches.
 			string xml = "<customSheetView" + attributeString + ">";
 
-			string headerFooterString = headerFooter.ToString();
-
-			// Empty header/footer or page setup markup is omitted, so views with default settings
-			// produce no child elements for them.
-			if (!HeaderFooterSettings.IsEmpty(headerFooterString))
-			{
-				xml += headerFooterString;
-			}
-		
-			// Margins are written between headerFooter and pageSetup whenever they are set, even
-			// if every value is the default.
+			// Margins are written first, before pageSetup and headerFooter, whenever they are set,
+			// even if every value is the default.
 			if (PageMargins != null)
 			{
 				xml = xml + PageMargins.ToString();
@@ -283,6 +274,15 @@ namespace Independentsoft.Office.Spreadsheet
 			if (!ChartSheetPageSetupSettings.IsEmpty(pageSetupString))
 			{
 				xml += pageSetupString;
+			}
+
+			string headerFooterString = headerFooter.ToString();
+
+			// Empty header/footer or page setup markup is omitted, so views with default settings
+			// produce no child elements for them.
+			if (!HeaderFooterSettings.IsEmpty(headerFooterString))
+			{
+				xml += headerFooterString;
 			}
 
 			xml += "</customSheetView>";
