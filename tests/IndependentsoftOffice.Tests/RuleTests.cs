@@ -214,5 +214,27 @@ namespace IndependentsoftOffice.Tests
             BackgroundImage image = new BackgroundImage("a.png", new TrickleStream(data));
             Assert.Equal(data, image.Buffer);
         }
+
+        [Fact]
+        public void SheetsAndChartSheetViewsWriteTheirChildrenInSchemaOrder()
+        {
+            CustomChartSheetView view = new CustomChartSheetView();
+            view.HeaderFooterSettings.OddHeader = "Head";
+            view.PageMargins = new PageMargins();
+            string viewXml = view.ToString();
+            Assert.True(viewXml.IndexOf("<pageMargins") < viewXml.IndexOf("<headerFooter"), viewXml);
+
+            DialogSheet dialogSheet = new DialogSheet("Dialog");
+            dialogSheet.CustomSheetViews.Add(new CustomSheetView());
+            dialogSheet.SheetProtection = new SheetProtection();
+            string dialogXml = dialogSheet.ToString();
+            Assert.True(dialogXml.IndexOf("<sheetProtection") < dialogXml.IndexOf("<customSheetViews>"), dialogXml);
+
+            ChartSheet chartSheet = new ChartSheet("Chart");
+            chartSheet.CustomSheetViews.Add(new CustomChartSheetView());
+            chartSheet.PageMargins = new PageMargins();
+            string chartXml = chartSheet.ToString();
+            Assert.True(chartXml.IndexOf("<customSheetViews>") < chartXml.IndexOf("<pageMargins"), chartXml);
+        }
     }
 }

@@ -332,7 +332,7 @@ namespace Independentsoft.Office.Spreadsheet
             relationship = new Relationship();
 
             // Elements are added in the order the chartsheet schema expects: sheetPr, sheetViews,
-            // sheetProtection, pageMargins, pageSetup, headerFooter, customSheetViews, the
+            // sheetProtection, customSheetViews, pageMargins, pageSetup, headerFooter, the
             // drawings, then extLst. Changing this order can produce markup that other readers
             // reject.
             string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\" ?>";
@@ -364,6 +364,18 @@ namespace Independentsoft.Office.Spreadsheet
                 xml += sheetProtection.ToString();
             }
 
+            if (customSheetViews.Count > 0)
+            {
+                xml += "<customSheetViews>";
+
+                for (int i = 0; i < customSheetViews.Count; i++)
+                {
+                    xml += customSheetViews[i].ToString();
+                }
+
+                xml += "</customSheetViews>";
+            }
+
             if (pageMargins != null)
             {
                 xml += pageMargins.ToString();
@@ -379,18 +391,6 @@ namespace Independentsoft.Office.Spreadsheet
             if (!HeaderFooterSettings.IsEmpty(headerFooterSettingsValue))
             {
                 xml += headerFooterSettingsValue;
-            }
-
-            if (customSheetViews.Count > 0)
-            {
-                xml += "<customSheetViews>";
-
-                for (int i = 0; i < customSheetViews.Count; i++)
-                {
-                    xml += customSheetViews[i].ToString();
-                }
-
-                xml += "</customSheetViews>";
             }
 
             if (drawingObjects != null)

@@ -376,6 +376,17 @@ namespace Independentsoft.Office.Spreadsheet
                 xml += "</sheetViews>";
             }
 
+            string sheetFormatPropertiesString = this.sheetFormatProperties.ToString();
+            if (!SheetFormatProperties.IsEmpty(sheetFormatPropertiesString))
+            {
+                xml += sheetFormatPropertiesString;
+            }
+
+            if (this.sheetProtection != null)
+            {
+                xml += this.sheetProtection.ToString();
+            }
+
             if (this.customSheetViews.Count > 0)
             {
                 xml += "<customSheetViews>";
@@ -387,17 +398,6 @@ namespace Independentsoft.Office.Spreadsheet
                 }
 
                 xml += "</customSheetViews>";
-            }
-
-            string sheetFormatPropertiesString = this.sheetFormatProperties.ToString();
-            if (!SheetFormatProperties.IsEmpty(sheetFormatPropertiesString))
-            {
-                xml += sheetFormatPropertiesString;
-            }
-
-            if (this.sheetProtection != null)
-            {
-                xml += this.sheetProtection.ToString();
             }
 
             if (this.printOptions != null)

@@ -495,6 +495,18 @@ namespace Independentsoft.Office.Spreadsheet
                 x += protection.ToString();
             }
 
+            if (customSheetViews.Count > 0)
+            {
+                x += StringTable.Get(86715);
+
+                for (int i = 0; i < customSheetViews.Count; i++)
+                {
+                    x += customSheetViews[i].ToString();
+                }
+
+                x += StringTable.Get(86664);
+            }
+
             if (pageMargins != null)
             {
                 x += pageMargins.ToString();
@@ -512,18 +524,6 @@ namespace Independentsoft.Office.Spreadsheet
             if (Independentsoft.Office.Spreadsheet.HeaderFooterSettings.IsEmpty(y) == false)
             {
                 x += y;
-            }
-
-            if (customSheetViews.Count > 0)
-            {
-                x += StringTable.Get(86715);
-
-                for (int i = 0; i < customSheetViews.Count; i++)
-                {
-                    x += customSheetViews[i].ToString();
-                }
-
-                x += StringTable.Get(86664);
             }
 
             // Drawing and media references embed the object's hash code as an identifier, so the

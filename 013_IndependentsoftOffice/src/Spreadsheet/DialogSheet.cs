@@ -608,18 +608,6 @@ namespace Independentsoft.Office.Spreadsheet
 				value += jv.vtr(86697);
 			}
 
-			if ( customSheetViews.Count > 0 )
-			{
-				value += jv.vtr(86715);
-
-				for ( int i = 0; i < customSheetViews.Count; i++ )
-				{
-					value += customSheetViews[i].ToString();
-				}
-
-				value += jv.vtr(86664);
-			}
-
 			string format = sheetFormatProperties.ToString();
 
 			if ( !SheetFormatProperties.gmc( format ) )
@@ -630,6 +618,18 @@ namespace Independentsoft.Office.Spreadsheet
 			if ( sheetProtection != null )
 			{
 				value += sheetProtection.ToString();
+			}
+
+			if ( customSheetViews.Count > 0 )
+			{
+				value += jv.vtr(86715);
+
+				for ( int i = 0; i < customSheetViews.Count; i++ )
+				{
+					value += customSheetViews[i].ToString();
+				}
+
+				value += jv.vtr(86664);
 			}
 
 			if ( printOptions != null )
