@@ -236,5 +236,25 @@ namespace IndependentsoftOffice.Tests
             string chartXml = chartSheet.ToString();
             Assert.True(chartXml.IndexOf("<customSheetViews>") < chartXml.IndexOf("<pageMargins"), chartXml);
         }
+
+        [Fact]
+        public void ClonesDoNotShareThePivotCacheSourceOrTheUnderline()
+        {
+            Independentsoft.Office.Spreadsheet.PivotTables.PivotCache cache = new Independentsoft.Office.Spreadsheet.PivotTables.PivotCache();
+            cache.Source = new Independentsoft.Office.Spreadsheet.PivotTables.PivotCacheSource();
+            cache.Source.ConnectionIndex = 1;
+            cache.Clone().Source.ConnectionIndex = 2;
+            Assert.Equal(1, cache.Source.ConnectionIndex);
+
+            Font font = new Font();
+            font.Underline = new Underline(UnderlineType.Single);
+            font.Clone().Underline.Type = UnderlineType.Double;
+            Assert.Equal(UnderlineType.Single, font.Underline.Type);
+
+            RunProperties runProperties = new RunProperties();
+            runProperties.Underline = new Underline(UnderlineType.Single);
+            runProperties.Clone().Underline.Type = UnderlineType.Double;
+            Assert.Equal(UnderlineType.Single, runProperties.Underline.Type);
+        }
     }
 }

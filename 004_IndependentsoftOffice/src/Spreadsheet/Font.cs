@@ -224,9 +224,9 @@ namespace Independentsoft.Office.Spreadsheet
 			font.strikeThrough = this.strikeThrough;
 			font.size = this.size;
 
-			// Underline is assigned, not cloned, so the copy and the original share one Underline
+			// Underline is cloned too, so the copy and the original do not share one Underline
 			// instance.
-			font.underline = this.underline;
+			font.underline = this.underline != null ? this.underline.Clone() : null;
 			font.runVerticalAlignment = this.runVerticalAlignment;
 
 			return font;

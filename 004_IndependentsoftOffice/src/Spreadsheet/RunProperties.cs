@@ -239,9 +239,9 @@ namespace Independentsoft.Office.Spreadsheet
 			properties.shadow = shadow;
 			properties.strikeThrough = strikeThrough;
 			properties.size = size;
-			// Underline is shared by reference with the clone, while color is deep-copied;
-			// changing one clone's underline object affects the other.
-			properties.underline = underline;
+			// Underline is cloned like color, so changing one clone's underline object leaves the
+			// other as it was.
+			properties.underline = underline != null ? underline.Clone() : null;
 			properties.runVerticalAlignment = runVerticalAlignment;
 
 			return properties;

@@ -268,7 +268,7 @@ namespace Independentsoft.Office.Spreadsheet
             clone.shadow = shadow;
             clone.strikeThrough = strikeThrough;
             clone.size = size;
-            clone.underline = underline;
+            clone.underline = underline != null ? underline.Clone() : null;
             clone.runVerticalAlignment = runVerticalAlignment;     
 
             return clone;

@@ -249,9 +249,9 @@ namespace Independentsoft.Office.Spreadsheet
             runProperties.shadow = shadow;
             runProperties.strikeThrough = strikeThrough;
             runProperties.size = size;
-            // Underline is shared, not cloned, so changing it through the copy also changes the
-            // original; color is cloned.
-            runProperties.underline = underline;
+            // Underline is cloned like color, so changing it through the copy leaves the original
+            // as it was.
+            runProperties.underline = underline != null ? underline.Clone() : null;
             runProperties.runVerticalAlignment = runVerticalAlignment;
 
             return runProperties;

@@ -248,8 +248,8 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
         }		
 
 		/// <summary>
-		/// Fields and records are copied one by one, but source is shared by reference, so changing
-		/// the clone's source also changes this cache's source.
+		/// Fields, records and source are copied, so changing the clone's source leaves this
+		/// cache's source untouched.
 		/// </summary>
 		public PivotCache Clone()
 		{
@@ -283,7 +283,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 
 			if(source != null)
 			{
-				cloned.source = source;
+				cloned.source = source.Clone();
 			}
 
 			cloned.pivotCacheRecords = pivotCacheRecords.Clone();

@@ -60,8 +60,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
         }
 
 		/// <summary>
-		/// The worksheet source is cloned as well, unlike PivotCache.Clone, which shares its source
-		/// object.
+		/// The worksheet source is cloned as well, so the copy shares no object with this source.
 		/// </summary>
 		public PivotCacheSource Clone()
 		{

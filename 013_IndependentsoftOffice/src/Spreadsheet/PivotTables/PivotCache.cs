@@ -565,9 +565,8 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 
             if (pivotCacheSource != null)
             {
-                // The source is shared by reference and not cloned, so both caches point to the
-                // same PivotCacheSource object.
-                cache.pivotCacheSource = pivotCacheSource;
+                // The source is cloned too, so the clone gets its own PivotCacheSource object.
+                cache.pivotCacheSource = pivotCacheSource.Clone();
             }
 
             // The records are copied through their own Clone, so the clone gets its own record
