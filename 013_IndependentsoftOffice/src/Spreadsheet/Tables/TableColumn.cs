@@ -112,10 +112,10 @@ namespace Independentsoft.Office.Spreadsheet.Tables
 			}
 			else if(xmlReader.Reader.IsStartElement()&&xmlReader.Reader.LocalName=="totalsRowFormula"&&xmlReader.Reader.NamespaceURI==Namespace.AllPresentationPrefix)
 			{
-			   // The "ca" flag is read first, while the reader is still on the start element, and
+			   // The "array" flag is read first, while the reader is still on the start element, and
 			   // the formula text after it.
 			   totalsRowFormula = new TotalsRowFormula();
-			  string totalsRowFormulaIsArrayAttribute = xmlReader.Reader.GetAttribute("ca");
+			  string totalsRowFormulaIsArrayAttribute = xmlReader.Reader.GetAttribute("array");
 			  if(totalsRowFormulaIsArrayAttribute != null && totalsRowFormulaIsArrayAttribute.Length > 0)
 			  {
 				  totalsRowFormula.IsArray = TextParser.ParseBoolean(totalsRowFormulaIsArrayAttribute);

@@ -1,7 +1,7 @@
 namespace Independentsoft.Office.Spreadsheet.Tables
 {
    /// <summary>
-   /// The totalsRowFormula element of a column. IsArray, written as ca="1", and Formula, written as the
+   /// The totalsRowFormula element of a column. IsArray, written as array="1", and Formula, written as the
    /// element text, appear in the XML produced by ToString.
    /// </summary>
    public class TotalsRowFormula
@@ -27,7 +27,7 @@ namespace Independentsoft.Office.Spreadsheet.Tables
 		
 		 if(isArray)
 		 {
-			xml +=" ca=\"1\"";
+			xml +=" array=\"1\"";
 		 }
 
 		 if(formula != null && formula.Length > 0)
