@@ -151,8 +151,9 @@ namespace Independentsoft.Office.Spreadsheet
                 optionsText = optionsText + " lockWindows=\"1\"";
             }
 
-            // Passwords go through Util.ProtectionPassword rather than being written as plain
-            // text. A null field means no attribute is written.
+            // Passwords go through Util.ProtectionPassword, which writes the stored hash as it is,
+            // so a hash read from the file is not hashed again. A null field means no attribute is
+            // written.
             if (revisionsPassword != null)
             {
                 optionsText = optionsText + " revisionsPassword=\"" + Util.ProtectionPassword(revisionsPassword) + "\"";
