@@ -33,6 +33,7 @@ namespace Independentsoft.Exchange
         {
             // The reader is never closed here, so the stream stays open for the caller.
             XmlTextReader reader = new XmlTextReader(stream);
+            reader.XmlResolver = null;
 
             while (reader.Read())
             { 

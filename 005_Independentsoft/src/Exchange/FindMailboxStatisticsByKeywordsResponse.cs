@@ -30,6 +30,7 @@ namespace Independentsoft.Exchange
             // The reader is never closed here, so the caller still owns the stream and its
             // disposal.
             XmlTextReader reader = new XmlTextReader(stream);
+            reader.XmlResolver = null;
 
             while (reader.Read())
             {

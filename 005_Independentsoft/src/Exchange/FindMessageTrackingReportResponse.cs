@@ -31,6 +31,7 @@ namespace Independentsoft.Exchange
             string tempValue = null;
 
             XmlTextReader reader = new XmlTextReader(stream);
+            reader.XmlResolver = null;
 
             while (reader.Read())
             {

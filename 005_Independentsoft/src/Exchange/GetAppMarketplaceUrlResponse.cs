@@ -26,6 +26,7 @@ namespace Independentsoft.Exchange
         private void Parse(Stream stream)
         {
             XmlTextReader reader = new XmlTextReader(stream);
+            reader.XmlResolver = null;
 
             while (reader.Read())
             {

@@ -22,6 +22,7 @@ namespace Independentsoft.Exchange
 		{
 			// The reader is never closed here, and the stream stays open after parsing.
 			XmlTextReader reader = new XmlTextReader(stream);
+			reader.XmlResolver = null;
 
 			// Scans the whole document; the server version sits in the header, outside
 			// GetMailTipsResponse.

@@ -41,6 +41,7 @@ namespace Independentsoft.Exchange
             string id = null;
 
             XmlTextReader reader = new XmlTextReader(stream);
+            reader.XmlResolver = null;
 
             while (reader.Read())
             {

@@ -38,6 +38,7 @@ namespace Independentsoft.Exchange
 		{
 			// The reader is not disposed, so the caller still owns the stream.
 			XmlTextReader reader = new XmlTextReader(stream);
+			reader.XmlResolver = null;
 
 			while (reader.Read())
 			{

@@ -33,6 +33,7 @@ namespace Independentsoft.Exchange
             // Element matches use namespace URIs rather than prefixes, so the reply may bind any
             // prefix to the messages and types namespaces.
             XmlTextReader reader = new XmlTextReader(value);
+            reader.XmlResolver = null;
 
 			while (reader.Read())
 			{

@@ -19,6 +19,7 @@ namespace Independentsoft.Exchange
 		internal RuleOperationResponse(Stream httpWebResponse)
 		{
 				XmlTextReader reader = new XmlTextReader(httpWebResponse);
+				reader.XmlResolver = null;
 
 				while (reader.Read())
 				{

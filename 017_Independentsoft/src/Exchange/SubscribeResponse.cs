@@ -29,6 +29,7 @@ namespace Independentsoft.Exchange
 			// Kept beside responseCode so the raw text is available within the parse.
 			string responseCodeValue = null;
 			XmlTextReader reader = new XmlTextReader(stream);
+			reader.XmlResolver = null;
 			
 			// Unlike StreamingEventsResponse, this loop stops at end of input, so a truncated
 			// reply ends parsing instead of looping.
