@@ -296,4 +296,18 @@ public class RuleTests
 
         Assert.Equal(Convert.ToBase64String(Encoding.ASCII.GetBytes(mime)), new UploadItem(new TrickleStream(Encoding.ASCII.GetBytes(mime))).Data);
     }
+
+    // An autodiscover protocol block gives each control-panel link from its own element (retention tags from
+    // EcpUrl-ret, email aggregation from EcpUrl-aggr), not from a neighbour's.
+    [Fact]
+    public void AutodiscoverProtocolReadsEachControlPanelLinkFromItsElement()
+    {
+        string block = "<{0} xmlns=\"http://schemas.microsoft.com/exchange/2010/Autodiscover\"><Protocol><EcpUrl-extinst>ext</EcpUrl-extinst>" +
+            "<EcpUrl-tm>team</EcpUrl-tm><EcpUrl-ret>ret</EcpUrl-ret><EcpUrl-aggr>aggr</EcpUrl-aggr></Protocol></{0}>";
+        Independentsoft.Exchange.Autodiscover.ExchangeProtocol inside = Read<Independentsoft.Exchange.Autodiscover.InternalAccess>(string.Format(block, "InternalAccess")).ExchangeProtocol;
+        Independentsoft.Exchange.Autodiscover.ExchangeProtocol outside = Read<Independentsoft.Exchange.Autodiscover.ExternalAccess>(string.Format(block, "ExternalAccess")).ExchangeProtocol;
+
+        Assert.Equal(new[] { "ret", "aggr" }, new[] { inside.ExchangeControlPanelRetentionTagsUrl, inside.ExchangeControlPanelEmailAggregationUrl });
+        Assert.Equal("ret", outside.ExchangeControlPanelRetentionTagsUrl);
+    }
 }

@@ -201,7 +201,7 @@ namespace Independentsoft.Exchange.Autodiscover
                         {
                             exchangeWebServiceUrl = reader.ReadString();
                         }
-                        else if (reader.IsStartElement() && reader.LocalName == "SharingUrl" && reader.NamespaceURI == Constants.base10)
+                        else if (reader.IsStartElement() && reader.LocalName == "EcpUrl-ret" && reader.NamespaceURI == Constants.base10)
                         {
                             exchangeControlPanelRetentionTagsUrl = reader.ReadString();
                         }
@@ -217,11 +217,11 @@ namespace Independentsoft.Exchange.Autodiscover
                         {
                             exchangeControlPanelTextMessagingUrl = reader.ReadString();
                         }
-                        else if (reader.IsStartElement() && reader.LocalName == "EcpUrl-tm" && reader.NamespaceURI == Constants.base10)
+                        else if (reader.IsStartElement() && reader.LocalName == "EcpUrl-mt" && reader.NamespaceURI == Constants.base10)
                         {
                             exchangeControlPanelMessageTrackingUrl = reader.ReadString();
                         }
-                        else if (reader.IsStartElement() && reader.LocalName == "EcpUrl-extinst" && reader.NamespaceURI == Constants.base10)
+                        else if (reader.IsStartElement() && reader.LocalName == "EcpUrl-aggr" && reader.NamespaceURI == Constants.base10)
                         {
                             exchangeControlPanelEmailAggregationUrl = reader.ReadString();
                         }

@@ -157,7 +157,7 @@ namespace Independentsoft.Exchange.Autodiscover
 						{
 							exchangeControlPanelMessageTrackingUrl = reader.ReadString();
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "EcpUrl-tm" && reader.NamespaceURI == Constants.AutodiscoverNamespace)
+						else if (reader.IsStartElement() && reader.LocalName == "EcpUrl-ret" && reader.NamespaceURI == Constants.AutodiscoverNamespace)
 						{
 							exchangeControlPanelRetentionTagsUrl = reader.ReadString();
 						}

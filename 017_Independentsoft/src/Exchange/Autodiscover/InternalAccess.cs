@@ -103,11 +103,11 @@ namespace Independentsoft.Exchange.Autodiscover
 						{
 							exchangeControlPanelUrl = reader.ReadString();
 						}
-						else if(reader.IsStartElement() && (reader.LocalName == "EcpUrl-extinst" && reader.NamespaceURI == Constants.autodiscoverNamespace1))
+						else if(reader.IsStartElement() && (reader.LocalName == "EcpUrl-ret" && reader.NamespaceURI == Constants.autodiscoverNamespace1))
 						{
 							exchangeControlPanelRetentionTagsUrl = reader.ReadString();
 						}
-						else if(reader.IsStartElement() && (reader.LocalName == "EcpUrl-myext" && reader.NamespaceURI == Constants.autodiscoverNamespace1))
+						else if(reader.IsStartElement() && (reader.LocalName == "EcpUrl-aggr" && reader.NamespaceURI == Constants.autodiscoverNamespace1))
 						{
 							exchangeControlPanelEmailAggregationUrl = reader.ReadString();
 						}
