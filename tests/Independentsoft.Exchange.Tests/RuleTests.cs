@@ -298,7 +298,7 @@ public class RuleTests
     }
 
     // An autodiscover protocol block gives each control-panel link from its own element (retention tags from
-    // EcpUrl-ret, email aggregation from EcpUrl-aggr), not from a neighbour's.
+    // EcpUrl-ret, email aggregation from EcpUrl-aggr), not from a neighbour's; a web protocol block reports type Web.
     [Fact]
     public void AutodiscoverProtocolReadsEachControlPanelLinkFromItsElement()
     {
@@ -309,5 +309,7 @@ public class RuleTests
 
         Assert.Equal(new[] { "ret", "aggr" }, new[] { inside.ExchangeControlPanelRetentionTagsUrl, inside.ExchangeControlPanelEmailAggregationUrl });
         Assert.Equal("ret", outside.ExchangeControlPanelRetentionTagsUrl);
+        Assert.Equal(Independentsoft.Exchange.Autodiscover.ProtocolType.Web, Read<Independentsoft.Exchange.Autodiscover.InternalAccess>(
+            "<InternalAccess xmlns=\"http://schemas.microsoft.com/exchange/2010/Autodiscover\"><Protocol><Type>WEB</Type></Protocol></InternalAccess>").WebProtocol.Type);
     }
 }

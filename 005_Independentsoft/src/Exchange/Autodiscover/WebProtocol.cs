@@ -8,9 +8,9 @@ namespace Independentsoft.Exchange.Autodiscover
 	public class WebProtocol
 	{
         /// <summary>
-        /// The type always starts as ExchangeProxy, and the class offers no setter to change it.
+        /// The type is always Web, and the class offers no setter to change it.
         /// </summary>
-        private ProtocolType type = ProtocolType.ExchangeProxy;
+        private ProtocolType type = ProtocolType.Web;
 
         private InternalAccess internalAccess;
         private ExternalAccess externalAccess;

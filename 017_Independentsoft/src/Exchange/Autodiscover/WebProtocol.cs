@@ -10,9 +10,9 @@ namespace Independentsoft.Exchange.Autodiscover
 		private InternalAccess internalAccess;
 		private ExternalAccess externalAccess;
 		/// <summary>
-		/// Type starts as ExchangeProxy and has no setter, so every instance reports ExchangeProxy.
+		/// Type has no setter, so every instance reports Web.
 		/// </summary>
-		private ProtocolType type = ProtocolType.ExchangeProxy;
+		private ProtocolType type = ProtocolType.Web;
 
 		/// <summary>
 		/// Creates a new web protocol object.
