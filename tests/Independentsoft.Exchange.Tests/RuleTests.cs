@@ -312,4 +312,17 @@ public class RuleTests
         Assert.Equal(Independentsoft.Exchange.Autodiscover.ProtocolType.Web, Read<Independentsoft.Exchange.Autodiscover.InternalAccess>(
             "<InternalAccess xmlns=\"http://schemas.microsoft.com/exchange/2010/Autodiscover\"><Protocol><Type>WEB</Type></Protocol></InternalAccess>").WebProtocol.Type);
     }
+
+    // An attributed extended property (as a persona carries it) is read with its property and attributions, to its own end.
+    [Fact]
+    public void AttributedExtendedPropertyIsReadWithItsValue()
+    {
+        ExtendedPropertyAttributedValue read = ReadWithin<ExtendedPropertyAttributedValue>("<t:ExtendedPropertyAttributedValue><t:Value>" +
+            "<t:ExtendedFieldURI PropertyTag=\"0x3a45\" PropertyType=\"String\"/><t:Value>Dr.</t:Value></t:Value>" +
+            "<t:Attributions><t:Attribution>0</t:Attribution></t:Attributions></t:ExtendedPropertyAttributedValue>");
+
+        Assert.Equal("Dr.", read.Value.Value);
+        Assert.Equal(0x3a45, ((PropertyTag)read.Value.PropertyPath).Tag);
+        Assert.Equal(new[] { "0" }, read.Attributions);
+    }
 }

@@ -32,21 +32,26 @@ namespace Independentsoft.Exchange
         {
             while (true)
             {
-                // Only Attribution children are read here; Value is never assigned, so it stays
-                // null after parsing.
-                if (reader.IsStartElement() && reader.LocalName == "Attribution" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                // Value holds an extended property under the name Value; ReadInnerXml leaves the
+                // reader on the node after it, which the checks below see.
+                if (reader.IsStartElement() && reader.LocalName == "Value" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
-                    // Collects each string child in order until the Attribution end tag; an empty
-                    // Attribution adds nothing.
+                    value = new ExtendedProperty(new XmlTextReader("<ExtendedProperty xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\">" + reader.ReadInnerXml() + "</ExtendedProperty>", XmlNodeType.Element, null));
+                }
+
+                if (reader.IsStartElement() && reader.LocalName == "Attributions" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                {
+                    // Collects each Attribution child in order until the Attributions end tag; an empty
+                    // Attributions adds nothing.
                     while (true)
                     {
-                        if (reader.IsStartElement() && reader.LocalName == "string" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                        if (reader.IsStartElement() && reader.LocalName == "Attribution" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                         {
                             string attribution = reader.ReadString();
                             attributions.Add(attribution);
                         }
 
-                        if (reader.LocalName == "Attribution" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                        if (reader.LocalName == "Attributions" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                         {
                             break;
                         }

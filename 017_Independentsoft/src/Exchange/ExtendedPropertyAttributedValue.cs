@@ -20,7 +20,7 @@ namespace Independentsoft.Exchange
         }       
 
         /// <summary>
-        /// Returns with the reader on the closing Attributed element, or on it if it is empty.
+        /// Returns with the reader on the closing ExtendedPropertyAttributedValue element, or on it if it is empty.
         /// </summary>
         internal ExtendedPropertyAttributedValue(XmlTextReader reader)
         {
@@ -28,13 +28,19 @@ namespace Independentsoft.Exchange
         }
 
         /// <summary>
-        /// Only Attributions children are read here; value is never assigned by this parser, so
-        /// Value stays null.
+        /// Reads the Value child, an extended property under the name Value, and the Attributions
+        /// children.
         /// </summary>
         private void ParseAttributed(XmlTextReader reader)
         {
             while (true)
             {
+                // ReadInnerXml leaves the reader on the node after Value, which the checks below see.
+                if (reader.IsStartElement() && reader.LocalName == Const.Value && reader.NamespaceURI == Const.ExchangeTypesNamespace)
+                {
+                    value = new ExtendedProperty(new XmlTextReader("<ExtendedProperty xmlns=\"" + Const.ExchangeTypesNamespace + "\">" + reader.ReadInnerXml() + "</ExtendedProperty>", XmlNodeType.Element, null));
+                }
+
                 if (reader.IsStartElement() && reader.LocalName == Const.Attributions && reader.NamespaceURI == Const.ExchangeTypesNamespace)
                 {
                     while (true)
