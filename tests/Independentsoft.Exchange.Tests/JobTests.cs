@@ -128,6 +128,18 @@ public class JobTests
         Assert.Equal("Keep", Assert.Single(service.FindItem(folder, new Not(ItemPropertyPath.Subject, "Drop")).Items).Subject);
     }
 
+    // Or of a field and a value is the one comparison, its constant given once.
+    [Fact]
+    public void OrOfAFieldAndAValueFindsTheItemsThatMatch()
+    {
+        Service service = server.NewService();
+        FolderId folder = service.CreateFolderPath(new List<Folder> { new Folder("Either") }, StandardFolder.Inbox)[0].Folders[0].FolderId;
+        service.CreateItem(NewMessage("Keep"), folder);
+        service.CreateItem(NewMessage("Drop"), folder);
+
+        Assert.Equal("Keep", Assert.Single(service.FindItem(folder, new Or(ItemPropertyPath.Subject, "Keep")).Items).Subject);
+    }
+
     [Fact]
     public void UnknownFolderIdGetsTheFolderNotFoundError()
     {

@@ -69,11 +69,8 @@ namespace Independentsoft.Exchange
             if (propertyPath != null && value != null)
             {
                 this.propertyPath1 = propertyPath.ToString();
-                // The constant is wrapped here, and ToString wraps it again in FieldURIOrConstant,
-                // so the output nests that element twice, as in
-                // <FieldURIOrConstant><FieldURIOrConstant><Constant
-                // Value="5"/></FieldURIOrConstant></FieldURIOrConstant>.
-                this.propertyPath2 = "<FieldURIOrConstant><Constant Value=" + '"' + Util.EscapeXml(value) + "\"/></FieldURIOrConstant>";
+                // Only the constant is kept here; ToString wraps it in FieldURIOrConstant once.
+                this.propertyPath2 = "<Constant Value=" + '"' + Util.EscapeXml(value) + "\"/>";
             }
         }
 
@@ -202,12 +199,14 @@ namespace Independentsoft.Exchange
             }
             else if (propertyPath1 != null && propertyPath2 != null)
             {
-                xml += "<Or>";
+                // Or holds search expressions, so the pair is written as one IsEqualTo of
+                // propertyPath1 with propertyPath2 (a constant or another field), as Not does.
+                xml += "<Or><IsEqualTo>";
                 xml += propertyPath1;
                 xml += "<FieldURIOrConstant>";
                 xml += propertyPath2;
                 xml += "</FieldURIOrConstant>";
-                xml += "</Or>";
+                xml += "</IsEqualTo></Or>";
             }
 
             return xml;
