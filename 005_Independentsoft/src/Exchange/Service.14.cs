@@ -57,9 +57,9 @@ namespace Independentsoft.Exchange
 			string requestXml = "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:ex=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">";
 
 			requestXml += "<soap:Header>";
-			// Every GetAttachment request announces the same fixed schema version, whatever shape
-			// or ids are passed.
-			requestXml += "<t:RequestServerVersion Version=\"Exchange2013_SP1\"/>";
+			// The request announces the server version the service is configured for, as every
+			// other request does.
+			requestXml += "<t:RequestServerVersion Version=\"" + EnumConverter.ConvertBack(requestServerVersion) + "\"/>";
 			requestXml += "</soap:Header>";
 
 			requestXml += "<soap:Body>";
