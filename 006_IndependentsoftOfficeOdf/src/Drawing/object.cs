@@ -43,10 +43,10 @@ namespace Independentsoft.Office.Odf.Drawing
 	
 		// Sub-tree parts from the source object that are not rebuilt
 		// on save. Populated at parse time for every recognized embedded
-		// document; written back into SharedObjects.EmbeddedDocuments
+		// document; written back into SharedObjects.OleObjects as bytes
 		// at serialization time, under the same folder as the rebuilt
 		// content.xml / styles.xml / meta.xml.
-		private Dictionary<String, String> carriedObjectParts = new Dictionary<String, String>();
+		private Dictionary<String, byte[]> carriedObjectParts = new Dictionary<String, byte[]>();
 
 		// Media types from the source manifest for entries under the object
 		// folder, keyed by path relative to that folder.
@@ -141,17 +141,15 @@ namespace Independentsoft.Office.Odf.Drawing
 				byte[] buffer = inputFileTable[path];
 
 				if (buffer != null) {
-					// Every carried part, binary or not, is decoded as UTF-8 text because
-					// EmbeddedDocuments stores strings.
-					UTF8Encoding encoding = new UTF8Encoding();
-					carriedObjectParts[relative] = encoding.GetString(buffer);
+					// Every carried part, binary or not, keeps its bytes unchanged.
+					carriedObjectParts[relative] = buffer;
 				}
 			}
 		}
 
 		// Writes the captured sub-tree parts back into the output file
 		// table, re-rooted under objectName, with manifest entries for
-		// their files. Each part is written as its UTF-8 decoded text.
+		// their files. Each part is written as its original bytes.
 		private void WriteCarriedParts(String objectName, SharedObjects sharedObjects)
 		{
 			// Objects built in code, and those whose folder held only rebuilt parts, write nothing
@@ -160,7 +158,7 @@ namespace Independentsoft.Office.Odf.Drawing
 				return;
 			}
 
-			foreach (KeyValuePair<String, String> carried in carriedObjectParts) {
+			foreach (KeyValuePair<String, byte[]> carried in carriedObjectParts) {
 				String fullPath = objectName + "/" + carried.Key;
 				// Media type comes from the source manifest when listed there; otherwise ".rdf"
 				// gets application/rdf+xml and everything else text/xml.
@@ -174,7 +172,7 @@ namespace Independentsoft.Office.Odf.Drawing
 
  		// Indexer assignment, not Add, so a carried part overwrites an entry of the same path
  		// instead of throwing.
- 		sharedObjects.EmbeddedDocuments[fullPath] = carried.Value;
+ 		sharedObjects.OleObjects[fullPath] = carried.Value;
 			}
 
 			foreach (KeyValuePair<String, String> carriedType in carriedMediaTypes) {
@@ -326,7 +324,7 @@ namespace Independentsoft.Office.Odf.Drawing
             clone.preservedFolder = preservedFolder;
             clone.preservedMediaType = preservedMediaType;
 
-            foreach (KeyValuePair<String, String> carried in carriedObjectParts) {
+            foreach (KeyValuePair<String, byte[]> carried in carriedObjectParts) {
                 clone.carriedObjectParts[carried.Key] = carried.Value;
             }
 
