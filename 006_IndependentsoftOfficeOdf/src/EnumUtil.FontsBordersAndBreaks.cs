@@ -1383,6 +1383,10 @@ namespace Independentsoft.Office.Odf
             {
                 return "%";
             }
+            else if (unit == Unit.Pica)
+            {
+                return "pc";
+            }
             else if (unit == Unit.Centimeter)
             {
                 return "cm";

@@ -23,6 +23,7 @@ namespace Independentsoft.Office.Odf
                 case Unit.Centimeter: return value * 28.35;
                 case Unit.Millimeter: return value * 2.835;
                 case Unit.Point: return value;
+                case Unit.Pica: return value * 12;
                 // One CSS pixel is 0.75 pt (72 / 96).
                 case Unit.Pixel: return value * 0.75;
                 // A percentage has no absolute size, so it maps to 0. SizeToCssLength handles

@@ -83,14 +83,13 @@ public class Size
             }
             else if (size.IndexOf("pc") > 0)
             {
-                // This branch also sets Percentage, so "12pc" is written back as a percentage, not
-                // as the suffix it was read with.
+                // Picas (12 points each), so "12pc" is written back as "12pc".
                 size = size.Substring(0, size.Length - 2);
 
                 if (size.Length > 0)
                 {
                     this.size = double.Parse(size, CultureInfo.InvariantCulture);
-                    unit = Unit.Percentage;
+                    unit = Unit.Pica;
                 }
             }
             else if (size.IndexOf("cm") > 0)

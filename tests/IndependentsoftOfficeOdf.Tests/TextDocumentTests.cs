@@ -170,6 +170,18 @@ namespace IndependentsoftOfficeOdf.Tests
         }
 
         [Fact]
+        public void PicaMarginIsReadAsPicasAndWrittenBack()
+        {
+            string xml = "<style:paragraph-properties xmlns:style=\"urn:oasis:names:tc:opendocument:xmlns:style:1.0\" xmlns:fo=\"urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0\" fo:margin-left=\"2pc\"/>";
+            InternalXmlReader reader = new InternalXmlReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)));
+
+            Independentsoft.Office.Odf.Styles.ParagraphProperties properties = new Independentsoft.Office.Odf.Styles.ParagraphProperties(reader);
+
+            Assert.Equal(24, OdfHtmlUtil.SizeToPoints(properties.LeftMargin));
+            Assert.Contains(" fo:margin-left=\"2pc\"", properties.ToString());
+        }
+
+        [Fact]
         public void CurrencyVariableKeepsItsAmountAndCodeOnSave()
         {
             string xml = "<text:variable-set xmlns:text=\"urn:oasis:names:tc:opendocument:xmlns:text:1.0\" xmlns:office=\"urn:oasis:names:tc:opendocument:xmlns:office:1.0\""

@@ -1994,7 +1994,8 @@ namespace Independentsoft.Office.Odf
 		Pixel,
 		Inch,
 		Point,
-		Percentage
+		Percentage,
+		Pica
 	}
 }
 

@@ -452,6 +452,7 @@ namespace Independentsoft.Office.Odf
                 case Unit.Centimeter: return ((value * 567));
                 case Unit.Millimeter:  return ((value * 56.7));
                 case Unit.Point: return ((value * 20));
+                case Unit.Pica: return ((value * 240));
                 // 15 twips per pixel equals 0.75 point per pixel, matching DecodeToPoint.
                 case Unit.Pixel: return ((value * 15));
 
@@ -480,6 +481,7 @@ namespace Independentsoft.Office.Odf
                 case Unit.Centimeter: return ((value * 28.35));
                 case Unit.Millimeter: return ((value * 2.835));
                 case Unit.Point: return (value);
+                case Unit.Pica: return ((value * 12));
                 case Unit.Pixel: return ((value * 0.75));
 
                 default: return (value);
