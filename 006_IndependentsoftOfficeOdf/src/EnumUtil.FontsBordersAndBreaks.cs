@@ -1422,7 +1422,7 @@ namespace Independentsoft.Office.Odf
             }
             else if (unit == "pc")
             {
-                return Unit.Percentage;
+                return Unit.Pica;
             }
             else if(unit == "cm")
             {
