@@ -182,6 +182,18 @@ namespace IndependentsoftOfficeOdf.Tests
         }
 
         [Fact]
+        public void TabStopWithOnlyAPositionIsWrittenWithOnlyItsPosition()
+        {
+            string xml = "<style:paragraph-properties xmlns:style=\"urn:oasis:names:tc:opendocument:xmlns:style:1.0\">"
+                + "<style:tab-stops><style:tab-stop style:position=\"2cm\"/></style:tab-stops></style:paragraph-properties>";
+            InternalXmlReader reader = new InternalXmlReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)));
+
+            string written = new Independentsoft.Office.Odf.Styles.ParagraphProperties(reader).ToString();
+
+            Assert.Contains("<style:tab-stop style:position=\"2cm\"/>", written);
+        }
+
+        [Fact]
         public void CurrencyVariableKeepsItsAmountAndCodeOnSave()
         {
             string xml = "<text:variable-set xmlns:text=\"urn:oasis:names:tc:opendocument:xmlns:text:1.0\" xmlns:office=\"urn:oasis:names:tc:opendocument:xmlns:office:1.0\""

@@ -60,8 +60,8 @@ namespace Independentsoft.Office.Odf.Styles
             // never lacks it.
             xml += " style:position=\"" + (position != null ? Util.EncodeEscapeCharacters(position) : "0cm") + "\"";
 
-            // None means the attribute is left out, not written as a value.
-            if (type != TabStopType.None)
+            // NotSet and None mean the attribute is left out, not written as a value.
+            if (type != TabStopType.NotSet && type != TabStopType.None)
             {
                 xml += " style:type=\"" + EnumUtil.ParseTabStopType(type) + "\"";
             }
@@ -71,13 +71,13 @@ namespace Independentsoft.Office.Odf.Styles
             {
                 xml += " style:char=\"" + Util.EncodeEscapeCharacters(delimiter) + "\"";
             }
-            // The leader type and style enums use None to mean the attribute is omitted, in the
-            // same way as Type.
-            if (leaderLineType != LineType.None)
+            // The leader type and style enums use NotSet and None to mean the attribute is
+            // omitted, in the same way as Type.
+            if (leaderLineType != LineType.NotSet && leaderLineType != LineType.None)
             {
                 xml += " style:leader-type=\"" + EnumUtil.ParseLineType(leaderLineType) + "\"";
             }
-            if (leaderLineStyle != LineStyle.None)
+            if (leaderLineStyle != LineStyle.NotSet && leaderLineStyle != LineStyle.None)
             {
                 xml += " style:leader-style=\"" + EnumUtil.ParseLineStyle(leaderLineStyle) + "\"";
             }
