@@ -33,9 +33,9 @@ namespace Independentsoft.Office.Odf
 			{
 				XmlReaderSettings readerSettings = new XmlReaderSettings();
 				// With a null resolver, external entities and DTDs are never fetched while
-				// parsing.
+				// parsing, and an ignored DTD expands no entities.
 				readerSettings.XmlResolver = null;
-				readerSettings.ProhibitDtd = false;
+				readerSettings.DtdProcessing = DtdProcessing.Ignore;
 				OdfXmlTextReader reader = new OdfXmlTextReader(stream, readerSettings);
 
 				while (reader.XmlReader.Read())
