@@ -45,8 +45,9 @@ namespace Independentsoft.Office.Charts.Drawing
 
 			while(true)
 			{
-				// The graphic subtree is skipped without being parsed, so a parsed frame keeps
-				// graphicObject null and writes no graphic element.
+				// Of the graphic subtree only an inline picture is read. A chart or diagram is
+				// referenced through relationships that a chart drawing is read without, and a
+				// locked canvas is not read either, so such a frame writes no graphic element.
 				if(reader.XmlReader.LocalName == "graphic" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
 				{
 					while(true)
@@ -55,6 +56,11 @@ namespace Independentsoft.Office.Charts.Drawing
 						{
 							while(true)
 							{
+								if(reader.XmlReader.LocalName == "pic" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/picture" && reader.XmlReader.IsStartElement())
+								{
+									graphicObject = new Independentsoft.Office.Drawing.Picture(reader);
+								}
+
 								// Inner loop runs to the closing graphicData so nested content
 								// cannot end the outer graphic loop early.
 								if(reader.XmlReader.LocalName == "graphicData" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && (reader.XmlReader.NodeType == XmlNodeType.EndElement ||reader.XmlReader.IsEmptyElement))

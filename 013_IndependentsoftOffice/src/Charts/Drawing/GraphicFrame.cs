@@ -54,8 +54,9 @@ namespace Independentsoft.Office.Charts.Drawing
 			// namespace, or an empty graphicFrame element, is reached.
 			while (true)
 			{
-				// The contents of a:graphic are skipped node by node rather than parsed, so
-				// graphicObject is never set by reading and stays null after Parse.
+				// Of the contents of a:graphic only an inline picture is read. A chart or diagram
+				// is referenced through relationships that a chart drawing is read without, and a
+				// locked canvas is not read either, so these leave graphicObject null.
 				if (reader.XmlReader.LocalName == "graphic" && reader.XmlReader.NamespaceURI == Namespace.A)
 				{
 					if (reader.XmlReader.IsStartElement())
@@ -68,6 +69,11 @@ namespace Independentsoft.Office.Charts.Drawing
 								// tag or a self-closing graphicData is reached.
 								while (!(reader.XmlReader.LocalName == "graphicData" && reader.XmlReader.NamespaceURI == Namespace.A && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 								{
+									if (reader.XmlReader.LocalName == "pic" && reader.XmlReader.NamespaceURI == Namespace.Picture && reader.XmlReader.IsStartElement())
+									{
+										graphicObject = new Independentsoft.Office.Drawing.Picture(reader);
+									}
+
 									reader.XmlReader.Read();
 								}
 							}
