@@ -1,6 +1,7 @@
 using System.IO;
 using System.Text;
 using Independentsoft.Office;
+using Independentsoft.Office.Charts;
 using Xunit;
 
 namespace IndependentsoftOffice.Tests
@@ -26,6 +27,18 @@ namespace IndependentsoftOffice.Tests
             Assert.Equal("Frame 1", frame.Name);
             Assert.Contains("<a:graphicData uri=\"http://schemas.openxmlformats.org/drawingml/2006/picture\"><pic:pic", frame.ToString());
             Assert.Contains("name=\"Photo 1\"", frame.ToString());
+        }
+
+        [Fact]
+        public void ChartElementsAreWrittenInSchemaOrder()
+        {
+            UpDownBars bars = new UpDownBars();
+            bars.GapWidth = 150;
+            bars.UpBars.NoFill = new Independentsoft.Office.Drawing.NoFill();
+            bars.DownBars.NoFill = new Independentsoft.Office.Drawing.NoFill();
+            string barsXml = bars.ToString();
+            Assert.True(barsXml.IndexOf("<c:gapWidth") < barsXml.IndexOf("<c:upBars>"));
+            Assert.True(barsXml.IndexOf("<c:upBars>") < barsXml.IndexOf("<c:downBars>"));
         }
     }
 }

@@ -110,6 +110,14 @@ namespace Independentsoft.Office.Charts
                 tmp += "<c:gapWidth val=\"" + gapWidth.ToString() + "\" />";
             }
 
+            string upBarsString = upBars.ToString();
+            if (!ChartShapeProperties.IsEmpty(upBarsString))
+            {
+                tmp += "<c:upBars>";
+                tmp += upBarsString;
+                tmp += "</c:upBars>";
+            }
+
             string downBarsString = downBars.ToString();
 
             // A bar style that serializes empty drops its whole wrapper, so a reload gets default
@@ -119,14 +127,6 @@ namespace Independentsoft.Office.Charts
                 tmp += "<c:downBars>";
                 tmp += downBarsString;
                 tmp += "</c:downBars>";
-            }
-
-            string upBarsString = upBars.ToString();
-            if (!ChartShapeProperties.IsEmpty(upBarsString))
-            {
-                tmp += "<c:upBars>";
-                tmp += upBarsString;
-                tmp += "</c:upBars>";
             }
 
             tmp += "</c:upDownBars>";

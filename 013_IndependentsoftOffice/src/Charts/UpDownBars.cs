@@ -161,15 +161,6 @@ namespace Independentsoft.Office.Charts
 			// The downBars and upBars wrappers are written only when their shape properties
 			// produce markup, so empty formatting drops the element completely. For example, an
 			// object with only a width of 150 writes just the gapWidth element.
-			string downBars = downBarFormatting.ToString();			
-
-			if (downBars != "")
-			{
-				xml += "<c:downBars>";
-				xml += downBars;
-				xml += "</c:downBars>";
-			}
-
 			string upBars = upBarFormatting.ToString();			
 
 			if (upBars != "")
@@ -178,6 +169,15 @@ namespace Independentsoft.Office.Charts
 				xml += upBars;
 				xml += "</c:upBars>";
 			}			
+
+			string downBars = downBarFormatting.ToString();			
+
+			if (downBars != "")
+			{
+				xml += "<c:downBars>";
+				xml += downBars;
+				xml += "</c:downBars>";
+			}
 
 			xml += "</c:upDownBars>";
 
