@@ -39,6 +39,12 @@ namespace IndependentsoftOffice.Tests
             string barsXml = bars.ToString();
             Assert.True(barsXml.IndexOf("<c:gapWidth") < barsXml.IndexOf("<c:upBars>"));
             Assert.True(barsXml.IndexOf("<c:upBars>") < barsXml.IndexOf("<c:downBars>"));
+
+            PictureOptions options = new PictureOptions();
+            options.ApplyToEnd = true;
+            options.ApplyToFront = true;
+            options.ApplyToSides = false;
+            Assert.Equal("<c:pictureOptions><c:applyToFront val=\"1\" /><c:applyToSides val=\"0\" /><c:applyToEnd val=\"1\" /></c:pictureOptions>", options.ToString());
         }
     }
 }

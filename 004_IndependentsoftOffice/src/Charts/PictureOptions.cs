@@ -112,17 +112,12 @@ namespace Independentsoft.Office.Charts
         }
 
         /// <summary>
-        /// Children are written in a fixed order: end, front, sides, format, stack unit. Only the
+        /// Children are written in a fixed order: front, sides, end, format, stack unit. Only the
         /// values that are set are emitted.
         /// </summary>
         public override string ToString()
         {
             string str = "<c:pictureOptions>";
-
-            if (applyToEnd != null)
-            {
-                str += applyToEnd.Value == true ? "<c:applyToEnd val=\"1\" />" : "<c:applyToEnd val=\"0\" />";
-            }
 
             if (applyToFront != null)
             {
@@ -132,6 +127,11 @@ namespace Independentsoft.Office.Charts
             if (applyToSides != null)
             {
                 str += applyToSides.Value == true ? "<c:applyToSides val=\"1\" />" : "<c:applyToSides val=\"0\" />";
+            }
+
+            if (applyToEnd != null)
+            {
+                str += applyToEnd.Value == true ? "<c:applyToEnd val=\"1\" />" : "<c:applyToEnd val=\"0\" />";
             }
 
             if(format != PictureFormat.None)

@@ -141,18 +141,13 @@ namespace Independentsoft.Office.Charts
         /// <returns>The string representation of this object.</returns>
         public override string ToString()
         {
-            // The element order here is applyToEnd, applyToFront, applyToSides, pictureFormat,
+            // The element order here is applyToFront, applyToSides, applyToEnd, pictureFormat,
             // pictureStackUnit. Keep it if elements are added, because chart readers may expect
             // that sequence.
             string retVal = "<c:pictureOptions>";
 
             // False flags are left out rather than written as val="0", so after a parse and write,
             // a source that held val="0" comes back without that element.
-            if (applyToEnd)
-            {
-                retVal += "<c:applyToEnd val=\"1\"/>";
-            }
-
             if (applyToFront)
             {
                 retVal += "<c:applyToFront val=\"1\"/>";
@@ -161,6 +156,11 @@ namespace Independentsoft.Office.Charts
             if (applyToSides)
             {
                 retVal += "<c:applyToSides val=\"1\"/>";
+            }
+
+            if (applyToEnd)
+            {
+                retVal += "<c:applyToEnd val=\"1\"/>";
             }
 
             if (format != PictureFormat.None)
