@@ -232,6 +232,11 @@ namespace Independentsoft.Office.Charts
             // sequence however the input was arranged.
             string returnValue = "<c:ofPieChart>";
 
+            if (type != OfPieType.None)
+            {
+                returnValue += "<c:ofPieType val=\"" + OfPieTypeHelper.ToString(type) + "\"/>";
+            }
+
             if (varyColors)
             {
                 returnValue += "<c:varyColors val=\"1\"/>";
@@ -249,11 +254,6 @@ namespace Independentsoft.Office.Charts
             if(dataLabels != null)
             {
                 returnValue += dataLabels.ToString();
-            }
-
-            if (type != OfPieType.None)
-            {
-                returnValue += "<c:ofPieType val=\"" + OfPieTypeHelper.ToString(type) + "\"/>";
             }
 
             if (gapWidth > -1)
