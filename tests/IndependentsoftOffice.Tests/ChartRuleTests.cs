@@ -30,6 +30,17 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void GroupShapePropertiesAreReadToTheirOwnEndTag()
+        {
+            string xml = "<a:grpSpPr xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" bwMode=\"auto\"><a:noFill/></a:grpSpPr>";
+            InternalXmlReader reader = new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml)));
+            System.Threading.Tasks.Task<Independentsoft.Office.Drawing.GroupShapeProperties> reading = System.Threading.Tasks.Task.Run(() => new Independentsoft.Office.Drawing.GroupShapeProperties(reader));
+
+            Assert.True(reading.Wait(System.TimeSpan.FromSeconds(10)), "grpSpPr was not read to its end tag");
+            Assert.NotNull(reading.Result.NoFill);
+        }
+
+        [Fact]
         public void ChartElementsAreWrittenInSchemaOrder()
         {
             UpDownBars bars = new UpDownBars();

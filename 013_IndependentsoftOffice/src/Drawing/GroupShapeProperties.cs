@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Drawing
         }
 
         /// <summary>
-        /// Expects the reader to be positioned on the groupShapeProperties element; reading stops
+        /// Expects the reader to be positioned on the grpSpPr element; reading stops
         /// at its end tag, leaving the reader there.
         /// </summary>
         internal GroupShapeProperties(InternalXmlReader part)
@@ -117,11 +117,11 @@ namespace Independentsoft.Office.Drawing
 
                 // Both exit checks run after the child checks so that a start element of any child
                 // is handled before the end test.
-                if (part.XmlReader.LocalName == "groupShapeProperties" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.NodeType == XmlNodeType.EndElement)
+                if (part.XmlReader.LocalName == "grpSpPr" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (part.XmlReader.LocalName == "groupShapeProperties" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsEmptyElement)
+                else if (part.XmlReader.LocalName == "grpSpPr" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
