@@ -55,9 +55,15 @@ namespace IndependentsoftOfficeOdf.Tests
             Paragraph paragraph = new Paragraph();
             paragraph.Add(frame);
             document.Body.Add(paragraph);
+            // A binary part in the object's folder is carried through a second save as its bytes.
+            byte[] picture = { 0x89, 0x50, 0x4E, 0x47, 0xFF, 0xFE, 0x00, 0x80 };
+            document.CustomFileTable.Add("Object1/Pictures/p.png", picture);
 
             TextDocument reopened = TextDocumentTests.NewDocument();
             reopened.Open(new MemoryStream(document.GetBytes()));
+            TextDocument saved = TextDocumentTests.NewDocument();
+            saved.Open(new MemoryStream(reopened.GetBytes()));
+            Assert.Equal(picture, saved.inputFileTable["Object1/Pictures/p.png"]);
 
             Chart chart = (Chart)reopened.GetContentElements().OfType<Object>().Single().Document;
             Assert.Equal(ChartType.Bar, chart.Type);
@@ -66,28 +72,6 @@ namespace IndependentsoftOfficeOdf.Tests
             string html = chart.GetHtml();
             Assert.Contains("<svg", html);
             Assert.Contains("South", html);
-        }
-
-        [Fact]
-        public void PictureInAnEmbeddedChartFolderKeepsItsBytesOnSave()
-        {
-            TextDocument document = TextDocumentTests.NewDocument();
-            Frame frame = new Frame();
-            Object chartObject = new Object();
-            chartObject.Document = BarChart();
-            frame.Add(chartObject);
-            Paragraph paragraph = new Paragraph();
-            paragraph.Add(frame);
-            document.Body.Add(paragraph);
-            byte[] picture = { 0x89, 0x50, 0x4E, 0x47, 0xFF, 0xFE, 0x00, 0x80 };
-            document.CustomFileTable.Add("Object1/Pictures/p.png", picture);
-
-            TextDocument reopened = TextDocumentTests.NewDocument();
-            reopened.Open(new MemoryStream(document.GetBytes()));
-            TextDocument saved = TextDocumentTests.NewDocument();
-            saved.Open(new MemoryStream(reopened.GetBytes()));
-
-            Assert.Equal(picture, saved.inputFileTable["Object1/Pictures/p.png"]);
         }
 
         [Fact]
