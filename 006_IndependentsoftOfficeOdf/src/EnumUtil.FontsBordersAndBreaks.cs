@@ -1383,6 +1383,10 @@ namespace Independentsoft.Office.Odf
             {
                 return "%";
             }
+            else if (unit == Unit.Pica)
+            {
+                return "pc";
+            }
             else if (unit == Unit.Centimeter)
             {
                 return "cm";
@@ -1418,7 +1422,7 @@ namespace Independentsoft.Office.Odf
             }
             else if (unit == "pc")
             {
-                return Unit.Percentage;
+                return Unit.Pica;
             }
             else if(unit == "cm")
             {

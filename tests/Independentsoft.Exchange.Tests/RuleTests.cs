@@ -296,4 +296,33 @@ public class RuleTests
 
         Assert.Equal(Convert.ToBase64String(Encoding.ASCII.GetBytes(mime)), new UploadItem(new TrickleStream(Encoding.ASCII.GetBytes(mime))).Data);
     }
+
+    // An autodiscover protocol block gives each control-panel link from its own element (retention tags from
+    // EcpUrl-ret, email aggregation from EcpUrl-aggr), not from a neighbour's; a web protocol block reports type Web.
+    [Fact]
+    public void AutodiscoverProtocolReadsEachControlPanelLinkFromItsElement()
+    {
+        string block = "<{0} xmlns=\"http://schemas.microsoft.com/exchange/2010/Autodiscover\"><Protocol><EcpUrl-extinst>ext</EcpUrl-extinst>" +
+            "<EcpUrl-tm>team</EcpUrl-tm><EcpUrl-ret>ret</EcpUrl-ret><EcpUrl-aggr>aggr</EcpUrl-aggr></Protocol></{0}>";
+        Independentsoft.Exchange.Autodiscover.ExchangeProtocol inside = Read<Independentsoft.Exchange.Autodiscover.InternalAccess>(string.Format(block, "InternalAccess")).ExchangeProtocol;
+        Independentsoft.Exchange.Autodiscover.ExchangeProtocol outside = Read<Independentsoft.Exchange.Autodiscover.ExternalAccess>(string.Format(block, "ExternalAccess")).ExchangeProtocol;
+
+        Assert.Equal(new[] { "ret", "aggr" }, new[] { inside.ExchangeControlPanelRetentionTagsUrl, inside.ExchangeControlPanelEmailAggregationUrl });
+        Assert.Equal("ret", outside.ExchangeControlPanelRetentionTagsUrl);
+        Assert.Equal(Independentsoft.Exchange.Autodiscover.ProtocolType.Web, Read<Independentsoft.Exchange.Autodiscover.InternalAccess>(
+            "<InternalAccess xmlns=\"http://schemas.microsoft.com/exchange/2010/Autodiscover\"><Protocol><Type>WEB</Type></Protocol></InternalAccess>").WebProtocol.Type);
+    }
+
+    // An attributed extended property (as a persona carries it) is read with its property and attributions, to its own end.
+    [Fact]
+    public void AttributedExtendedPropertyIsReadWithItsValue()
+    {
+        ExtendedPropertyAttributedValue read = ReadWithin<ExtendedPropertyAttributedValue>("<t:ExtendedPropertyAttributedValue><t:Value>" +
+            "<t:ExtendedFieldURI PropertyTag=\"0x3a45\" PropertyType=\"String\"/><t:Value>Dr.</t:Value></t:Value>" +
+            "<t:Attributions><t:Attribution>0</t:Attribution></t:Attributions></t:ExtendedPropertyAttributedValue>");
+
+        Assert.Equal("Dr.", read.Value.Value);
+        Assert.Equal(0x3a45, ((PropertyTag)read.Value.PropertyPath).Tag);
+        Assert.Equal(new[] { "0" }, read.Attributions);
+    }
 }
