@@ -22,7 +22,7 @@ namespace Independentsoft.Exchange
 		internal const string DeleteXmlSuffix = "</t:DeleteItemField>";
 		internal const string Attributions = "Attributions";
 		internal const string Attribution = "Attribution";
-		internal const string Attributed = "ExtendedPropertyAttributedValue";
+		internal const string Attributed = "Attributed";
 		internal const string Mailbox = "Mailbox";
 		internal const string ErrorCode = "ErrorCode";
 		internal const string ErrorMessage = "ErrorMessage";

@@ -69,7 +69,7 @@ namespace Independentsoft.Exchange
                     }
                 }
 
-                if (reader.LocalName == Const.Attributed && reader.NamespaceURI == Const.ExchangeTypesNamespace)
+                if (reader.LocalName == Constants.ExtendedPropertyAttributedValue && reader.NamespaceURI == Const.ExchangeTypesNamespace)
                 {
                     if (reader.NodeType == XmlNodeType.EndElement)
                     {
