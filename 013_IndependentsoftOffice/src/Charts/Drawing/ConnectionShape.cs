@@ -293,11 +293,11 @@ namespace Independentsoft.Office.Charts.Drawing
                 }
                 else if (reader.XmlReader.LocalName == "stCxn" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chartDrawingExt" && reader.XmlReader.IsStartElement())
                 {
-                    end = new Independentsoft.Office.Drawing.ConnectionEnd(reader);
+                    start = new Independentsoft.Office.Drawing.ConnectionStart(reader);
                 }
                 else if (reader.XmlReader.LocalName == "endCxn" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chartDrawingExt" && reader.XmlReader.IsStartElement())
                 {
-                    start = new Independentsoft.Office.Drawing.ConnectionStart(reader);
+                    end = new Independentsoft.Office.Drawing.ConnectionEnd(reader);
                 }
                 else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chartDrawingExt" && reader.XmlReader.IsStartElement())
                 {
