@@ -287,15 +287,15 @@ namespace Independentsoft.Office.Charts.Drawing
 
             while (true)
             {
-                if (reader.XmlReader.LocalName == "cNvSpPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chartDrawingExt" && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "cxnSpLocks" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
                     locking = new Independentsoft.Office.Drawing.ConnectionShapeLocking(reader);
                 }
-                else if (reader.XmlReader.LocalName == "stCxn" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chartDrawingExt" && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "stCxn" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
                     start = new Independentsoft.Office.Drawing.ConnectionStart(reader);
                 }
-                else if (reader.XmlReader.LocalName == "endCxn" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chartDrawingExt" && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "endCxn" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
                     end = new Independentsoft.Office.Drawing.ConnectionEnd(reader);
                 }
