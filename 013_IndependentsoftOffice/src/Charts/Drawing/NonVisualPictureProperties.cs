@@ -17,8 +17,8 @@ namespace Independentsoft.Office.Charts.Drawing
 
 		internal NonVisualPictureProperties(AttributesAndContentReader reader)
 		{
-			// Stops at the closing or empty "blipFill" element in the chart namespace, not at
-			// "nvPicPr". This matches the way Picture hands blipFill to this reader.
+			// Stops at the closing or empty "nvPicPr" element in the chart namespace, which Picture
+			// hands to this reader.
 			while (true)
 			{
 				if (reader.wat.LocalName == "cNvPicPr" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.wat.IsStartElement())
@@ -30,7 +30,7 @@ namespace Independentsoft.Office.Charts.Drawing
 					drawingProperties = new hy(reader);
 				}
 
-				if (reader.wat.LocalName == "blipFill" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+				if (reader.wat.LocalName == "nvPicPr" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
 				{
 					break;
 				}

@@ -65,14 +65,14 @@ namespace Independentsoft.Office.Charts.Drawing
 			// reader is left on that node, so the caller continues after it.
 			while (true)
 			{
-				// The "nvPicPr" element is passed to the PictureFill reader and "blipFill" to the
+				// The "blipFill" element is passed to the PictureFill reader and "nvPicPr" to the
 				// NonVisualPictureProperties reader. Each nested reader stops only at its own end
-				// tag, so the order of the branches decides which element fills which field.
-				if (reader.wat.LocalName == "nvPicPr" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.wat.IsStartElement())
+				// tag.
+				if (reader.wat.LocalName == "blipFill" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.wat.IsStartElement())
 				{
 					fill = new PictureFill(reader);
 				}
-				else if (reader.wat.LocalName == "blipFill" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.wat.IsStartElement())
+				else if (reader.wat.LocalName == "nvPicPr" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.wat.IsStartElement())
 				{
 					nonVisualProperties = new NonVisualPictureProperties(reader);
 				}

@@ -41,7 +41,7 @@ namespace Independentsoft.Office.Charts.Drawing
 				hidden = hb.ljn(xHidden);
 			}
 
-			// Loops until the closing or empty "nvPicPr" element in the chart namespace. The image
+			// Loops until the closing or empty "blipFill" element in the chart namespace. The image
 			// is built from the "extLst" element when one is found.
 			while (true)
 			{
@@ -62,7 +62,7 @@ namespace Independentsoft.Office.Charts.Drawing
 					tile = new Independentsoft.Office.Drawing.Tile(reader);
 				}
 
-				if (reader.wat.LocalName == "nvPicPr" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+				if (reader.wat.LocalName == "blipFill" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
 				{
 					break;
 				}
