@@ -183,11 +183,11 @@ namespace Independentsoft.Office.Charts
                 s += temp;
             }
 
-            // Only the flag is kept, so a true value is written back as val="0" whatever the
+            // Only the flag is kept, so a true value is written back as val="1" whatever the
             // number was on read.
             if (explosion)
 			{
-				s += "<c:explosion val=\"0\"/>";
+				s += "<c:explosion val=\"1\"/>";
 			}
 
             for (int i = 0; i < dataPoints.Count; i++)
