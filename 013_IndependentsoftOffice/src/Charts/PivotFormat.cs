@@ -123,14 +123,14 @@ namespace Independentsoft.Office.Charts
 				s += temp;
 			}
 
-			if (dataLabel != null)
-			{
-				s += dataLabel.ToString();
-			}
-
 			if (marker != null)
 			{
 				s += marker.ToString();
+			}
+
+			if (dataLabel != null)
+			{
+				s += dataLabel.ToString();
 			}
 
 			s += "</c:pivotFmt>";
