@@ -76,9 +76,8 @@ namespace Independentsoft.Office.Charts
         /// <returns>The string representation of the value of this instance.</returns>
 		public override string ToString()
 		{
-            // The opening strRef tag is not written here, so the caller must add it; the string
-            // cache, by contrast, writes both of its own tags.
-            string chartDocumentValue = "";
+            // Writes both strRef tags, as the string cache writes both of its own.
+            string chartDocumentValue = "<c:strRef>";
 
             if (formula != null)
             {
