@@ -176,18 +176,18 @@ namespace Independentsoft.Office.Charts
 		/// <returns>A string that represents the current object.</returns>
 		public override string ToString()
 		{
-			// Children are written in the order tx, layout, numFmt, spPr, txPr, whatever order
+			// Children are written in the order layout, tx, numFmt, spPr, txPr, whatever order
 			// they were read in. Null children and empty property objects are left out.
 			string xml = "<c:trendlineLbl>";
-
-			if (text != null)
-			{
-				xml += text.ToString();
-			}
 
 			if (layout != null)
 			{
 				xml += layout.ToString();
+			}
+
+			if (text != null)
+			{
+				xml += text.ToString();
 			}
 
 			if (numberFormat != null)
