@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Diagrams
 
                     }
                 }
-                else if (reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == DrawingConstants.aNamespace)
+                else if (reader.XmlReader.LocalName == "scrgbClr" && reader.XmlReader.NamespaceURI == DrawingConstants.aNamespace)
                 {
                     if (reader.XmlReader.IsStartElement())
                     {
@@ -78,7 +78,7 @@ namespace Independentsoft.Office.Diagrams
 
                     }
                 }
-                else if (reader.XmlReader.LocalName == "scrgbClr" && reader.XmlReader.NamespaceURI == DrawingConstants.aNamespace)
+                else if (reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == DrawingConstants.aNamespace)
                 {
                     if (reader.XmlReader.IsStartElement())
                     {

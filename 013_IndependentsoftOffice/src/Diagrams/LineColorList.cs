@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Diagrams
                         colors.Add(schemeColor);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
+                else if (reader.XmlReader.LocalName == "scrgbClr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
                 {
                     if (reader.XmlReader.IsStartElement())
                     {
@@ -79,11 +79,11 @@ namespace Independentsoft.Office.Diagrams
                         colors.Add(rgbColor);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "scrgbClr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
+                else if (reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
                 {
                     if (reader.XmlReader.IsStartElement())
                     {
-                        // An scrgbClr element is loaded as RgbHexColor, and srgbClr as RgbColor.
+                        // An srgbClr element is loaded as RgbHexColor, and scrgbClr as RgbColor.
                         Independentsoft.Office.Drawing.RgbHexColor rgbHexColor = new Independentsoft.Office.Drawing.RgbHexColor(reader);
                         colors.Add(rgbHexColor);
                     }

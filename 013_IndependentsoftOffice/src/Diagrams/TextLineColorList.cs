@@ -74,7 +74,7 @@ namespace Independentsoft.Office.Diagrams
                         colors.Add(c);
                     }
                 }
-                else if (b.xmlReader.LocalName == "srgbClr" && b.xmlReader.NamespaceURI == Namespace.A)
+                else if (b.xmlReader.LocalName == "scrgbClr" && b.xmlReader.NamespaceURI == Namespace.A)
                 {
                     if (b.xmlReader.IsStartElement())
                     {
@@ -82,11 +82,11 @@ namespace Independentsoft.Office.Diagrams
                         colors.Add(c);
                     }
                 }
-                else if (b.xmlReader.LocalName == "scrgbClr" && b.xmlReader.NamespaceURI == Namespace.A)
+                else if (b.xmlReader.LocalName == "srgbClr" && b.xmlReader.NamespaceURI == Namespace.A)
                 {
                     if (b.xmlReader.IsStartElement())
                     {
-                        // The scrgbClr element maps to RgbHexColor and srgbClr maps to RgbColor;
+                        // The srgbClr element maps to RgbHexColor and scrgbClr maps to RgbColor;
                         // ToString writes whatever each color object emits.
                         RgbHexColor c = new RgbHexColor(b);
                         colors.Add(c);
