@@ -38,11 +38,11 @@ namespace Independentsoft.Office.Drawing
                 {
                     this.colorChoice = new SchemeColor(context);
                 }
-                else if (context.reader.LocalName == "srgbClr" && context.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && context.reader.IsStartElement())
+                else if (context.reader.LocalName == "scrgbClr" && context.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && context.reader.IsStartElement())
                 {
                     this.colorChoice = new RgbColor(context);
                 }
-                else if (context.reader.LocalName == "srgbHexClr" && context.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && context.reader.IsStartElement())
+                else if (context.reader.LocalName == "srgbClr" && context.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && context.reader.IsStartElement())
                 {
                     this.colorChoice = new RgbHexColor(context);
                 }

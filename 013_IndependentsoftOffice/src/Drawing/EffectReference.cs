@@ -50,11 +50,11 @@ namespace Independentsoft.Office.Drawing
 				{
 					colorChoice = new SchemeColor(reader);
 				}
-				else if(reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "scrgbClr" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
 					colorChoice = new RgbColor(reader);
 				}
-				else if(reader.XmlReader.LocalName == "srgb" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
 					colorChoice = new RgbHexColor(reader);
 				}

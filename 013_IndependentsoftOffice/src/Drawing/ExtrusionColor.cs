@@ -36,13 +36,13 @@ namespace Independentsoft.Office.Drawing
 				{
 					this.colorChoice = new SchemeColor(xmlReader);
 				}
-				else if (xmlReader.Reader.LocalName == "srgbClr" && xmlReader.Reader.NamespaceURI == Constants.DrawingNamespace && xmlReader.Reader.IsStartElement())
+				else if (xmlReader.Reader.LocalName == "scrgbClr" && xmlReader.Reader.NamespaceURI == Constants.DrawingNamespace && xmlReader.Reader.IsStartElement())
 				{
 					this.colorChoice = new RgbColor(xmlReader);
 				}
-				else if (xmlReader.Reader.LocalName == "scrgbClr" && xmlReader.Reader.NamespaceURI == Constants.DrawingNamespace && xmlReader.Reader.IsStartElement())
+				else if (xmlReader.Reader.LocalName == "srgbClr" && xmlReader.Reader.NamespaceURI == Constants.DrawingNamespace && xmlReader.Reader.IsStartElement())
 				{
-					// The scrgbClr element is read into RgbHexColor, not RgbColor.
+					// The srgbClr element is read into RgbHexColor, not RgbColor.
 					this.colorChoice = new RgbHexColor(xmlReader);
 				}
 				else if (xmlReader.Reader.LocalName == "sysClr" && xmlReader.Reader.NamespaceURI == Constants.DrawingNamespace && xmlReader.Reader.IsStartElement())

@@ -38,11 +38,11 @@ namespace Independentsoft.Office.Drawing
                     {
                         colorChoice = new SchemeColor(reader);
                     }
-                    else if (reader.LocalName == "srgbClr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
+                    else if (reader.LocalName == "scrgbClr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
                     {
                         colorChoice = new RgbColor(reader);
                     }
-                    else if (reader.LocalName == "scrgbClr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
+                    else if (reader.LocalName == "srgbClr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
                     {
                         colorChoice = new RgbHexColor(reader);
                     }

@@ -75,7 +75,7 @@ namespace Independentsoft.Office.Drawing
 						color = new SchemeColor(b);
 					}
 				}
-				else if (b.IsProperty("srgbClr") && b.IsNamespace(Namespace.Drawing))
+				else if (b.IsProperty("scrgbClr") && b.IsNamespace(Namespace.Drawing))
 				{
 					if (b.IsStartElement())
 					{

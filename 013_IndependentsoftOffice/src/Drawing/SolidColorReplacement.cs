@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Drawing
 		}
 
 		/// <summary>
-		/// Recognises the hslClr, prstClr, schemeClr, srgbClr and sysClr element names. When
+		/// Recognises the hslClr, prstClr, schemeClr, scrgbClr, srgbClr and sysClr element names. When
 		/// several colors appear, the last one read is kept.
 		/// </summary>
 		private void Parse(XmlDescendantsReader reader)
@@ -38,7 +38,7 @@ namespace Independentsoft.Office.Drawing
 			{
 			    colorChoice = new SchemeColor(reader);
 			}
-			else if (reader.xmlReader.LocalName == "srgbClr" && reader.xmlReader.NamespaceURI == Namespace.drawingMain && reader.xmlReader.IsStartElement())
+			else if (reader.xmlReader.LocalName == "scrgbClr" && reader.xmlReader.NamespaceURI == Namespace.drawingMain && reader.xmlReader.IsStartElement())
 			{
 			    colorChoice = new RgbColor(reader);
 			}
@@ -68,7 +68,7 @@ namespace Independentsoft.Office.Drawing
     			{
     			    colorChoice = new SchemeColor(reader);
     			}
-    			else if (reader.xmlReader.LocalName == "srgbClr" && reader.xmlReader.NamespaceURI == Namespace.drawingMain && reader.xmlReader.IsStartElement())
+    			else if (reader.xmlReader.LocalName == "scrgbClr" && reader.xmlReader.NamespaceURI == Namespace.drawingMain && reader.xmlReader.IsStartElement())
     			{
     			    colorChoice = new RgbColor(reader);
     			}

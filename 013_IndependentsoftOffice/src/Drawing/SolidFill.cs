@@ -38,7 +38,7 @@ namespace Independentsoft.Office.Drawing
 			{
 			    colorChoice = new SchemeColor(reader);
 			}
-			else if (reader.xmlReader.LocalName == "srgbClr" && reader.xmlReader.NamespaceURI == Namespace.drawingMain && reader.xmlReader.IsStartElement())
+			else if (reader.xmlReader.LocalName == "scrgbClr" && reader.xmlReader.NamespaceURI == Namespace.drawingMain && reader.xmlReader.IsStartElement())
 			{
 			    colorChoice = new RgbColor(reader);
 			}
@@ -68,7 +68,7 @@ namespace Independentsoft.Office.Drawing
     			{
     			    colorChoice = new SchemeColor(reader);
     			}
-    			else if (reader.xmlReader.LocalName == "srgbClr" && reader.xmlReader.NamespaceURI == Namespace.drawingMain && reader.xmlReader.IsStartElement())
+    			else if (reader.xmlReader.LocalName == "scrgbClr" && reader.xmlReader.NamespaceURI == Namespace.drawingMain && reader.xmlReader.IsStartElement())
     			{
     			    colorChoice = new RgbColor(reader);
     			}

@@ -189,11 +189,11 @@ namespace Independentsoft.Office.Drawing.TableStyles
                 {
                     colorChoice = new SchemeColor(reader);
                 }
-                else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "srgbClr" && reader.Reader.NamespaceURI == Namespace.A)
+                else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "scrgbClr" && reader.Reader.NamespaceURI == Namespace.A)
                 {
                     colorChoice = new RgbColor(reader);
                 }
-                else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "rgbClr" && reader.Reader.NamespaceURI == Namespace.A)
+                else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "srgbClr" && reader.Reader.NamespaceURI == Namespace.A)
                 {
                     colorChoice = new RgbHexColor(reader);
                 }
