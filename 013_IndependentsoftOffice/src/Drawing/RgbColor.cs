@@ -62,11 +62,11 @@ namespace Independentsoft.Office.Drawing
 		/// <summary>
 		/// Reads the attributes first, then walks the child elements. It adds one transform per
 		/// recognized start element, in document order, until it reaches the closing or empty
-		/// srgbClr element or the input ends.
+		/// scrgbClr element or the input ends.
 		/// </summary>
 		private void Load(XmlStreamReader reader)
 		{
-			string localName = "srgbClr";
+			string localName = "scrgbClr";
 
 			// A parsed value replaces the -1 default only when the attribute is present and not
 			// empty. int.Parse throws on text that is not a whole number or does not fit in an
@@ -321,15 +321,15 @@ namespace Independentsoft.Office.Drawing
 			
 			// The transforms follow the attributes inside the element, in list order. With no
 			// transforms the result is an empty start and end tag pair. For example, red 255,
-			// green 0 and blue unset give <a:srgbClr r="255" g="0" ></a:srgbClr>.
-			string end = "<a:srgbClr " + value + ">";
+			// green 0 and blue unset give <a:scrgbClr r="255" g="0" ></a:scrgbClr>.
+			string end = "<a:scrgbClr " + value + ">";
 
 			for (int i = 0; i < colorTransformList.Count; i++)
 			{
 				end += colorTransformList[i].ToString();
 			}
 
-			end += "</a:srgbClr>";
+			end += "</a:scrgbClr>";
 			return end;
 		}
 		#endregion
