@@ -47,7 +47,7 @@ namespace Independentsoft.Office.Diagrams
                 // Colour children are matched in the DrawingML main namespace, but the end of the
                 // list is matched in the diagram namespace. Only a linClrLst in the diagram
                 // namespace stops the loop.
-                if (reader.XmlReader.LocalName == "lin" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
+                if (reader.XmlReader.LocalName == "hslClr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
                 {
                     if (reader.XmlReader.IsStartElement())
                     {

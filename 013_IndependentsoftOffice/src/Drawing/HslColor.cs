@@ -56,9 +56,9 @@ namespace Independentsoft.Office.Drawing
 
 		private void Parse(InternalXmlReader reader)
 		{
-			// The loop below stops only at the end of an a:hsl element, so a nested element with
+			// The loop below stops only at the end of an a:hslClr element, so a nested element with
 			// the same local name would end parsing early.
-			string name = "hsl";
+			string name = "hslClr";
 
 			// An absent or empty attribute leaves its field at -1. int.Parse throws on text that
 			// is not an integer or that overflows an int.
@@ -271,7 +271,7 @@ namespace Independentsoft.Office.Drawing
 			// Attributes are always written in the order hue, sat, lum, whatever order they had in
 			// the source. The element is always written with an explicit closing tag, even when
 			// there are no transforms.
-			builder.Append("<a:hsl");
+			builder.Append("<a:hslClr");
 
 			if (hue > -1)
 			{
@@ -295,7 +295,7 @@ namespace Independentsoft.Office.Drawing
 				builder.Append(transforms[i].ToString());
 			}
 
-			builder.Append("</a:hsl>");
+			builder.Append("</a:hslClr>");
 
 			return builder.ToString();
 		}

@@ -24,7 +24,7 @@ namespace Independentsoft.Office.Drawing
 			// several colour children the last one wins.
 			while (true)
 			{
-				if (b.IsProperty("hsl") && b.IsNamespace(Namespace.Drawing))
+				if (b.IsProperty("hslClr") && b.IsNamespace(Namespace.Drawing))
 				{
 					if (b.IsStartElement())
 					{

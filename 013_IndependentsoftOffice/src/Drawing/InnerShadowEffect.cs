@@ -54,7 +54,7 @@ namespace Independentsoft.Office.Drawing
 			// on the innerShdw end tag or on a self-closing innerShdw.
 			while (true)
 			{
-				if (b.IsProperty("hsl") && b.IsNamespace(Namespace.Drawing))
+				if (b.IsProperty("hslClr") && b.IsNamespace(Namespace.Drawing))
 				{
 					if (b.IsStartElement())
 					{
