@@ -565,16 +565,16 @@ namespace Independentsoft.Office.Diagrams
                 attributes += " secondLastTrans=\"" + System.Security.SecurityElement.Escape(val) + "\"";
             }
 
-            // The element prefix comes from a shared constant, so the markup only reads correctly
+            // The element is written with the dgm prefix, so the markup only reads correctly
             // if that prefix is bound to the diagram namespace in the markup around it.
-            string str = "<" + Constants.PREFIX_DRAWING_MAIN + ":if" + attributes + ">";
+            string str = "<dgm:if" + attributes + ">";
 
             for (int i = 0; i < elements.Count; i++)
             {
                 str += elements[i].ToString();
             }
 
-            str += "</" + Constants.PREFIX_DRAWING_MAIN + ":if>";
+            str += "</dgm:if>";
 
             return str;
         }
