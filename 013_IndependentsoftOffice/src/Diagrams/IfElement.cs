@@ -212,23 +212,23 @@ namespace Independentsoft.Office.Diagrams
         /// </summary>
         private void Read(Paget reader)
         {
-            // The name is stored from the "lastTrans" attribute and the value from
-            // "secondLastTrans". ToString writes them back to the same attributes, so a read
+            // The name is stored from the "name" attribute and the value from
+            // "val". ToString writes them back to the same attributes, so a read
             // followed by a write keeps them in place.
-            name = reader.GetAttribute("lastTrans", "");
-            val = reader.GetAttribute("secondLastTrans", "");
+            name = reader.GetAttribute("name", "");
+            val = reader.GetAttribute("val", "");
 
             // GetAttribute gives null for an absent attribute. Each check below treats null and an
             // empty string alike, so the field keeps its default: None for the enums, null for the
             // arrays.
-            string argumentValue = reader.GetAttribute("add", "");
+            string argumentValue = reader.GetAttribute("arg", "");
             string axisValue = reader.GetAttribute("axis", "");
             string countValue = reader.GetAttribute("cnt", "");
-            string functionValue = reader.GetAttribute("fallback", "");
+            string functionValue = reader.GetAttribute("func", "");
             string hideLastTransitionValue = reader.GetAttribute("hideLastTrans", "");
             string operatorValue = reader.GetAttribute("op", "");
-            string pointTypeValue = reader.GetAttribute("pt", "");
-            string startValue = reader.GetAttribute("start", "");
+            string pointTypeValue = reader.GetAttribute("ptType", "");
+            string startValue = reader.GetAttribute("st", "");
             string stepValue = reader.GetAttribute("step", "");
 
             if (argumentValue != null && argumentValue.Length > 0)
@@ -507,7 +507,7 @@ namespace Independentsoft.Office.Diagrams
             // quoting.
             if (name != null)
             {
-                attributes += " lastTrans=\"" + System.Security.SecurityElement.Escape(name) + "\"";
+                attributes += " name=\"" + System.Security.SecurityElement.Escape(name) + "\"";
             }
 
             // An empty array is not written. Reading that markup back leaves the field null, so an
@@ -519,7 +519,7 @@ namespace Independentsoft.Office.Diagrams
 
             if (pointType != null && pointType.Length > 0)
             {
-                attributes += " pt=\"" + DiagramHelper.ToString(pointType) + "\"";
+                attributes += " ptType=\"" + DiagramHelper.ToString(pointType) + "\"";
             }
 
             if (hideLastTransition != null && hideLastTransition.Length > 0)
@@ -529,7 +529,7 @@ namespace Independentsoft.Office.Diagrams
 
             if (start != null && start.Length > 0)
             {
-                attributes += " start=\"" + DiagramHelper.ToString(start) + "\"";
+                attributes += " st=\"" + DiagramHelper.ToString(start) + "\"";
             }
 
             if (count != null && count.Length > 0)
@@ -546,12 +546,12 @@ namespace Independentsoft.Office.Diagrams
             // attribute is absent.
             if (function != FunctionType.None)
             {
-                attributes += " fallback=\"" + DiagramHelper.ToString(function) + "\"";
+                attributes += " func=\"" + DiagramHelper.ToString(function) + "\"";
             }
 
             if (argument != VariableType.None)
             {
-                attributes += " add=\"" + DiagramHelper.ToString(argument) + "\"";
+                attributes += " arg=\"" + DiagramHelper.ToString(argument) + "\"";
             }
 
             if (functionOperator != Independentsoft.Office.Diagrams.FunctionOperator.None)
@@ -562,7 +562,7 @@ namespace Independentsoft.Office.Diagrams
             // Like the name, the value is written whenever it is not null, even when it is empty.
             if (val != null)
             {
-                attributes += " secondLastTrans=\"" + System.Security.SecurityElement.Escape(val) + "\"";
+                attributes += " val=\"" + System.Security.SecurityElement.Escape(val) + "\"";
             }
 
             // The element is written with the dgm prefix, so the markup only reads correctly
