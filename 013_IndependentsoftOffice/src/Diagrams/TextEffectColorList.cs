@@ -71,9 +71,9 @@ namespace Independentsoft.Office.Diagrams
                     colorChoices.Add(color);
                 }
 
-                // Ends on the effectClrLst end tag, or on the first pass when the element is
+                // Ends on the txEffectClrLst end tag, or on the first pass when the element is
                 // self-closing.
-                if (b.Reader.LocalName == "effectClrLst" && b.Reader.NamespaceURI == DiagramNamespaces.Diagram && (b.Reader.NodeType == System.Xml.XmlNodeType.EndElement || b.Reader.IsEmptyElement))
+                if (b.Reader.LocalName == "txEffectClrLst" && b.Reader.NamespaceURI == DiagramNamespaces.Diagram && (b.Reader.NodeType == System.Xml.XmlNodeType.EndElement || b.Reader.IsEmptyElement))
                 {
                     break;
                 }
@@ -122,14 +122,14 @@ namespace Independentsoft.Office.Diagrams
                 attributes = attributes + " meth=\"" + ColorEnumConverter.MethodToString(method) + "\"";
             }
 
-            xml = "<a:effectClrLst" + attributes + ">";
+            xml = "<dgm:txEffectClrLst" + attributes + ">";
 
             for (int i = 0; i < colorChoices.Count; i++)
             {
                 xml += colorChoices[i].ToString();
             }
 
-            xml += "</a:effectClrLst>";
+            xml += "</dgm:txEffectClrLst>";
             
             return xml;
         }

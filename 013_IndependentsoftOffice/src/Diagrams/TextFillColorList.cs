@@ -148,7 +148,7 @@ namespace Independentsoft.Office.Diagrams
             string attributes = "";
 
             // CounterClock and None act as defaults: those values are left out of the markup. For
-            // example, hueDirection CounterClock with method None gives a bare "<a:hslLst>".
+            // example, hueDirection CounterClock with method None gives a bare "<dgm:txFillClrLst>".
             if (hueDirection != HueDirection.CounterClock)
             {
                 attributes = attributes + " hueDir=\"" + Enums.GetString(hueDirection) + "\"";
@@ -160,7 +160,7 @@ namespace Independentsoft.Office.Diagrams
                 attributes = attributes + " meth=\"" + Enums.GetString(colorApplicationMethod) + "\"";
             }
 
-            xml = "<a:hslLst" + attributes + ">";
+            xml = "<dgm:txFillClrLst" + attributes + ">";
 
             // An empty list still writes an opening and closing tag with nothing between them.
             for (int i = 0; i < colors.Count; i++)
@@ -168,7 +168,7 @@ namespace Independentsoft.Office.Diagrams
                 xml += colors[i].ToString();
             }
 
-            xml += "</a:hslLst>";
+            xml += "</dgm:txFillClrLst>";
 
             return xml;
         }

@@ -148,7 +148,7 @@ namespace Independentsoft.Office.Diagrams
             string attributes = "";
 
             // CounterClock and None act as defaults: those values are left out of the markup. For
-            // example, CounterClock with None gives a bare "<a:ln>".
+            // example, CounterClock with None gives a bare "<dgm:txLinClrLst>".
             if (hueDirection != HueDirection.CounterClock)
             {
                 attributes = attributes + " hueDir=\"" + Enums.GetString(hueDirection) + "\"";
@@ -160,7 +160,7 @@ namespace Independentsoft.Office.Diagrams
                 attributes = attributes + " meth=\"" + Enums.GetString(colorApplicationMethod) + "\"";
             }
 
-            xml = "<a:ln" + attributes + ">";
+            xml = "<dgm:txLinClrLst" + attributes + ">";
 
             // An empty list still writes an opening and closing tag with nothing between them.
             for (int i = 0; i < colors.Count; i++)
@@ -168,7 +168,7 @@ namespace Independentsoft.Office.Diagrams
                 xml += colors[i].ToString();
             }
 
-            xml += "</a:ln>";
+            xml += "</dgm:txLinClrLst>";
 
             return xml;
         }
