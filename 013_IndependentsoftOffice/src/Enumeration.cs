@@ -15,9 +15,9 @@ namespace Independentsoft.Office
             switch (type)
             {
                 case Independentsoft.Office.Word.Tables.VerticalMergeRevisionType.VerticallyMergedCell:
-                    return "top";
-                case Independentsoft.Office.Word.Tables.VerticalMergeRevisionType.VerticallySplitCell:
                     return "cont";
+                case Independentsoft.Office.Word.Tables.VerticalMergeRevisionType.VerticallySplitCell:
+                    return "rest";
             }
 
             return null;
