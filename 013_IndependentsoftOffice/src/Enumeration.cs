@@ -66,22 +66,22 @@ namespace Independentsoft.Office
         }
 
         /// <summary>
-        /// Several codes here map to members whose names do not follow the code. For example,
-        /// "autoText" maps to StructuredDocumentTagPlaceholderText and "normalAutoText" maps to
+        /// Several codes here do not spell out their member's name. For example,
+        /// "bbPlcHdr" maps to StructuredDocumentTagPlaceholderText and "speller" maps to
         /// AutoCorrectEntry. ToString(GlossaryDocumentEntryType) mirrors these exact pairs, so both
         /// methods must be edited together.
         /// </summary>
         internal static Independentsoft.Office.Word.GlossaryDocumentEntryType LoadGlossaryDocumentEntryType(string val)
         {
-            if (val == "autoCorrect")
+            if (val == "autoExp")
             {
                 return Independentsoft.Office.Word.GlossaryDocumentEntryType.AutomaticallyReplaceNameWithContent;
             }
-            else if (val == "autoText")
+            else if (val == "bbPlcHdr")
             {
                 return Independentsoft.Office.Word.GlossaryDocumentEntryType.StructuredDocumentTagPlaceholderText;
             }
-            else if (val == "formFieldHelpText")
+            else if (val == "formFld")
             {
                 return Independentsoft.Office.Word.GlossaryDocumentEntryType.FormFieldHelpText;
             }
@@ -89,11 +89,11 @@ namespace Independentsoft.Office
             {
                 return Independentsoft.Office.Word.GlossaryDocumentEntryType.Normal;
             }
-            else if (val == "normalAutoText")
+            else if (val == "speller")
             {
                 return Independentsoft.Office.Word.GlossaryDocumentEntryType.AutoCorrectEntry;
             }
-            else if (val == "userInterfaceAutoText")
+            else if (val == "toolbar")
             {
                 return Independentsoft.Office.Word.GlossaryDocumentEntryType.AutoTextUserInterfaceEntry;
             }
@@ -106,17 +106,17 @@ namespace Independentsoft.Office
             switch (type)
             {
                 case Independentsoft.Office.Word.GlossaryDocumentEntryType.AutomaticallyReplaceNameWithContent:
-                    return "autoCorrect";
+                    return "autoExp";
                 case Independentsoft.Office.Word.GlossaryDocumentEntryType.StructuredDocumentTagPlaceholderText:
-                    return "autoText";
+                    return "bbPlcHdr";
                 case Independentsoft.Office.Word.GlossaryDocumentEntryType.FormFieldHelpText:
-                    return "formFieldHelpText";
+                    return "formFld";
                 case Independentsoft.Office.Word.GlossaryDocumentEntryType.Normal:
                     return "normal";
                 case Independentsoft.Office.Word.GlossaryDocumentEntryType.AutoCorrectEntry:
-                    return "normalAutoText";
+                    return "speller";
                 case Independentsoft.Office.Word.GlossaryDocumentEntryType.AutoTextUserInterfaceEntry:
-                    return "userInterfaceAutoText";
+                    return "toolbar";
             }
 
             return null;
@@ -424,11 +424,11 @@ namespace Independentsoft.Office
             {
                 return Independentsoft.Office.Word.Sections.SectionType.EvenPage;
             }
-            // The comparison is exact and case-sensitive, so this branch accepts only "NextColumn"
-            // with a capital N, and ToString(SectionType) writes the same spelling. If one side's
+            // The comparison is exact and case-sensitive, so this branch accepts only "nextColumn"
+            // with a small n, and ToString(SectionType) writes the same spelling. If one side's
             // spelling changes, the other must change with it, or the value stops surviving a
             // round trip.
-            if ("NextColumn" == value)
+            if ("nextColumn" == value)
             {
                 return Independentsoft.Office.Word.Sections.SectionType.NextColumn;
             }
@@ -453,7 +453,7 @@ namespace Independentsoft.Office
                 case Independentsoft.Office.Word.Sections.SectionType.EvenPage:
                     return "evenPage";
                 case Independentsoft.Office.Word.Sections.SectionType.NextColumn:
-                    return "NextColumn";
+                    return "nextColumn";
                 case Independentsoft.Office.Word.Sections.SectionType.NextPage:
                     return "nextPage";
                 case Independentsoft.Office.Word.Sections.SectionType.OddPage:
@@ -465,36 +465,35 @@ namespace Independentsoft.Office
 
 		/// <summary>
 		/// The pairs in this switch must stay identical to those in LoadScreenSize so that writing
-		/// a value and reading it back returns the same member. The member names are not derived
-		/// from the text codes, so each pair has to be checked against the other method rather than
-		/// inferred from its name.
+		/// a value and reading it back returns the same member. Each code is the size that its
+		/// member's name carries.
 		/// </summary>
 		internal static string ToString(Independentsoft.Office.Word.ScreenSize screenSize)
 		{
 			switch(screenSize)
 			{
 			case Independentsoft.Office.Word.ScreenSize.Size1024x768:	
-				return "square";
+				return "1024x768";
 			case Independentsoft.Office.Word.ScreenSize.Size1152x882:	
-				return "ratio16x9";
+				return "1152x882";
 			case Independentsoft.Office.Word.ScreenSize.Size1152x900:	
-				return "ratio9x16";
+				return "1152x900";
 			case Independentsoft.Office.Word.ScreenSize.Size1280x1024:	
-				return "sideTabletLandscape";
+				return "1280x1024";
 			case Independentsoft.Office.Word.ScreenSize.Size1600x1200:	
-				return "browserPol";
+				return "1600x1200";
 			case Independentsoft.Office.Word.ScreenSize.Size1800x1440:	
-				return "fullscreenPol";
+				return "1800x1440";
 			case Independentsoft.Office.Word.ScreenSize.Size1920x1200:	
-				return "fullscreenSite";
+				return "1920x1200";
 			case Independentsoft.Office.Word.ScreenSize.Size544x376:	
-				return "cardIntegrated";
+				return "544x376";
 			case Independentsoft.Office.Word.ScreenSize.Size640x480:	
-				return "cardDesktop";
+				return "640x480";
 			case Independentsoft.Office.Word.ScreenSize.Size720x512:	
-				return "cardMobile";
+				return "720x512";
 			case Independentsoft.Office.Word.ScreenSize.Size800x600:	
-				return "cardTablet";
+				return "800x600";
 			}
 
 			return null;
@@ -506,57 +505,57 @@ namespace Independentsoft.Office
         /// </summary>
         internal static Independentsoft.Office.Word.ScreenSize LoadScreenSize(string value)
         {
-            if ("square" == value)
+            if ("1024x768" == value)
             {
                 return Independentsoft.Office.Word.ScreenSize.Size1024x768;
             }
 
-            if ("ratio16x9" == value)
+            if ("1152x882" == value)
             {
                 return Independentsoft.Office.Word.ScreenSize.Size1152x882;
             }
 
-            if ("ratio9x16" == value)
+            if ("1152x900" == value)
             {
                 return Independentsoft.Office.Word.ScreenSize.Size1152x900;
             }
 
-            if ("sideTabletLandscape" == value)
+            if ("1280x1024" == value)
             {
                 return Independentsoft.Office.Word.ScreenSize.Size1280x1024;
             }
 
-            if ("browserPol" == value)
+            if ("1600x1200" == value)
             {
                 return Independentsoft.Office.Word.ScreenSize.Size1600x1200;
             }
 
-            if ("fullscreenPol" == value)
+            if ("1800x1440" == value)
             {
                 return Independentsoft.Office.Word.ScreenSize.Size1800x1440;
             }
 
-            if ("fullscreenSite" == value)
+            if ("1920x1200" == value)
             {
                 return Independentsoft.Office.Word.ScreenSize.Size1920x1200;
             }
 
-            if ("cardIntegrated" == value)
+            if ("544x376" == value)
             {
                 return Independentsoft.Office.Word.ScreenSize.Size544x376;
             }
 
-            if ("cardDesktop" == value)
+            if ("640x480" == value)
             {
                 return Independentsoft.Office.Word.ScreenSize.Size640x480;
             }
 
-            if ("cardMobile" == value)
+            if ("720x512" == value)
             {
                 return Independentsoft.Office.Word.ScreenSize.Size720x512;
             }
 
-            if ("cardTablet" == value)
+            if ("800x600" == value)
             {
                 return Independentsoft.Office.Word.ScreenSize.Size800x600;
             }

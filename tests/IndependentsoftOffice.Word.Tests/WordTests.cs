@@ -288,6 +288,16 @@ namespace IndependentsoftOffice.Word.Tests
         }
 
         [Fact]
+        public void CellMergeAndSectionCodesAreTheSchemaCodes()
+        {
+            CellMerge merge = new CellMerge { RemovedVerticalMergeSetting = VerticalMergeRevisionType.VerticallySplitCell, RevisedVerticalMergeSetting = VerticalMergeRevisionType.VerticallyMergedCell };
+            Assert.Contains("w:vMerge=\"rest\" w:vMergeOrig=\"cont\"", merge.ToString());
+            Assert.Equal("nextColumn", Enumeration.ToString(SectionType.NextColumn));
+            Assert.Equal(ScreenSize.Size800x600, Enumeration.LoadScreenSize("800x600"));
+            Assert.Equal("bbPlcHdr", Enumeration.ToString(GlossaryDocumentEntryType.StructuredDocumentTagPlaceholderText));
+        }
+
+        [Fact]
         public void SavedParagraphBorderKeepsALightThemeTint()
         {
             string body = "<w:p><w:pPr><w:pBdr><w:top w:val=\"single\" w:themeColor=\"accent1\" w:themeTint=\"0a\"/></w:pBdr></w:pPr><w:r><w:t>A</w:t></w:r></w:p>";
