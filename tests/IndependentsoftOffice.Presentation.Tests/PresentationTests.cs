@@ -295,5 +295,22 @@ namespace IndependentsoftOffice.Presentation.Tests
 
             Assert.IsType<CoverSlideTransition>(read.Transition.Transition);
         }
+
+        [Fact]
+        public void SavedSlideKeepsEachTransitionAndItsReaderStops()
+        {
+            Transition[] effects = { new CheckerSlideTransition(), new CircleSlideTransition() };
+
+            foreach (Transition effect in effects)
+            {
+                Slide slide = NewSlide(new SlideLayout(), NewShape("2", "Title 1", null));
+                slide.Transition = new SlideTransition { Transition = effect };
+                string xml = slide.ToString().Replace("<p:sld ", "<p:sld xmlns:p14=\"http://schemas.microsoft.com/office/powerpoint/2010/main\" ");
+
+                System.Threading.Tasks.Task<Slide> read = System.Threading.Tasks.Task.Run(() => new Slide(Encoding.UTF8.GetBytes(xml), new Relationship()));
+                Assert.True(read.Wait(5000), effect.GetType().Name + " is still being read");
+                Assert.IsType(effect.GetType(), read.Result.Transition.Transition);
+            }
+        }
     }
 }

@@ -40,9 +40,9 @@ namespace Independentsoft.Office.Presentation
                 direction = Independentsoft.Office.EnumConverter.ParseDirection(directionAttribute);
             }
 
-            // && binds tighter than ||, so this runs until the reader is on a:checker as an end
+            // && binds tighter than ||, so this runs until the reader is on p:checker as an end
             // tag or a self-closing tag. Any child nodes are skipped unread.
-            while (reader.XmlReader.LocalName != startElement || reader.XmlReader.NamespaceURI != Namespace.A || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement == false)
+            while (reader.XmlReader.LocalName != startElement || reader.XmlReader.NamespaceURI != Namespace.P || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement == false)
 			{
                 reader.XmlReader.Read();
             }

@@ -20,14 +20,14 @@ namespace Independentsoft.Office.Presentation
 		}
 
         /// <summary>
-        /// No attributes are kept, so parsing only advances to the a:circle end tag or self-closing
+        /// No attributes are kept, so parsing only advances to the p:circle end tag or self-closing
         /// tag. &amp;&amp; binds tighter than ||.
         /// </summary>
         private void ParseElement(InternalXmlReader reader)
         {
             string startElement = "circle";
 
-            while (reader.XmlReader.LocalName != startElement || reader.XmlReader.NamespaceURI != Namespace.A || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement == false)
+            while (reader.XmlReader.LocalName != startElement || reader.XmlReader.NamespaceURI != Namespace.P || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement == false)
             {
                 reader.XmlReader.Read();
             }
