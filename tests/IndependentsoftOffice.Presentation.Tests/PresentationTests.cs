@@ -299,7 +299,9 @@ namespace IndependentsoftOffice.Presentation.Tests
         [Fact]
         public void SavedSlideKeepsEachTransitionAndItsReaderStops()
         {
-            Transition[] effects = { new CheckerSlideTransition(), new CircleSlideTransition() };
+            Transition[] effects = { new CheckerSlideTransition(), new CircleSlideTransition(), new PullSlideTransition(), new PushSlideTransition(), new RandomBarSlideTransition(),
+                new PanTransition(), new RevealTransition(), new RippleTransition(), new FlyThroughTransition(), new CutSlideTransition(), new DiamondSlideTransition(),
+                new RandomSlideTransition(), new PlusSlideTransition(), new PrismTransition(), new HoneycombTransition() };
 
             foreach (Transition effect in effects)
             {

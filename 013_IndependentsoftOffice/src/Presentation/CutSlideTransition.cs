@@ -4,7 +4,7 @@ using System.Xml;
 namespace Independentsoft.Office.Presentation
 {
     /// <summary>
-    /// Cut transition with an optional through-black flag, written as an unprefixed cut element.
+    /// Cut transition with an optional through-black flag, written as a p:cut element.
     /// </summary>
     public class CutSlideTransition : Transition
     {
@@ -65,7 +65,7 @@ namespace Independentsoft.Office.Presentation
                 xml += " thruBlk=\"1\"";
             }
 
-            return "<cut" + xml + "/>";
+            return "<p:cut" + xml + "/>";
         }
 
         public bool TransitionThroughBlack

@@ -3,7 +3,7 @@ using System;
 namespace Independentsoft.Office.Presentation
 {
     /// <summary>
-    /// Diamond transition with no settings of its own, always written as "&lt;diamond/&gt;".
+    /// Diamond transition with no settings of its own, always written as "&lt;p:diamond/&gt;".
     /// </summary>
     public class DiamondSlideTransition : Transition
     {
@@ -27,7 +27,7 @@ namespace Independentsoft.Office.Presentation
 
         public override String ToString()
         {
-            return "<diamond/>";
+            return "<p:diamond/>";
         }
     }
 }

@@ -41,9 +41,9 @@ namespace Independentsoft.Office.Presentation
 				isHasBounce = Independentsoft.Office.Util.ParseBoolean(hasBounceAttribute);
 			}
 
-			// Skips any child content until the reader reaches the end of the p14:fly element, so
+			// Skips any child content until the reader reaches the end of the p14:flythrough element, so
 			// the caller resumes after this transition.
-			while(!(reader.XmlReader.LocalName == "fly" &&
+			while(!(reader.XmlReader.LocalName == "flythrough" &&
 				(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
 				reader.XmlReader.NamespaceURI == Namespace.P14))
 			{			
@@ -90,8 +90,8 @@ namespace Independentsoft.Office.Presentation
 			}
 			
 			// Written as an explicit open and close pair even when no attributes are set, giving
-			// "<p14:fly></p14:fly>".
-			return "<p14:fly" + result + "></p14:fly>";
+			// "<p14:flythrough></p14:flythrough>".
+			return "<p14:flythrough" + result + "></p14:flythrough>";
 		}
 
 		/// <summary>

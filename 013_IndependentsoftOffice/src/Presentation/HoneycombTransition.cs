@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         public override string ToString()
         {
-            return "<p:hex/>";
+            return "<p14:honeycomb/>";
         }
     }
 }

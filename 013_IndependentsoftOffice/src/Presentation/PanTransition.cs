@@ -42,11 +42,11 @@ namespace Independentsoft.Office.Presentation
 				direction = global::PresentationEnumConverter.ParseTransitionSideDirection(attribute);
 			}
 
-			// Skips to the closing pan element in the PresentationDrawing namespace. A
+			// Skips to the closing pan element in the DrawingML namespace. A
 			// self-closing pan breaks out at once because it has no end tag.
-			while(doc.XmlReader.LocalName != localName || doc.XmlReader.NamespaceURI != Namespace.P || doc.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
+			while(doc.XmlReader.LocalName != localName || doc.XmlReader.NamespaceURI != Namespace.A || doc.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
 			{
-				if(doc.XmlReader.LocalName == localName && doc.XmlReader.NamespaceURI == Namespace.P && doc.XmlReader.IsEmptyElement)
+				if(doc.XmlReader.LocalName == localName && doc.XmlReader.NamespaceURI == Namespace.A && doc.XmlReader.IsEmptyElement)
 				{
 					break;
 				}

@@ -33,7 +33,7 @@ public class PlusSlideTransition : Transition
     /// <returns>The string representation of the value of this instance.</returns>
     public override string ToString()
 	{
- 		return "<p:plusSl/>";
+ 		return "<p:plus/>";
     }     
 }
 }

@@ -85,7 +85,7 @@ namespace Independentsoft.Office.Presentation
 			{
 				str = str + " isInverted=\"1\"";
 			}
-			return ("<PrismTransition" + str + " />");
+			return ("<p14:prism" + str + " />");
 		}
 
 		public TransitionSideDirection Direction

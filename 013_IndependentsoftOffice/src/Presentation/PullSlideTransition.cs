@@ -29,9 +29,8 @@ namespace Independentsoft.Office.Presentation
 			{
 				this.directionField = global::PresentationEnumConverter.ParseTransitionEightDirection(value);
 			}
-			// The loop stops only at an sndAc element with an empty namespace URI, not at a pull
-			// end tag.
-			while(!(reader.XmlReader.LocalName == "sndAc" && reader.XmlReader.NamespaceURI == "" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			// The loop stops only at the p:pull end tag or a self-closing p:pull.
+			while(!(reader.XmlReader.LocalName == "pull" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
 				reader.XmlReader.Read();
 			}
@@ -60,7 +59,7 @@ namespace Independentsoft.Office.Presentation
 			{
 				str = str + " dir=\"" + global::PresentationEnumConverter.FormatTransitionEightDirection(this.directionField) + "\"";
 			}
-			return ("<PullSlideTransition" + str + " />");
+			return ("<p:pull" + str + " />");
 		}
 
 		public TransitionEightDirection Direction

@@ -29,8 +29,8 @@ namespace Independentsoft.Office.Presentation
 			{
 				this.directionField = global::PresentationEnumConverter.ParseTransitionSideDirection(value);
 			}
-			// The loop stops only at an sndAc element with an empty namespace URI.
-			while(!(reader.XmlReader.LocalName == "sndAc" && reader.XmlReader.NamespaceURI == "" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			// The loop stops only at the p:push end tag or a self-closing p:push.
+			while(!(reader.XmlReader.LocalName == "push" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
 				reader.XmlReader.Read();
 			}
@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Presentation
 			{
 				str = str + " dir=\"" + global::PresentationEnumConverter.FormatTransitionSideDirection(this.directionField) + "\"";
 			}
-			return ("<PushSlideTransition" + str + " />");
+			return ("<p:push" + str + " />");
 		}
 
 		public TransitionSideDirection Direction

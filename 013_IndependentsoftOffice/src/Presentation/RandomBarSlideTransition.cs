@@ -29,8 +29,8 @@ namespace Independentsoft.Office.Presentation
 			{
 				this.directionField = Independentsoft.Office.EnumConverter.ParseDirection(value);
 			}
-			// The loop stops only at an sndAc element with an empty namespace URI.
-			while(!(reader.XmlReader.LocalName == "sndAc" && reader.XmlReader.NamespaceURI == "" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			// The loop stops only at the p:randomBar end tag or a self-closing p:randomBar.
+			while(!(reader.XmlReader.LocalName == "randomBar" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
 				reader.XmlReader.Read();
 			}
@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Presentation
 			{
 				str = str + " dir=\"" + Independentsoft.Office.EnumConverter.FormatDirection(this.directionField) + "\"";
 			}
-			return ("<RandomBarSlideTransition" + str + " />");
+			return ("<p:randomBar" + str + " />");
 		}
 
 		public Direction Direction

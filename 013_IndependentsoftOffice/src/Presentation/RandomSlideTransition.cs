@@ -22,7 +22,7 @@ namespace Independentsoft.Office.Presentation
 
 		public override string ToString()
 		{
-			return "<RandomSlideTransition />";
+			return "<p:random />";
 		}
 	}
 }

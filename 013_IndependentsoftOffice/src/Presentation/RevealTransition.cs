@@ -35,9 +35,9 @@ namespace Independentsoft.Office.Presentation
 			{
 				this.isThroughBlackField = Independentsoft.Office.Util.ParseBoolean(str2);
 			}
-			// The loop stops only at sndAc in the presentation namespace, end tag or self-closing,
-			// not at this element's own end.
-			while(!(reader.XmlReader.LocalName == "sndAc" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			// The loop stops only at this element's own end, p14:reveal as an end tag or
+			// self-closing.
+			while(!(reader.XmlReader.LocalName == "reveal" && reader.XmlReader.NamespaceURI == Namespace.P14 && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
 				reader.XmlReader.Read();
 			}
@@ -74,7 +74,7 @@ namespace Independentsoft.Office.Presentation
 			{
 				str = str + " thruBlk=\"1\"";
 			}
-			return ("<RevealTransition" + str + " />");
+			return ("<p14:reveal" + str + " />");
 		}
 
 		public TransitionLeftRightDirection Direction

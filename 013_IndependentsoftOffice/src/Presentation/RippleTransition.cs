@@ -23,7 +23,7 @@ namespace Independentsoft.Office.Presentation
 			{
 				this.directionField = global::PresentationEnumConverter.ParseTransitionCornerCenterDirection(value);
 			}
-			while(!(reader.XmlReader.LocalName == "ripple" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			while(!(reader.XmlReader.LocalName == "ripple" && reader.XmlReader.NamespaceURI == Namespace.P14 && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
 				reader.XmlReader.Read();
 			}
@@ -49,7 +49,7 @@ namespace Independentsoft.Office.Presentation
 			{
 				str = str + " dir=\"" + global::PresentationEnumConverter.FormatTransitionCornerCenterDirection(this.directionField) + "\"";
 			}
-			return ("<RippleTransition" + str + " />");
+			return ("<p14:ripple" + str + " />");
 		}
 
 		public TransitionCornerCenterDirection Direction
