@@ -307,7 +307,7 @@ namespace IndependentsoftOffice.Presentation.Tests
             {
                 Slide slide = NewSlide(new SlideLayout(), NewShape("2", "Title 1", null));
                 slide.Transition = new SlideTransition { Transition = effect };
-                string xml = slide.ToString().Replace("<p:sld ", "<p:sld xmlns:p14=\"http://schemas.microsoft.com/office/powerpoint/2010/main\" ");
+                string xml = slide.ToString();
 
                 System.Threading.Tasks.Task<Slide> read = System.Threading.Tasks.Task.Run(() => new Slide(Encoding.UTF8.GetBytes(xml), new Relationship()));
                 Assert.True(read.Wait(5000), effect.GetType().Name + " is still being read");

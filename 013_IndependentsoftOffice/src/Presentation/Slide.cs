@@ -269,6 +269,7 @@ namespace Independentsoft.Office.Presentation
 			str += " " + "xmlns:r" + "=" + "\"" + Namespace.R + "\"";
 			str += " " + "xmlns:p" + "=" + "\"" + Namespace.P + "\"";
 			str += " " + "xmlns:mc" + "=" + "\"" + Namespace.MC + "\"";
+			str += " " + "xmlns:p14" + "=" + "\"" + Namespace.P14 + "\"";
 			str += attributes;
 			str += ">";
 

@@ -185,7 +185,7 @@ namespace Independentsoft.Office.Presentation
 			// carry over.
 			Relationships = new Relationship();
 
-			string xml = "<p:sldLayout xmlns:a=\"" + Namespace.A + "\" xmlns:r=\"" + Namespace.R + "\" xmlns:p=\"" + Namespace.P + "\"";
+			string xml = "<p:sldLayout xmlns:a=\"" + Namespace.A + "\" xmlns:r=\"" + Namespace.R + "\" xmlns:p=\"" + Namespace.P + "\" xmlns:p14=\"" + Namespace.P14 + "\"";
 
 			// Only true flags are written as "1". False and absent are the same after a round
 			// trip.

@@ -157,7 +157,7 @@ namespace Independentsoft.Office.Presentation
         {
             Relationships = new Relationship();
 
-            string xml = "<p:sldMaster xmlns:a=\"" + Namespace.A + "\" xmlns:r=\"" + Namespace.R + "\" xmlns:p=\"" + Namespace.P + "\"";
+            string xml = "<p:sldMaster xmlns:a=\"" + Namespace.A + "\" xmlns:r=\"" + Namespace.R + "\" xmlns:p=\"" + Namespace.P + "\" xmlns:p14=\"" + Namespace.P14 + "\"";
 
             if (preserve)
             {
