@@ -39,13 +39,13 @@ namespace ObroVik.OL.Design
 	{
 		public override object Deserialize(IDesignerSerializationManager manager, object codeObject)
 		{
-			Type t = typeof(OBDELIXOlFormsManager);
+			Type t = typeof(OBDELIXOlFormsCollectionItem);
 			return ((CodeDomSerializer)manager.GetSerializer(t.BaseType, typeof(CodeDomSerializer))).Deserialize(manager, codeObject);		
 		}
 		public override object Serialize(System.ComponentModel.Design.Serialization.IDesignerSerializationManager manager, object value)
 		{
-			Type t = typeof(OBDELIXOlFormsManager);
-			// The base type's serializer is also used for collection items.
+			Type t = typeof(OBDELIXOlFormsCollectionItem);
+			// The item's base type's serializer writes the usual statements.
 			object result = ((CodeDomSerializer)manager.GetSerializer(t.BaseType, typeof(CodeDomSerializer))).Serialize(manager, value);
 			if(result is CodeStatementCollection)
 			{
