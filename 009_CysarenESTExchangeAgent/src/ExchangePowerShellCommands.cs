@@ -151,10 +151,9 @@ namespace Cysaren.EST.Exchange.Agent
             }
             finally
             {
-                // This start runs on every exit from the try, including the early returns,
-                // whenever the version is 15 or later, even if pStopAndStartExchange is false. The
-                // transport service is started only when a restart was requested.
-                if (ExchangeServer.DefaultInstance.DetermineGeneralVersion(false) >= ExchangeVersion.Exchange2013)
+                // Both services are started again only when a restart was requested, the front end
+                // transport service only from general version 15 on.
+                if (pStopAndStartExchange && ExchangeServer.DefaultInstance.DetermineGeneralVersion(false) >= ExchangeVersion.Exchange2013)
                 {
                     ExchangeService.StartMsExchangeFrontEndTransportService();
                 }

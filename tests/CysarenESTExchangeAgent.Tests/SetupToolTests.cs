@@ -88,6 +88,22 @@ namespace CysarenESTExchangeAgent.Tests
         }
 
         [Fact]
+        public void InstallOnAVersion15ServerWithoutRestartLeavesTheFrontEndServiceAsItWas()
+        {
+            string lKey = Path.Combine(m_StateDir, "registry", "LocalMachine", "software", "microsoft", "windows", "currentversion", "uninstall", "microsoft exchange v15");
+            Directory.CreateDirectory(lKey);
+            File.WriteAllText(Path.Combine(lKey, "values.xml"), "<values><value name=\"DisplayVersion\" type=\"string\">15.0.1497.2</value></values>");
+            new System.ServiceProcess.ServiceController("MSExchangeFrontEndTransport").Stop();
+            string lRegistry = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(m_StateDir, "registry"));
+            try { Run("/install"); }
+            finally { Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", lRegistry); }
+
+            Assert.True(ExchangePowerShellCommands.AreEstAgentsEnabled());
+            Assert.Equal(new[] { "MSExchangeFrontEndTransport\tStopped" }, ServiceLog());
+        }
+
+        [Fact]
         public void UninstallRemovesBothAgents()
         {
             Run("/install");
