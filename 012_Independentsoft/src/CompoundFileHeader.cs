@@ -234,12 +234,12 @@ internal class CompoundFileHeader
 	{
 		get
 		{
-			return totalSectorCountFat;
+			return transactionSignature;
 		}
 
 		set
 		{
-			totalSectorCountFat = value;
+			transactionSignature = value;
 		}
 	}
 
@@ -247,12 +247,12 @@ internal class CompoundFileHeader
 	{
 		get
 		{
-			return firstSectorIdDoubleIndirectFat;
+			return totalSectorCountDoubleIndirectFat;
 		}
 
 		set
 		{
-			firstSectorIdDoubleIndirectFat = value;
+			totalSectorCountDoubleIndirectFat = value;
 		}
 	}
 
@@ -281,6 +281,19 @@ internal class CompoundFileHeader
 	{
 		get
 		{
+			return totalSectorCountFat;
+		}
+
+		set
+		{
+			totalSectorCountFat = value;
+		}
+	}
+
+	internal UInt32 FirstDirectorySector
+	{
+		get
+		{
 			return firstDirectorySectorId;
 		}
 
@@ -290,20 +303,20 @@ internal class CompoundFileHeader
 		}
 	}
 
-	internal UInt32 FirstDirectorySector
+	internal UInt32 FirstDifatSector
 	{
 		get
 		{
-			return totalSectorCountDirectoryChain;
+			return firstSectorIdDoubleIndirectFat;
 		}
 
 		set
 		{
-			totalSectorCountDirectoryChain = value;
+			firstSectorIdDoubleIndirectFat = value;
 		}
 	}
 
-	internal UInt32 FirstDifatSector
+	internal UInt32 NumberOfMiniFatSectors
 	{
 		get
 		{
@@ -313,19 +326,6 @@ internal class CompoundFileHeader
 		set
 		{
 			totalSectorCountMiniFat = value;
-		}
-	}
-
-	internal UInt32 NumberOfMiniFatSectors
-	{
-		get
-		{
-			return firstMiniFatSectorId;
-		}
-
-		set
-		{
-			firstMiniFatSectorId = value;
 		}
 	}
 
