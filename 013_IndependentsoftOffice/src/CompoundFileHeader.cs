@@ -166,20 +166,20 @@ class CompoundFileHeader
 
 	internal uint FatSectorCount
 	{
-		get{ return reserved5;}
-		set{ reserved5 = value;}
-	}
-
-	internal uint FirstDirectorySector
-	{
 		get{ return numberOfSectorsForTheSectorAllocationTable;}
 		set{ numberOfSectorsForTheSectorAllocationTable = value;}
 	}
 
-	internal uint TransactionSignature
+	internal uint FirstDirectorySector
 	{
 		get{ return startSectorLocationOfDirectoryChainOrCutoffLengthOfAStreamToBeStoredAsAMiniStream;}
 		set{ startSectorLocationOfDirectoryChainOrCutoffLengthOfAStreamToBeStoredAsAMiniStream = value;}
+	}
+
+	internal uint TransactionSignature
+	{
+		get{ return transactionSignatureUsedForDebugging;}
+		set{ transactionSignatureUsedForDebugging = value;}
 	}
 
 	internal uint MiniStreamCutoff

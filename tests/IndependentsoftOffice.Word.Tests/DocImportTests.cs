@@ -53,8 +53,11 @@ namespace IndependentsoftOffice.Word.Tests
             Put32(table, 36, 0x400 + text.Length);
             Put32(table, 40, 3);
 
+            byte[] file = CompoundFile(jv.vtr(41254), word, "1Table", table);
+            CompoundFileHeader header = new CompoundFileHeader(new BinaryReader(new MemoryStream(file)));
+            Assert.Equal(new uint[] { 1, 1, 0 }, new[] { header.FatSectorCount, header.FirstDirectorySector, header.TransactionSignature });
             WordDocument document = new WordDocument();
-            document.LoadFromDoc(new MemoryStream(CompoundFile(jv.vtr(41254), word, "1Table", table)));
+            document.LoadFromDoc(new MemoryStream(file));
 
             Assert.Equal(2, document.GetParagraphs().Count);
             Assert.Equal("\nFirst paragraph\nSecond one", document.ToText());

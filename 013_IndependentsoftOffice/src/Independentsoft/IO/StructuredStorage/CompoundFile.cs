@@ -96,9 +96,8 @@ namespace Independentsoft.IO.StructuredStorage
 				miniFat.Add(BitConverter.ToUInt32(miniFatBuffer, i));
 			}
 
-			// The first directory sector is the header's field at offset 48, which CompoundFileHeader
-			// exposes as TransactionSignature (its FirstDirectorySector is offset 44).
-			byte[] directory = ReadChain(header.TransactionSignature, -1);
+			// The first directory sector is the header's field at offset 48.
+			byte[] directory = ReadChain(header.FirstDirectorySector, -1);
 			int entryCount = directory.Length / 128;
 
 			if (entryCount == 0)
