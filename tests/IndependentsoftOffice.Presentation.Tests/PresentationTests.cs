@@ -223,6 +223,21 @@ namespace IndependentsoftOffice.Presentation.Tests
         }
 
         [Fact]
+        public void HexColorsOfThePenAndOfAnAnimationAreReadAsHexColors()
+        {
+            string declarations = " xmlns:p=\"" + Namespace.P + "\" xmlns:a=\"" + Namespace.A + "\"";
+            string pen = "<p:showPr" + declarations + "><a:penClr><a:srgbClr val=\"FF0000\"/></a:penClr></p:showPr>";
+            string animation = "<p:animClr" + declarations + "><p:to><a:srgbClr val=\"00FF00\"/></p:to></p:animClr>";
+
+            System.Threading.Tasks.Task<ShowProperties> readPen = System.Threading.Tasks.Task.Run(() => new ShowProperties(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(pen)))));
+            System.Threading.Tasks.Task<AnimationColorBehavior> readAnimation = System.Threading.Tasks.Task.Run(() => new AnimationColorBehavior(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(animation)))));
+
+            Assert.True(readPen.Wait(10000) && readAnimation.Wait(10000), "reading the colours did not end");
+            Assert.Equal("FF0000", Assert.IsType<Independentsoft.Office.Drawing.RgbHexColor>(readPen.Result.PenColor.ColorChoice).Value);
+            Assert.Equal("00FF00", Assert.IsType<Independentsoft.Office.Drawing.RgbHexColor>(readAnimation.Result.To.ColorChoice).Value);
+        }
+
+        [Fact]
         public void SlideSizeIsReadBack()
         {
             string xml = new SlideSize(9144000, 6858000).ToString().Replace("<p:sldSz", "<p:sldSz xmlns:p=\"" + Namespace.P + "\"");

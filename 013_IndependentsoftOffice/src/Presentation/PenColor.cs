@@ -32,7 +32,7 @@ public class PenColor : Office.Drawing.Color
 			{
 				colorChoice = new Office.Drawing.SchemeColor(parser);
 			}
-			else if (parser.XmlReader.LocalName == "srgbClr" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
+			else if (parser.XmlReader.LocalName == "scrgbClr" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
 			{
 				colorChoice = new Office.Drawing.RgbColor(parser);
 			}

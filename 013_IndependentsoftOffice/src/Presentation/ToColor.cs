@@ -21,13 +21,13 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         internal ToColor(InternalXmlReader b)
         {
-            string x = "p14:to";
+            string x = "to";
 
             while (true)
             {
                 // Only start tags set the colour; when several colour children appear, the last
                 // one read wins.
-                if (b.XmlReader.LocalName == "hsl" && b.XmlReader.NamespaceURI == Namespace.A)
+                if (b.XmlReader.LocalName == "hslClr" && b.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if (b.XmlReader.IsStartElement())
                     {
@@ -48,14 +48,14 @@ namespace Independentsoft.Office.Presentation
                         colorChoice = new SchemeColor(b);
                     }                   
                 }
-                else if (b.XmlReader.LocalName == "srgbClr" && b.XmlReader.NamespaceURI == Namespace.A)
+                else if (b.XmlReader.LocalName == "scrgbClr" && b.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if (b.XmlReader.IsStartElement())
                     {
                         colorChoice = new RgbColor(b);
                     }
                 }
-                else if (b.XmlReader.LocalName == "scrgbClr" && b.XmlReader.NamespaceURI == Namespace.A)
+                else if (b.XmlReader.LocalName == "srgbClr" && b.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if (b.XmlReader.IsStartElement())
                     {
