@@ -42,7 +42,7 @@ namespace Independentsoft.Office.Odf
 			citationBodyStyle = reader.XmlReader.GetAttribute("citation-body-style-name", textNamespaceURI);
 			defaultNoteParagraphStyle  = reader.XmlReader.GetAttribute("default-style-name", textNamespaceURI);
 			masterPage  = reader.XmlReader.GetAttribute("master-page-name", textNamespaceURI);
-			string numbering_typeString  = reader.XmlReader.GetAttribute("num-prefix", textNamespaceURI);
+			string numbering_typeString  = reader.XmlReader.GetAttribute("start-value", textNamespaceURI);
 			// numberFormat comes from style:num-format, the numbering scheme from
 			// text:start-numbering-at.
 			numberFormat  = reader.XmlReader.GetAttribute("num-format", styleNamespaceURI);
@@ -157,9 +157,9 @@ namespace Independentsoft.Office.Odf
 
 			if (startValue > -1)
 			{
-				// startValue is written under text:num-prefix, the same name Parse reads it from,
+				// startValue is written under text:start-value, the same name Parse reads it from,
 				// so the value round-trips.
-				outerXml += "text:num-prefix=\"" + startValue.ToString() + "\" ";
+				outerXml += "text:start-value=\"" + startValue.ToString() + "\" ";
 			}
 
 			if (numberFormat != null)
