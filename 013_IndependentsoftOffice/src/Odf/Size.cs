@@ -107,15 +107,14 @@ namespace Independentsoft.Office.Odf
                         unit = Odf.Unit.Percentage;
                     }
                 }
-                else if (size.IndexOf("em") > 0)
+                else if (size.IndexOf("pc") > 0)
                 {
-                    // Em values are stored under the Percentage unit, so "1.5em" comes back as 1.5
-                    // with the percentage unit.
+                    // Picas (12 points each), so "12pc" is written back as "12pc".
                     size = size.Substring(0, size.Length - 2);
                     if (size.Length > 0)
                     {
                         numberValue = Double.Parse(size, CultureInfo.InvariantCulture);
-                        unit = Odf.Unit.Percentage;
+                        unit = Odf.Unit.Pica;
                     }
                 }
                 else if (size.IndexOf("cm") > 0)
