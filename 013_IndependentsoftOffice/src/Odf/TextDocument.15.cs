@@ -211,12 +211,12 @@ namespace Independentsoft.Office.Odf
                 string family = name.ToLowerInvariant();
                 if (family.Contains("arial") || family.Contains("helvetica") || family.Contains("verdana") || family.Contains("tahoma"))
                 {
-                    return 2;
+                    return 0;
                 }
 
                 if (family.Contains("courier") || family.Contains("mono") || family.Contains("consolas") || family.Contains("lucida") || family.Contains("terminal") || family.Contains("console") || family.Contains("typewriter"))
                 {
-                    return 0;
+                    return 2;
                 }
 
                 if (family.Contains("times") || family.Contains("serif") || family.Contains("georgia") || family.Contains("book") || family.Contains("palatino") || family.Contains("bodoni") || family.Contains("baskerville") || family.Contains("cambria"))
