@@ -206,5 +206,18 @@ namespace IndependentsoftOfficeOdf.Tests
             Assert.Contains(" office:value=\"12.5\"", written);
             Assert.Contains(" office:currency=\"EUR\"", written);
         }
+
+        [Fact]
+        public void UserDefinedMetadataKeepsItsNameTypeAndValueAfterReopen()
+        {
+            TextDocument document = Sample();
+            document.UserDefinedMetadataElements.Add(new UserDefinedMetadataElement { Name = "Client", Type = UserDefinedMetadataElementType.Float, Value = "2.5" });
+
+            TextDocument reopened = NewDocument();
+            reopened.Open(new MemoryStream(document.GetBytes()));
+
+            UserDefinedMetadataElement element = reopened.UserDefinedMetadataElements.Single();
+            Assert.Equal(new[] { "Client", "Float", "2.5" }, new[] { element.Name, element.Type.ToString(), element.Value });
+        }
     }
 }

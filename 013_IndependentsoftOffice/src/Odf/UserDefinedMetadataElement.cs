@@ -27,9 +27,9 @@ namespace Independentsoft.Office.Odf
 		/// </summary>
 		private void Parse(InternalXmlReader reader)
         {
-			name = reader.Reader.GetAttribute("text:name", "urn:oasis:names:tc:opendocument:xmlns:meta:1.0");
+			name = reader.Reader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:meta:1.0");
 			
-			string typeValue = reader.Reader.GetAttribute("xml:id", "urn:oasis:names:tc:opendocument:xmlns:meta:1.0");
+			string typeValue = reader.Reader.GetAttribute("value-type", "urn:oasis:names:tc:opendocument:xmlns:meta:1.0");
 			
 			if(typeValue != null && typeValue.Length > 0)
 			{
@@ -70,23 +70,23 @@ namespace Independentsoft.Office.Odf
 
 			if(name != null)
 			{
-				attributes += " " + "text:name = \"" + Util.EncodeEscapeCharacters(name) + "\"";
+				attributes += " " + "meta:name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
 			}
 
 			// The type is printed only when it has been set to something other than None.
 			if(valueType != UserDefinedMetadataElementType.None)
 			{
-				attributes += " " + "<UserDefinedProperties>" + EnumUtil.ParseUserDefinedMetadataElementType(valueType) + "\"";
+				attributes += " " + "meta:value-type=\"" + EnumUtil.ParseUserDefinedMetadataElementType(valueType) + "\"";
 			}
 
-			string xml = "<UserDefinedProperties" + attributes + ">";
+			string xml = "<meta:user-defined" + attributes + ">";
 
 			if(value != null)
 			{
 				xml += Util.EncodeEscapeCharacters(value);
 			}
 			
-			xml += "</UserDefinedProperties>";
+			xml += "</meta:user-defined>";
 
 			return xml;
 		}
