@@ -219,5 +219,19 @@ namespace IndependentsoftOfficeOdf.Tests
             UserDefinedMetadataElement element = reopened.UserDefinedMetadataElements.Single();
             Assert.Equal(new[] { "Client", "Float", "2.5" }, new[] { element.Name, element.Type.ToString(), element.Value });
         }
+
+        [Fact]
+        public void IndexEntrySpanKeepsItsTextOnSave()
+        {
+            string xml = "<text:table-of-content-entry-template xmlns:text=\"urn:oasis:names:tc:opendocument:xmlns:text:1.0\" text:outline-level=\"1\">"
+                + "<text:index-entry-span>, </text:index-entry-span><text:index-entry-page-number/></text:table-of-content-entry-template>";
+            InternalXmlReader reader = new InternalXmlReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)));
+
+            string written = null;
+
+            // Read on a worker: a reader that misses the span's end spins past the end of the input.
+            Assert.True(System.Threading.Tasks.Task.Run(() => written = new TableOfContentsEntryTemplate(reader).ToString()).Wait(20000));
+            Assert.Contains("<text:index-entry-span>, </text:index-entry-span><text:index-entry-page-number/>", written);
+        }
     }
 }

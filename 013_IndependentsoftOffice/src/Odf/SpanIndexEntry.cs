@@ -9,6 +9,7 @@ namespace Independentsoft.Office.Odf
     public class SpanIndexEntry :  ITableOfContentsEntryTemplateContent, IIllustrationIndexEntryTemplateContent
     {
         private string style;
+        private string text;
 
         /// <summary>
         /// Gets or sets a style.
@@ -33,15 +34,15 @@ namespace Independentsoft.Office.Odf
 
         private void Parse(InternalXmlReader parser)
         {
-            string localName = "span";
+            string localName = "index-entry-span";
             string uri = Namespace.TEXT;
 
             // A missing style-name leaves the style null, and ToString then writes no attribute
             // for it.
             this.style = parser.XmlReader.GetAttribute("style-name", Namespace.TEXT);
+            this.text = parser.ReadString();
 
-            // Skips any child content until the closing span, or stops at once when the element is
-            // self-closing; only the style is kept.
+            // Moves on to the closing span, or stops at once when the element is self-closing.
             while (!(parser.XmlReader.LocalName == localName && parser.XmlReader.NamespaceURI == uri && parser.XmlReader.NodeType == XmlNodeType.EndElement) &&
                 (!(parser.XmlReader.IsEmptyElement && parser.XmlReader.LocalName == localName && parser.XmlReader.NamespaceURI == uri)))
             {
@@ -55,7 +56,7 @@ namespace Independentsoft.Office.Odf
         /// <returns>Copy of the span index entry.</returns>
         public SpanIndexEntry Clone()
         {
-            return new SpanIndexEntry() { style = this.style };
+            return new SpanIndexEntry() { style = this.style, text = this.text };
         }
 
         IIllustrationIndexEntryTemplateContent IIllustrationIndexEntryTemplateContent.Clone()
@@ -81,9 +82,7 @@ namespace Independentsoft.Office.Odf
                 result += " text:style-name=\"" + Util.EncodeEscapeCharacters(style) + "\"";
             }            
            
-            // Always self-closing: any text inside the span is dropped when the entry is written
-            // back.
-            return "<text:span" + result + "/>";
+            return "<text:index-entry-span" + result + ">" + Util.EncodeEscapeCharacters(text) + "</text:index-entry-span>";
         }
     }
 }
