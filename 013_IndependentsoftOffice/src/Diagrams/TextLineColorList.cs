@@ -74,7 +74,7 @@ namespace Independentsoft.Office.Diagrams
                         colors.Add(c);
                     }
                 }
-                else if (b.xmlReader.LocalName == "srgbClr" && b.xmlReader.NamespaceURI == Namespace.A)
+                else if (b.xmlReader.LocalName == "scrgbClr" && b.xmlReader.NamespaceURI == Namespace.A)
                 {
                     if (b.xmlReader.IsStartElement())
                     {
@@ -82,11 +82,11 @@ namespace Independentsoft.Office.Diagrams
                         colors.Add(c);
                     }
                 }
-                else if (b.xmlReader.LocalName == "scrgbClr" && b.xmlReader.NamespaceURI == Namespace.A)
+                else if (b.xmlReader.LocalName == "srgbClr" && b.xmlReader.NamespaceURI == Namespace.A)
                 {
                     if (b.xmlReader.IsStartElement())
                     {
-                        // The scrgbClr element maps to RgbHexColor and srgbClr maps to RgbColor;
+                        // The srgbClr element maps to RgbHexColor and scrgbClr maps to RgbColor;
                         // ToString writes whatever each color object emits.
                         RgbHexColor c = new RgbHexColor(b);
                         colors.Add(c);
@@ -148,7 +148,7 @@ namespace Independentsoft.Office.Diagrams
             string attributes = "";
 
             // CounterClock and None act as defaults: those values are left out of the markup. For
-            // example, CounterClock with None gives a bare "<a:ln>".
+            // example, CounterClock with None gives a bare "<dgm:txLinClrLst>".
             if (hueDirection != HueDirection.CounterClock)
             {
                 attributes = attributes + " hueDir=\"" + Enums.GetString(hueDirection) + "\"";
@@ -160,7 +160,7 @@ namespace Independentsoft.Office.Diagrams
                 attributes = attributes + " meth=\"" + Enums.GetString(colorApplicationMethod) + "\"";
             }
 
-            xml = "<a:ln" + attributes + ">";
+            xml = "<dgm:txLinClrLst" + attributes + ">";
 
             // An empty list still writes an opening and closing tag with nothing between them.
             for (int i = 0; i < colors.Count; i++)
@@ -168,7 +168,7 @@ namespace Independentsoft.Office.Diagrams
                 xml += colors[i].ToString();
             }
 
-            xml += "</a:ln>";
+            xml += "</dgm:txLinClrLst>";
 
             return xml;
         }
