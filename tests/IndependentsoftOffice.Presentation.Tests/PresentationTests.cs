@@ -208,6 +208,9 @@ namespace IndependentsoftOffice.Presentation.Tests
             ViewProperties read = new ViewProperties(Encoding.UTF8.GetBytes(properties.ToString()));
 
             Assert.True(read.SlideViewProperties.CommonSlideViewProperties.SnapToGrid);
+            Assert.Contains(" snapToGrid=\"1\"", properties.ToString());
+            string xml = "<p:cSldViewPr xmlns:p=\"" + Namespace.P + "\" snapToGrid=\"1\"/>";
+            Assert.True(new CommonSlideViewProperties(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml)))).SnapToGrid);
         }
 
         [Fact]

@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Presentation
 		private void Parse(InternalXmlReader reader)
 		{
 			string showGuidesAttribute = reader.XmlReader.GetAttribute("showGuides");
-			string snapToGridAttribute = reader.XmlReader.GetAttribute("snapObjToGrid");
+			string snapToGridAttribute = reader.XmlReader.GetAttribute("snapToGrid");
 			string snapToObjectsAttribute = reader.XmlReader.GetAttribute("snapToObjects");
 
 			// A missing or empty attribute leaves the flag at its default of false.
@@ -124,7 +124,7 @@ namespace Independentsoft.Office.Presentation
 			// false.
 			if (snapToGrid)
 			{
-				attributeStr += " snapObjToGrid=\"1\"";
+				attributeStr += " snapToGrid=\"1\"";
 			}
 
 			if (snapToObjects)
