@@ -214,6 +214,17 @@ namespace IndependentsoftOffice.Presentation.Tests
         }
 
         [Fact]
+        public void PhotoAlbumKeepsShowCaptionsAndItsReaderStops()
+        {
+            string xml = new PhotoAlbum { ShowCaptions = true }.ToString().Replace("<p:photoAlbum", "<p:photoAlbum xmlns:p=\"" + Namespace.P + "\"");
+
+            System.Threading.Tasks.Task<PhotoAlbum> read = System.Threading.Tasks.Task.Run(() => new PhotoAlbum(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml)))));
+
+            Assert.True(read.Wait(5000), "reading the photo album did not end");
+            Assert.True(read.Result.ShowCaptions);
+        }
+
+        [Fact]
         public void ShowPropertiesWithAllSlidesReadBack()
         {
             ShowProperties properties = new ShowProperties();

@@ -54,7 +54,7 @@ public class PhotoAlbum
 
 		// Skips any content up to the closing photoAlbum tag so the caller resumes after this
 		// element.
-		while ((parser.XmlReader.LocalName != "photoAlbum" || parser.XmlReader.NamespaceURI != Namespace.A) && 
+		while ((parser.XmlReader.LocalName != "photoAlbum" || parser.XmlReader.NamespaceURI != Namespace.P) && 
 			  (parser.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
 		{			
 			parser.XmlReader.Read();
@@ -88,7 +88,7 @@ public class PhotoAlbum
         
 		if(showCaptions)
 		{
-			@string += " showCaptions=\"false\"";
+			@string += " showCaptions=\"true\"";
 		}        
 		
 		if(layout != PhotoAlbumLayout.None)
