@@ -31,8 +31,8 @@ namespace Independentsoft.Office.Presentation
 		{
 			string localName = "outlineViewPr";
 
-			// The loop ends on the outlineViewPr end tag in the PresentationDrawing namespace,
-			// while the cViewPr child is matched in the Presentation namespace.
+			// The loop ends on the outlineViewPr end tag; it and the cViewPr child are matched in
+			// the Presentation namespace.
 			while(doc.XmlReader.LocalName != localName || doc.XmlReader.NamespaceURI != Namespace.P || doc.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
 			{
 				if(doc.XmlReader.LocalName == "cViewPr" && doc.XmlReader.NamespaceURI == Namespace.P && doc.XmlReader.IsStartElement() == true)
