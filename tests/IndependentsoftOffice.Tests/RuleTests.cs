@@ -235,6 +235,11 @@ namespace IndependentsoftOffice.Tests
             chartSheet.PageMargins = new PageMargins();
             string chartXml = chartSheet.ToString();
             Assert.True(chartXml.IndexOf("<customSheetViews>") < chartXml.IndexOf("<pageMargins"), chartXml);
+
+            AutoFilter autoFilter = new AutoFilter("A1:B4") { SortState = new SortState() };
+            autoFilter.FilterColumns.Add(new FilterColumn());
+            string filterXml = autoFilter.ToString();
+            Assert.True(filterXml.IndexOf("<filterColumn") < filterXml.IndexOf("<sortState"), filterXml);
         }
 
         [Fact]

@@ -116,16 +116,16 @@ namespace Independentsoft.Office.Spreadsheet
 			{
 				text = text + " ref=\"" + Util.GetXmlEncoded(reference) + "\"";
 			}
-			// The sort state is written before the filter columns, whatever order they had when
-			// read.
+			// The filter columns are written before the sort state, as the schema orders them,
+			// whatever order they had when read.
 			string text2 = "<autoFilter" + text + ">";
-			if (sortState != null)
-			{
-				text2 += sortState.ToString();
-			}
 			for (int i = 0; i < filterColumnList.Count; i++)
 			{
 				text2 += filterColumnList[i].ToString();
+			}
+			if (sortState != null)
+			{
+				text2 += sortState.ToString();
 			}
 			text2 += "</autoFilter>";
 			return text2;
