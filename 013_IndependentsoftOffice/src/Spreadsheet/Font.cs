@@ -247,8 +247,8 @@ namespace Independentsoft.Office.Spreadsheet
         /// <returns>Clone of Font instance.</returns>
         public Font Clone()
         {
-            // Color is deep-copied, but Underline is shared by reference, so changing the
-            // underline on the clone also changes it on the source.
+            // Color and Underline are deep-copied, so changing either on the clone leaves the
+            // source unchanged.
             Font clone = new Font();
             clone.bold = bold;
             clone.characterSet = characterSet;
