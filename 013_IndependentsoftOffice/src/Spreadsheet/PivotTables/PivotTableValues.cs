@@ -30,7 +30,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 
         private void Parse(XmlReader reader)
         {
-            backgroundColor = reader.GetAttribute("b");
+            backgroundColor = reader.GetAttribute("bc");
             caption = reader.GetAttribute("c");
             value = reader.GetAttribute("v");
             // Empty or missing attributes leave the defaults (-1 for counts, false for flags).
@@ -64,9 +64,9 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
             {
                 underline = Utility.ParseBoolean(reader.GetAttribute("un"));
             }
-            if (reader.GetAttribute("v") != null && reader.GetAttribute("v").Length > 0) 
+            if (reader.GetAttribute("b") != null && reader.GetAttribute("b").Length > 0) 
             {
-                bold = Utility.ParseBoolean(reader.GetAttribute("v"));
+                bold = Utility.ParseBoolean(reader.GetAttribute("b"));
             }
             // If several "x" children appear, the last one's v attribute sets index. "x" elements
             // outside the main namespace are ignored.
@@ -148,7 +148,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 
             if (backgroundColor != null)
             {
-                str = str + " b=\"" + SchemaNames.EncodeXml(backgroundColor) + "\"";
+                str = str + " bc=\"" + SchemaNames.EncodeXml(backgroundColor) + "\"";
             }
 
             if (foregroundColor != null)
@@ -173,7 +173,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 
             if (bold) 
             {
-                str = str + " v=\"1\"";
+                str = str + " b=\"1\"";
             }
 
             // The output ends with "</i>" but never opens it, so the caller must write the opening
