@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
             string si = reader.XmlReader.GetAttribute("si");
             string sAsXf = reader.XmlReader.GetAttribute("s");
             string sheetId = reader.XmlReader.GetAttribute("sheetId");
-            string hidden = reader.XmlReader.GetAttribute("hidden");
+            string hidden = reader.XmlReader.GetAttribute("xfDxf");
 
             if (len != null && len.Length > 0)
             {
@@ -115,7 +115,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
 
             if (rowColumnFormattingChange)
             {
-                xml = xml + " rcc=\"1\"";
+                xml = xml + " xfDxf=\"1\"";
             }
 
             if (styleRevision)
