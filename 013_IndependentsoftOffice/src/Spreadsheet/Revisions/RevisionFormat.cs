@@ -29,10 +29,10 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
 
         private void Parse(InternalXmlReader reader)
         {
-            ReferenceSequence = reader.XmlReader.GetAttribute("refOrSeq");
+            ReferenceSequence = reader.XmlReader.GetAttribute("sqref");
 
-            string len = reader.XmlReader.GetAttribute("len");
-            string si = reader.XmlReader.GetAttribute("si");
+            string len = reader.XmlReader.GetAttribute("length");
+            string si = reader.XmlReader.GetAttribute("start");
             string sAsXf = reader.XmlReader.GetAttribute("s");
             string sheetId = reader.XmlReader.GetAttribute("sheetId");
             string hidden = reader.XmlReader.GetAttribute("xfDxf");
@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
                     xf = new Styles.Format(reader);
                 }
 
-                if (reader.XmlReader.LocalName == "format" && reader.XmlReader.NamespaceURI == Namespace.Main && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "rfmt" && reader.XmlReader.NamespaceURI == Namespace.Main && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -125,27 +125,27 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
 
             if (referenceSequence != null)
             {
-                xml = xml + " refOrSeq=\"" + Utilities.EncodeXml(referenceSequence) + "\"";
+                xml = xml + " sqref=\"" + Utilities.EncodeXml(referenceSequence) + "\"";
             }
 
             if (startIndex > -1)
             {
-                xml = xml + " si=\"" + startIndex.ToString() + "\"";
+                xml = xml + " start=\"" + startIndex.ToString() + "\"";
             }
 
             if (length > -1)
             {
-                xml = xml + " len=\"" + length.ToString() + "\"";
+                xml = xml + " length=\"" + length.ToString() + "\"";
             }
 
-            string returnValue = "<format" + xml + ">";
+            string returnValue = "<rfmt" + xml + ">";
 
             if (xf != null)
             {
                 returnValue = returnValue + xf.ToString();
             }
 
-            returnValue = returnValue + "</format>";
+            returnValue = returnValue + "</rfmt>";
 
             return returnValue;
         }
