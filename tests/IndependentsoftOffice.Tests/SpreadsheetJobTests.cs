@@ -145,6 +145,17 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void SaveListsEveryExternalLinkAsAnExternalReference()
+        {
+            Workbook workbook = NewWorkbook();
+            workbook.ExternalLinks.Add(new Independentsoft.Office.Spreadsheet.ExternalLinks.ExternalLink());
+            workbook.ExternalLinks.Add(new Independentsoft.Office.Spreadsheet.ExternalLinks.ExternalLink());
+
+            string part = System.Text.Encoding.UTF8.GetString(Part(workbook, jv.vtr(124199)));
+            Assert.Equal(2, part.Split(new[] { jv.vtr(124170) + "rId" }, StringSplitOptions.None).Length - 1);
+        }
+
+        [Fact]
         public void CloneCopiesSheetsAndCellsIndependently()
         {
             Workbook workbook = NewWorkbook();

@@ -1970,20 +1970,19 @@ namespace Independentsoft.Office.Spreadsheet
 			if (this.customRelationships != null)
 			{
 				List<string> externalReferenceIds = new List<string>();
-				// Only the first external link relationship found is listed here.
-				RelationshipItem externalLinkRelationship = this.customRelationships.Items.GetByType(jv.vtr(125606));
-				if (externalLinkRelationship != null)
+				// Every external link relationship is listed here, in the order the links were added.
+				foreach (RelationshipItem externalLinkRelationship in this.customRelationships.Items.GetAllByType(jv.vtr(125606)))
 				{
 					externalReferenceIds.Add(externalLinkRelationship.ID);
-					if (externalReferenceIds.Count > 0)
+				}
+				if (externalReferenceIds.Count > 0)
+				{
+					xml += jv.vtr(124199);
+					for (int i = 0; i < externalReferenceIds.Count; i++)
 					{
-						xml += jv.vtr(124199);
-						for (int i = 0; i < externalReferenceIds.Count; i++)
-						{
-							xml = xml + jv.vtr(124170) + externalReferenceIds[i] + jv.vtr(26786);
-						}
-						xml += jv.vtr(124176);
+						xml = xml + jv.vtr(124170) + externalReferenceIds[i] + jv.vtr(26786);
 					}
+					xml += jv.vtr(124176);
 				}
 			}
 			if (this.definedNames.Count > 0)
