@@ -135,7 +135,7 @@ namespace Independentsoft.Office.Vml
 			string textInsetModeValue = handler.Reader.GetAttribute("inset", Namespace.Office);
 			string insetBorderFromPathValue = handler.Reader.GetAttribute("insetpen");
 			string isEmbeddedObjectValue = handler.Reader.GetAttribute("isembedobjecton", Namespace.Office);
-			string displayEmbeddedObjectAsIconValue = handler.Reader.GetAttribute("isembedobjecton", Namespace.Office);
+			string displayEmbeddedObjectAsIconValue = handler.Reader.GetAttribute("oleicon", Namespace.Office);
 			string hideShapeHandleValue = handler.Reader.GetAttribute("ishandle", Namespace.Office);
 			string preferRelativeResizeValue = handler.Reader.GetAttribute("preferrelative", Namespace.Office);
 			string printValue = handler.Reader.GetAttribute("print");
@@ -804,9 +804,9 @@ namespace Independentsoft.Office.Vml
 				attributes += " isembedobjecton=\"t\"";
 			}
 
-			if (displayEmbeddedObjectAsIcon && !isEmbeddedObject)
+			if (displayEmbeddedObjectAsIcon)
 			{
-				attributes += " isembedobjecton=\"t\"";
+				attributes += " o:oleicon=\"t\"";
 			}
 
 			if (hyperlinkTarget != null)
