@@ -308,6 +308,18 @@ namespace IndependentsoftOffice.Word.Tests
         }
 
         [Fact]
+        public void SavedBackgroundKeepsALightThemeShadeAndTint()
+        {
+            WordDocument document = new WordDocument();
+            document.Body.Add(NewParagraph("A"));
+            document.Background = new Background { Color = "FF0000", ThemeShade = 10, ThemeTint = 5 };
+
+            string main = SavedMainPart(document);
+            Background back = new WordDocument(new MemoryStream(MakePackage(null, main))).Background;
+            Assert.Equal((10, 5), (back.ThemeShade, back.ThemeTint));
+        }
+
+        [Fact]
         public void SavedVmlShadowKeepsItsId()
         {
             string body = "<w:p><w:r><w:pict><v:shape xmlns:v=\"urn:schemas-microsoft-com:vml\" style=\"width:10pt;height:10pt\"><v:shadow id=\"sh1\" on=\"t\"/></v:shape></w:pict></w:r></w:p>";

@@ -321,15 +321,15 @@ namespace Independentsoft.Office.Word
             {
                 themeString += " w:themeColor=\"" + Utils.GetThemeColorString(themeColor) + "\"";
             }
-            // Values are written as lowercase hex with no zero padding. For example, 191 becomes
-            // "bf" and 10 becomes "a".
+            // Values are written as two lowercase hex digits, the form ParseAttributes reads. For
+            // example, 191 becomes "bf" and 10 becomes "0a".
             if (themeShade > -1 && themeShade < 256)
             {
-                themeString += " w:themeShade=\"" + Convert.ToString(themeShade, 16) + "\"";
+                themeString += " w:themeShade=\"" + Convert.ToString(themeShade, 16).PadLeft(2, '0') + "\"";
             }
             if (themeTint > -1 && themeTint < 256)
             {
-                themeString += " w:themeTint=\"" + Convert.ToString(themeTint, 16) + "\"";
+                themeString += " w:themeTint=\"" + Convert.ToString(themeTint, 16).PadLeft(2, '0') + "\"";
             }
 
             value += themeString + ">";

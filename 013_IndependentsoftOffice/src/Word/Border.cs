@@ -188,9 +188,8 @@ namespace Independentsoft.Office.Word
                 innerXml += " w:themeColor=\"" + Utils.GetThemeColorString(themeColor) + "\"";
             }
 
-            // Only values from 0 to 255 are written, which keeps the output to at most two hex
-            // digits. Lowercase is used and there is no zero padding, so 10 is written as "a", not
-            // "0A", and the two-digit rule in Parse would then skip it.
+            // Only values from 0 to 255 are written, as two lowercase hex digits, so 10 is written
+            // as "0a", which the two-digit rule in Parse reads back.
             if (themeShade > -1 && themeShade < 256)
             {
                 innerXml += " w:themeShade=\"" + System.Convert.ToString(themeShade, 16).PadLeft(2, '0') + "\"";
