@@ -319,6 +319,18 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal((10, 5), (back.ThemeShade, back.ThemeTint));
         }
 
+        // A page break with clear, and a plain w:br read back, are saved as w:br attributes and read back.
+        [Fact]
+        public void SavedBreakKeepsItsTypeAndClear()
+        {
+            WordDocument document = new WordDocument(new MemoryStream(MakePackage("<w:p><w:r><w:br/><w:br w:type=\"page\" w:clear=\"all\"/></w:r></w:p>")));
+
+            string main = SavedMainPart(document);
+            Assert.DoesNotContain("w:type=\"\"", main);
+            Break[] breaks = new WordDocument(new MemoryStream(MakePackage(null, main))).GetRuns()[0].Content.OfType<Break>().ToArray();
+            Assert.Equal((2, BreakType.Page, BreakClear.All), (breaks.Length, breaks[1].Type, breaks[1].Clear));
+        }
+
         [Fact]
         public void SavedVmlShadowKeepsItsId()
         {

@@ -22,7 +22,7 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private BreakClear clear;
         /// <summary>
-        /// Line is the default, and ToString omits the type element for it, so a plain line break
+        /// Line is the default, and ToString omits the type attribute for it, so a plain line break
         /// is written as a bare w:br.
         /// </summary>
         private BreakType type = BreakType.Line;
@@ -100,20 +100,20 @@ namespace Independentsoft.Office.Word
         {
             string innerXml = "";
 
-            // The order is fixed as type, then clear; the type is left out only for Line.
-            if (type != BreakType.Line)
+            // The order is fixed as type, then clear; the type is left out for Line and for None
+            // (a w:br read without a type), which has no code.
+            if (type != BreakType.Line && type != BreakType.None)
             {
-                innerXml += "<w:type w:val=\"" + Utils.GetBreakTypeString(type) + "\"/>";
+                innerXml += " w:type=\"" + Utils.GetBreakTypeString(type) + "\"";
             }
 
             if (clear != BreakClear.None)
             {
-                innerXml += "<w:clear w:val=\"" + Utils.GetBreakClearString(clear) + "\"/>";
+                innerXml += " w:clear=\"" + Utils.GetBreakClearString(clear) + "\"";
             }
 
-            // Values are written as child-style elements inside the tag string rather than as
-            // attributes.
-            return "<w:br " + innerXml + "/>";
+            // Both values are attributes of w:br, as Run reads them.
+            return "<w:br" + innerXml + " />";
         }
 
         /// <summary>
