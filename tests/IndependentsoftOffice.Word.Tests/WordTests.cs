@@ -332,6 +332,18 @@ namespace IndependentsoftOffice.Word.Tests
         }
 
         [Fact]
+        public void DeletionKeepsItsStructuredDocumentTag()
+        {
+            Paragraph paragraph = new WordDocument(new MemoryStream(MakePackage("<w:p><w:del w:id=\"1\" w:author=\"Ann\"><w:sdt><w:sdtPr><w:alias w:val=\"Box\"/></w:sdtPr>"
+                + "<w:sdtContent><w:r><w:delText>gone</w:delText></w:r></w:sdtContent></w:sdt></w:del></w:p>"))).GetParagraphs()[0];
+
+            DeletedRunContent deleted = Assert.IsType<DeletedRunContent>(Assert.Single(paragraph.Content));
+            Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTagRun tag = Assert.IsType<Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTagRun>(Assert.Single(deleted.Content));
+            Assert.Equal("Box", tag.Properties.Alias);
+            Assert.IsType<Run>(Assert.Single(tag.Content));
+        }
+
+        [Fact]
         public void SavedVmlShadowKeepsItsId()
         {
             string body = "<w:p><w:r><w:pict><v:shape xmlns:v=\"urn:schemas-microsoft-com:vml\" style=\"width:10pt;height:10pt\"><v:shadow id=\"sh1\" on=\"t\"/></v:shape></w:pict></w:r></w:p>";

@@ -91,7 +91,7 @@ namespace Independentsoft.Office.Word
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlRun customXmlRun = new Independentsoft.Office.Word.CustomMarkup.CustomXmlRun(reader);
 						Content.Add(customXmlRun);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespace.W)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTagRun sdtRun = new Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTagRun(reader);
 						Content.Add(sdtRun);
