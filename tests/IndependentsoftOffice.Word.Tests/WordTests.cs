@@ -343,6 +343,21 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.IsType<Run>(Assert.Single(tag.Content));
         }
 
+        // An anchored drawing (its simplePos and wrap readers name elements by hidden strings, so they are left out): its docPr and frame locks are read (the reader stops), saved and read back.
+        [Fact]
+        public void AnchorKeepsItsIdNameAndLocking()
+        {
+            string body = "<w:p><w:r><w:drawing><wp:anchor xmlns:wp=\"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing\" simplePos=\"0\" relativeHeight=\"1\" behindDoc=\"0\" locked=\"0\" layoutInCell=\"1\" allowOverlap=\"1\">"
+                + "<wp:extent cx=\"100\" cy=\"100\"/><wp:docPr id=\"7\" name=\"Picture 7\"/><wp:cNvGraphicFramePr>"
+                + "<a:graphicFrameLocks xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" noChangeAspect=\"1\"/></wp:cNvGraphicFramePr></wp:anchor></w:drawing></w:r></w:p>";
+            System.Threading.Tasks.Task<WordDocument> open = System.Threading.Tasks.Task.Run(() => new WordDocument(new MemoryStream(MakePackage(body))));
+            Assert.True(open.Wait(TimeSpan.FromSeconds(10)));
+
+            string main = SavedMainPart(open.Result);
+            Independentsoft.Office.Word.Drawing.Anchor anchor = Assert.Single(new WordDocument(new MemoryStream(MakePackage(null, main))).GetContentElements().OfType<DrawingObject>()).Anchor;
+            Assert.Equal(("7", "Picture 7", true), (anchor.ID, anchor.Name, anchor.Locking.DisallowAspectRatioChange));
+        }
+
         [Fact]
         public void SavedVmlShadowKeepsItsId()
         {

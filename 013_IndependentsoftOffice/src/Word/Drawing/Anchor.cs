@@ -29,7 +29,7 @@ namespace Independentsoft.Office.Word.Drawing
         private Unit distanceRight;
 
         private GraphicFrameLocking graphicFrameProperties = new GraphicFrameLocking();
-        private NonVisualDrawingProperties nonvisualDrawingProperties = new NonVisualDrawingProperties();
+        private Properties nonvisualDrawingProperties = new Properties();
 
         private String anchorId;
         private String editId;
@@ -203,11 +203,11 @@ namespace Independentsoft.Office.Word.Drawing
                 }
                 else if (reader.LocalName == "cNvGraphicFramePr" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
-                    this.nonvisualDrawingProperties = new NonVisualDrawingProperties(wrapper);
-                }
-                else if (reader.LocalName == "cNvPr" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
-                {
                     this.graphicFrameProperties = new GraphicFrameLocking(wrapper);
+                }
+                else if (reader.LocalName == "docPr" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
+                {
+                    this.nonvisualDrawingProperties = new Properties(wrapper);
                 }
                 else if (reader.LocalName == "extLst" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
@@ -502,7 +502,7 @@ namespace Independentsoft.Office.Word.Drawing
 
         /// <summary>
         /// Builds the wp:anchor element as a string. Children are emitted in the order simplePos,
-        /// positionH, positionV, extent, effectExtent, wrapping, cNvPr, cNvGraphicFramePr, graphic,
+        /// positionH, positionV, extent, effectExtent, wrapping, docPr, cNvGraphicFramePr, graphic,
         /// then preserved extension children.
         /// </summary>
         public override string ToString()
@@ -641,10 +641,16 @@ namespace Independentsoft.Office.Word.Drawing
                 xml += "<wp:wrapNone />";
             }
 
+            // docPr is required, so one with the default id and an empty name stands in for an
+            // empty one.
             string nonVisualDrawingPropertiesXml = nonvisualDrawingProperties.ToString();
-            if (!NonVisualDrawingProperties.IsEmpty(nonVisualDrawingPropertiesXml))
+            if (!Properties.IsEmpty(nonVisualDrawingPropertiesXml))
             {
                 xml = xml + nonVisualDrawingPropertiesXml;
+            }
+            else
+            {
+                xml += "<wp:docPr id=\"1\" name=\"\" />";
             }
 
             // cNvGraphicFramePr is always present in the output, as an empty element when it has
