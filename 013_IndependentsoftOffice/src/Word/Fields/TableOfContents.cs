@@ -58,13 +58,13 @@ namespace Independentsoft.Office.Word.Fields
 					}
 
 					// Splitting on backslash drops the backslashes, so an element is compared only
-					// after trimming the text that follows each one.
+					// after trimming the text that follows each one and the asterisk of a format switch.
 					string[] elements = fieldCode.Substring(index).Split('\\');
 				
 					for (int i = 0; i < elements.Length; i++)
 					{
 						string element = elements[i];
-						element = element.Trim();
+						element = element.Trim().TrimStart('*').Trim();
 
 						if(element.Length > 0)
 						{

@@ -1,0 +1,29 @@
+using System.Text;
+using System.Threading.Tasks;
+using Independentsoft.Office.Word;
+using Independentsoft.Office.Word.CustomMarkup;
+using Independentsoft.Office.Word.Fields;
+using Independentsoft.Office.Word.FootnoteEndnote;
+using Independentsoft.Office.Word.Math;
+using Xunit;
+
+namespace IndependentsoftOffice.Word.Tests
+{
+    /// <summary>
+    /// Field codes, footnotes and glossary parts read back what the library writes. Like WordTests, these run behind
+    /// the evaluation check (LicensedJobs).
+    /// </summary>
+    [Collection(LicensedJobs.Name)]
+    public class FieldFootnoteGlossaryTests
+    {
+        [Fact]
+        public void TableOfContentsReadsItsFormatSwitch()
+        {
+            TableOfContents read = (TableOfContents)Field.Parse("TOC \\o \"1-3\" \\* FirstCap");
+            TableOfContents written = (TableOfContents)Field.Parse(new TableOfContents { IsCaps = true }.ToString());
+
+            Assert.True(read.IsFirstCap);
+            Assert.True(written.IsCaps);
+        }
+    }
+}
