@@ -25,5 +25,22 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.True(read.IsFirstCap);
             Assert.True(written.IsCaps);
         }
+
+        [Fact]
+        public void FootnoteKeepsItsIdTypeAndRangeMarksWhenReadBack()
+        {
+            Paragraph paragraph = new Paragraph();
+            paragraph.Add(new Run("note"));
+            Footnote footnote = new Footnote(3, FootnoteEndnoteType.Normal);
+            footnote.Add(paragraph);
+            footnote.Add(new CustomXmlDeletionEnd { ID = 5 });
+            DocumentFootnotes notes = new DocumentFootnotes();
+            notes.Footnotes.Add(footnote);
+
+            Footnote read = new DocumentFootnotes(Encoding.UTF8.GetBytes(notes.ToString())).Footnotes[0];
+
+            Assert.Equal((3L, FootnoteEndnoteType.Normal, 2), (read.ID, read.Type, read.Content.Count));
+            Assert.IsType<CustomXmlDeletionEnd>(read.Content[1]);
+        }
     }
 }

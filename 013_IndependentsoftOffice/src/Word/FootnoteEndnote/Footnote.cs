@@ -195,17 +195,17 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                     MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
                     content.Add(moveToRangeStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cellDel" && reader.XmlReader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(reader);
                     content.Add(customXmlDeletionEnd);
                 } 
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cellMerge" && reader.XmlReader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(reader);
                     content.Add(customXmlDeletionStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cellIns" && reader.XmlReader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(reader);
                     content.Add(customXmlInsertionEnd);
@@ -313,7 +313,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 		/// <summary>
 		/// The result is the type attribute, then the id attribute, then each block's own markup in
 		/// list order. For example, ID 3 with no kind gives &lt;w:footnote
-		/// id="3"&gt;…&lt;/w:footnote&gt;. The attribute values are written as given, without
+		/// w:id="3"&gt;…&lt;/w:footnote&gt;. The attribute values are written as given, without
 		/// escaping.
 		/// </summary>
 		public override String ToString()
@@ -322,13 +322,13 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
 			if (type != FootnoteEndnoteType.None)
 			{
-				footnote += " type=\"" + EnumHelper.GetString(type) + "\"";
+				footnote += " w:type=\"" + EnumHelper.GetString(type) + "\"";
 			}
 
 			// The test is "greater than", so the marker value itself is never written.
 			if (id > int.MinValue)
 			{
-				footnote += " id=\"" + id.ToString() + "\"";
+				footnote += " w:id=\"" + id.ToString() + "\"";
 			}
 
 			String outerXml = "<w:footnote" + footnote + ">";
