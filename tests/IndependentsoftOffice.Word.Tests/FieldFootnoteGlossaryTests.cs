@@ -42,5 +42,27 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal((3L, FootnoteEndnoteType.Normal, 2), (read.ID, read.Type, read.Content.Count));
             Assert.IsType<CustomXmlDeletionEnd>(read.Content[1]);
         }
+
+        [Fact]
+        public void GlossaryKeepsItsEntriesBodyAndMathWhenReadBack()
+        {
+            Paragraph paragraph = new Paragraph();
+            paragraph.Add(new Run("signature"));
+            GlossaryDocumentEntry entry = new GlossaryDocumentEntry { Name = "sig", Body = new GlossaryDocumentEntryBody() };
+            entry.Body.Add(paragraph);
+            entry.Body.Add(new MathParagraph());
+            GlossaryDocument glossary = new GlossaryDocument();
+            glossary.Entries.Add(entry);
+            byte[] xml = Encoding.UTF8.GetBytes(glossary.ToString());
+
+            Task<GlossaryDocument> reading = Task.Run(() => new GlossaryDocument(xml, null));
+
+            Assert.True(reading.Wait(10000), "reading the glossary did not end");
+            GlossaryDocumentEntry read = Assert.Single(reading.Result.Entries);
+            Assert.Equal("sig", read.Name);
+            Assert.Equal(2, read.Body.Content.Count);
+            Assert.IsType<Paragraph>(read.Body.Content[0]);
+            Assert.IsType<MathParagraph>(read.Body.Content[1]);
+        }
     }
 }

@@ -53,13 +53,13 @@ namespace Independentsoft.Office.Word
                     ignorable = reader.XmlReader.GetAttribute("Ignorable", Namespace.MC);                        
                 }
 
-                // Walks the whole part; only docPartPooling and background are read here, other
+                // Walks the whole part; only docParts and background are read here, other
                 // elements are skipped.
                 while (reader.XmlReader.Read())
                 {
-                    if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docPartPooling", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal))
+                    if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docParts", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal))
                     {
-                        // Scans until the closing or empty docPartPooling, handing each
+                        // Scans until the closing or empty docParts, handing each
                         // docPartEntry to its own reader, which leaves the cursor on that entry's
                         // end.
                         while (true)
@@ -72,7 +72,7 @@ namespace Independentsoft.Office.Word
 
                             // The empty-element test stops the scan when the pool has no children,
                             // since no end tag would follow.
-                            if (string.Equals(reader.XmlReader.LocalName, "docPartPooling", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                            if (string.Equals(reader.XmlReader.LocalName, "docParts", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                             {
                                 break;
                             }
@@ -200,8 +200,10 @@ namespace Independentsoft.Office.Word
             string xml = "<w:glossaryDocument";
 
             // The w prefix is always declared here, since entries and background write w-prefixed
-            // elements.
+            // elements; so are the prefixes that entry content writes (math, relationships,
+            // drawings, VML), as the document and notes parts declare them.
             xml += " xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"";
+            xml += " xmlns:wpc=\"" + Namespace.Wpc + "\" xmlns:o=\"" + Namespace.O + "\" xmlns:r=\"" + Namespace.R + "\" xmlns:m=\"" + Namespace.M + "\" xmlns:v=\"" + Namespace.V + "\" xmlns:wp14=\"" + Namespace.WP14 + "\" xmlns:wp=\"" + Namespace.WP + "\" xmlns:w10=\"" + Namespace.W10 + "\" xmlns:w14=\"" + Namespace.W14 + "\" xmlns:w15=\"" + Namespace.W15 + "\" xmlns:wpg=\"" + Namespace.Wpg + "\" xmlns:wpi=\"" + Namespace.Wpi + "\" xmlns:wne=\"" + Namespace.Wne + "\" xmlns:wps=\"" + Namespace.Wps + "\"";
 
             if (ignorable != null)
             {

@@ -29,9 +29,9 @@ namespace Independentsoft.Office.Word
             // reader being left on that element.
             while (true)
             {
-                if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docPart", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal))
+                if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "body", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal))
                 {
-                    // A repeated docPart or docPartPr replaces the earlier one, so only the last
+                    // A repeated body or docPartPr replaces the earlier one, so only the last
                     // is kept.
                     body = new GlossaryDocumentEntryBody(reader);
                 }

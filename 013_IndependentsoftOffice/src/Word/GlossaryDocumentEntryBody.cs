@@ -156,14 +156,14 @@ namespace Independentsoft.Office.Word
                     MoveToRunContent moveToRunContent = new MoveToRunContent(reader);
                     content.Add(moveToRunContent);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.M)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
                     // Both math elements are matched in the Math namespace rather than the W
                     // namespace.
                     Independentsoft.Office.Word.Math.OfficeMath officeMath = new Independentsoft.Office.Word.Math.OfficeMath(reader);
                     content.Add(officeMath);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.M)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
                     Independentsoft.Office.Word.Math.MathParagraph mathParagraph = new Independentsoft.Office.Word.Math.MathParagraph(reader);
                     content.Add(mathParagraph);
