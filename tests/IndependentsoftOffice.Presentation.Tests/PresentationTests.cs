@@ -208,6 +208,20 @@ namespace IndependentsoftOffice.Presentation.Tests
             ViewProperties read = new ViewProperties(Encoding.UTF8.GetBytes(properties.ToString()));
 
             Assert.True(read.SlideViewProperties.CommonSlideViewProperties.SnapToGrid);
+            Assert.Contains(" snapToGrid=\"1\"", properties.ToString());
+            string xml = "<p:cSldViewPr xmlns:p=\"" + Namespace.P + "\" snapToGrid=\"1\"/>";
+            Assert.True(new CommonSlideViewProperties(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml)))).SnapToGrid);
+        }
+
+        [Fact]
+        public void PhotoAlbumKeepsShowCaptionsAndItsReaderStops()
+        {
+            string xml = new PhotoAlbum { ShowCaptions = true }.ToString().Replace("<p:photoAlbum", "<p:photoAlbum xmlns:p=\"" + Namespace.P + "\"");
+
+            System.Threading.Tasks.Task<PhotoAlbum> read = System.Threading.Tasks.Task.Run(() => new PhotoAlbum(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml)))));
+
+            Assert.True(read.Wait(5000), "reading the photo album did not end");
+            Assert.True(read.Result.ShowCaptions);
         }
 
         [Fact]

@@ -308,6 +308,57 @@ namespace IndependentsoftOffice.Word.Tests
         }
 
         [Fact]
+        public void SavedBackgroundKeepsALightThemeShadeAndTint()
+        {
+            WordDocument document = new WordDocument();
+            document.Body.Add(NewParagraph("A"));
+            document.Background = new Background { Color = "FF0000", ThemeShade = 10, ThemeTint = 5 };
+
+            string main = SavedMainPart(document);
+            Background back = new WordDocument(new MemoryStream(MakePackage(null, main))).Background;
+            Assert.Equal((10, 5), (back.ThemeShade, back.ThemeTint));
+        }
+
+        // A page break with clear, and a plain w:br read back, are saved as w:br attributes and read back.
+        [Fact]
+        public void SavedBreakKeepsItsTypeAndClear()
+        {
+            WordDocument document = new WordDocument(new MemoryStream(MakePackage("<w:p><w:r><w:br/><w:br w:type=\"page\" w:clear=\"all\"/></w:r></w:p>")));
+
+            string main = SavedMainPart(document);
+            Assert.DoesNotContain("w:type=\"\"", main);
+            Break[] breaks = new WordDocument(new MemoryStream(MakePackage(null, main))).GetRuns()[0].Content.OfType<Break>().ToArray();
+            Assert.Equal((2, BreakType.Page, BreakClear.All), (breaks.Length, breaks[1].Type, breaks[1].Clear));
+        }
+
+        [Fact]
+        public void DeletionKeepsItsStructuredDocumentTag()
+        {
+            Paragraph paragraph = new WordDocument(new MemoryStream(MakePackage("<w:p><w:del w:id=\"1\" w:author=\"Ann\"><w:sdt><w:sdtPr><w:alias w:val=\"Box\"/></w:sdtPr>"
+                + "<w:sdtContent><w:r><w:delText>gone</w:delText></w:r></w:sdtContent></w:sdt></w:del></w:p>"))).GetParagraphs()[0];
+
+            DeletedRunContent deleted = Assert.IsType<DeletedRunContent>(Assert.Single(paragraph.Content));
+            Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTagRun tag = Assert.IsType<Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTagRun>(Assert.Single(deleted.Content));
+            Assert.Equal("Box", tag.Properties.Alias);
+            Assert.IsType<Run>(Assert.Single(tag.Content));
+        }
+
+        // An anchored drawing (its simplePos and wrap readers name elements by hidden strings, so they are left out): its docPr and frame locks are read (the reader stops), saved and read back.
+        [Fact]
+        public void AnchorKeepsItsIdNameAndLocking()
+        {
+            string body = "<w:p><w:r><w:drawing><wp:anchor xmlns:wp=\"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing\" simplePos=\"0\" relativeHeight=\"1\" behindDoc=\"0\" locked=\"0\" layoutInCell=\"1\" allowOverlap=\"1\">"
+                + "<wp:extent cx=\"100\" cy=\"100\"/><wp:docPr id=\"7\" name=\"Picture 7\"/><wp:cNvGraphicFramePr>"
+                + "<a:graphicFrameLocks xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" noChangeAspect=\"1\"/></wp:cNvGraphicFramePr></wp:anchor></w:drawing></w:r></w:p>";
+            System.Threading.Tasks.Task<WordDocument> open = System.Threading.Tasks.Task.Run(() => new WordDocument(new MemoryStream(MakePackage(body))));
+            Assert.True(open.Wait(TimeSpan.FromSeconds(10)));
+
+            string main = SavedMainPart(open.Result);
+            Independentsoft.Office.Word.Drawing.Anchor anchor = Assert.Single(new WordDocument(new MemoryStream(MakePackage(null, main))).GetContentElements().OfType<DrawingObject>()).Anchor;
+            Assert.Equal(("7", "Picture 7", true), (anchor.ID, anchor.Name, anchor.Locking.DisallowAspectRatioChange));
+        }
+
+        [Fact]
         public void SavedVmlShadowKeepsItsId()
         {
             string body = "<w:p><w:r><w:pict><v:shape xmlns:v=\"urn:schemas-microsoft-com:vml\" style=\"width:10pt;height:10pt\"><v:shadow id=\"sh1\" on=\"t\"/></v:shape></w:pict></w:r></w:p>";
