@@ -3,7 +3,7 @@ using System.Xml;
 namespace Independentsoft.Office.Word.Drawing
 {
     /// <summary>
-    /// The wp:docPr element of an inline drawing: its id, name, description and hidden flag.
+    /// The wp:docPr element of an inline or anchored drawing: its id, name, description and hidden flag.
     /// </summary>
     internal class Properties
     {
