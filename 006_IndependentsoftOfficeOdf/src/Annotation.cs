@@ -64,8 +64,6 @@ namespace Independentsoft.Office.Odf
         /// <param name="list">The list to be added to the annotation content</param>
         public void Add(List list)
         {            
-            // The cast is only there to choose the ITextContent overload, and the item is stored
-            // in content.
             content.Add(list);
         }
 

@@ -27,8 +27,7 @@ namespace Independentsoft.Office.Presentation
 		private void Load(InternalXmlReader reader)
 		{
 			string dirAttribute = reader.XmlReader.GetAttribute("dir");
-			// The casts are redundant since GetAttribute already returns string; both attributes
-			// are read before the reader moves on.
+			// Both attributes are read before the reader moves on.
 			string hasBounceAttribute = reader.XmlReader.GetAttribute("hasBounce");
 
 			if(dirAttribute != null && dirAttribute.Length > 0)
