@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
             string si = reader.XmlReader.GetAttribute("start");
             string sAsXf = reader.XmlReader.GetAttribute("s");
             string sheetId = reader.XmlReader.GetAttribute("sheetId");
-            string hidden = reader.XmlReader.GetAttribute("xfDxf");
+            string xfDxf = reader.XmlReader.GetAttribute("xfDxf");
 
             if (len != null && len.Length > 0)
             {
@@ -57,9 +57,9 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
                 sheetID = Int32.Parse(sheetId);
             }
 
-            if (hidden != null && hidden.Length > 0)
+            if (xfDxf != null && xfDxf.Length > 0)
             {
-                rowColumnFormattingChange = Convert.ToBoolean(Convert.ToInt32(hidden));
+                rowColumnFormattingChange = Convert.ToBoolean(Convert.ToInt32(xfDxf));
             }
 
             while (true)
