@@ -94,8 +94,8 @@ namespace Independentsoft.Office.Presentation
 
             if (attributeType != null && attributeType.Length > 0)
             {
-                // The type is mapped through Util. An absent or empty attribute leaves the type at
-                // None.
+                // The type is mapped through SlideEnumConverter. An absent or empty attribute
+                // leaves the type at None.
                 type = Independentsoft.Office.Presentation.SlideEnumConverter.ParseSlideSizeType(attributeType);
             }
         }

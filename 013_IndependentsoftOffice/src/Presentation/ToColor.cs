@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Presentation
         }
 
         /// <summary>
-        /// Reads a p14:to element from the parser's current position and leaves the reader on its
+        /// Reads a p:to element from the parser's current position and leaves the reader on its
         /// end tag, or on the element itself when it is empty.
         /// </summary>
         internal ToColor(InternalXmlReader b)
