@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Word
                                 Entries.Add(item);
                             }
 
-                            // The empty-element test stops the scan when the pool has no children,
+                            // The empty-element test stops the scan when docParts has no children,
                             // since no end tag would follow.
                             if (string.Equals(reader.XmlReader.LocalName, "docParts", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                             {
