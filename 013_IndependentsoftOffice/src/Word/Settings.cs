@@ -1813,7 +1813,7 @@ namespace Independentsoft.Office.Word
             public override string ToString()
             {
                 // The ignorable attribute is added only when it is set. Its value passes through
-                // al.akn and then al.akp before it is placed inside the tag.
+                // Util.RemoveXmlns and then Util.EncodeEscapeCharacters before it is placed inside the tag.
                 string openingTag = jv.vtr(9777) + ((ignorable == null) ? "" : jv.vtr(32456) + Util.EncodeEscapeCharacters(Util.RemoveXmlns(ignorable, true)) + jv.vtr(24950)) + jv.vtr(32431);
                 // Stores the tag so IsEmpty can later recognise a settings part with no content. Any
                 // ToString call on any instance overwrites it.
