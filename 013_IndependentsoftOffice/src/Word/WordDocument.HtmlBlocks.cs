@@ -447,7 +447,7 @@ namespace Independentsoft.Office.Word
             }
             else if (x.TextDirection == TextDirection.LeftRightTopBottom)
             {
-                cssClass.Append("text-align:right;");
+                cssClass.Append("text-align:left;");
             }
 
             string style = cssClass.Length > 0 ? string.Format(" style=\"{0}\"", cssClass) : "";
