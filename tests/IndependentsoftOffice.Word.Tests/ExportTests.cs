@@ -36,5 +36,24 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.DoesNotContain("text-align:right", html);
             Assert.Contains("<td style=\"text-align:left;\">", html);
         }
+
+        [Fact]
+        public void RtfBookmarkEndClosesItsStartByName()
+        {
+            WordDocument document = new WordDocument();
+            Paragraph paragraph = new Paragraph();
+            paragraph.Add(new BookmarkStart { Name = "intro", ID = 3 });
+            paragraph.Add(new Run("text"));
+            paragraph.Add(new BookmarkEnd { ID = 3 });
+            document.Body.Add(paragraph);
+            string file = Path.GetTempFileName();
+
+            document.SaveAsRtf(file);
+
+            string rtf = File.ReadAllText(file);
+            File.Delete(file);
+            Assert.Contains(jv.vtr(6075) + "intro" + jv.vtr(32436), rtf);
+            Assert.Contains(jv.vtr(6068) + "intro" + jv.vtr(32436), rtf);
+        }
     }
 }

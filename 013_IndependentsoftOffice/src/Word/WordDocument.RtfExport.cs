@@ -316,6 +316,8 @@ namespace Independentsoft.Office.Word
             // from an earlier save.
             citationTags = new List<string>();
             fixedCitationTags = new List<string>();
+            // Bookmark ends look up the names of the starts written by this save only.
+            rtfBookmarkNames.Clear();
 
             AddFont("system");
 

@@ -2,6 +2,9 @@ namespace Independentsoft.Office.Word
 {
 	public partial class WordDocument : OfficeDocument
 	{
+		// The names of the bookmark starts written by the current SaveAsRtf, by bookmark ID.
+		private System.Collections.Generic.Dictionary<long, string> rtfBookmarkNames = new System.Collections.Generic.Dictionary<long, string>();
+
 		private void WriteRtfHeadersFooters(System.Text.StringBuilder rtf, Independentsoft.Office.Word.Sections.Section section)
 		{
 			// The title-page flag is written before any header or footer group, so the first-page
@@ -380,20 +383,22 @@ namespace Independentsoft.Office.Word
 						{
 							BookmarkStart bookmarkStart = content as BookmarkStart;
 							// A bookmark start with a null or empty name is dropped. The name is
-							// passed through bkw before it is written.
+							// passed through EscapeRtf before it is written, and kept by ID for its end.
 							if (!string.IsNullOrEmpty(bookmarkStart.Name))
 							{
+								rtfBookmarkNames[bookmarkStart.ID] = bookmarkStart.Name;
 								rtf.Append(jv.vtr(6075) + EscapeRtf(bookmarkStart.Name) + jv.vtr(32436));
 							}
 						}
 						else if (content as BookmarkEnd != null)
 						{
 							BookmarkEnd bookmarkEnd = content as BookmarkEnd;
-							// A bookmark end is written by its numeric ID, and negative IDs are
-							// skipped.
-							if (bookmarkEnd.ID > -1)
+							// A bookmark end is written by the name of the start with its ID, so
+							// it closes that start; an end whose start was not written is skipped.
+							string bookmarkName;
+							if (rtfBookmarkNames.TryGetValue(bookmarkEnd.ID, out bookmarkName))
 							{
-								rtf.Append(jv.vtr(6068) + bookmarkEnd.ID.ToString() + jv.vtr(32436));
+								rtf.Append(jv.vtr(6068) + EscapeRtf(bookmarkName) + jv.vtr(32436));
 							}
 						}
 						else if (content as Independentsoft.Office.Word.Fields.SimpleField != null)
