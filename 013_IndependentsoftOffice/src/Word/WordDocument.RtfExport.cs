@@ -100,9 +100,9 @@ namespace Independentsoft.Office.Word
                     // same name is overwritten.
                     bookmarkCounter++;
 
-                    string pictureType = GetPictureType(imageType);
-                    // The extension comes from GetPictureType, so it includes the backslash
-                    // control-word text, e.g. "\png".
+                    // The extension is the subtype of the image's MIME type, e.g. "png", as the
+                    // HTML writer names its images.
+                    string pictureType = imageType.Substring(imageType.IndexOf('/') + 1);
                     string fileName = string.Format("image{0}.{1}", bookmarkCounter, pictureType);
                     System.IO.File.WriteAllBytes(System.IO.Path.Combine(htmlFilesPath, fileName), imageData);
 
