@@ -8,37 +8,37 @@ internal partial class SpreadsheetEnumConverter
     /// </summary>
     internal static Independentsoft.Office.Spreadsheet.DynamicFilterType ParseDynamicFilterType(string value)
     {
-        // Codes are matched exactly as they appear in the file, for example "M03" gives March and
+        // Codes are matched exactly as they appear in the file, for example "M3" gives March and
         // "today" gives Today.
         if (value == "aboveAverage")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.AboveAverage;
         else if (value == "belowAverage")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.BelowAverage;
-        else if (value == "M1")
+        else if (value == "lastMonth")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.LastMonth;
-        else if (value == "Q4")
+        else if (value == "lastQuarter")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.LastQuarter;
         else if (value == "lastWeek")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.LastWeek;
-        else if (value == "L")
+        else if (value == "lastYear")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.LastYear;
-        else if (value == "M01")
+        else if (value == "M1")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.January;
-        else if (value == "M02")
+        else if (value == "M2")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.February;
-        else if (value == "M03")
+        else if (value == "M3")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.March;
-        else if (value == "M04")
+        else if (value == "M4")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.April;
-        else if (value == "M05")
+        else if (value == "M5")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.May;
-        else if (value == "M06")
+        else if (value == "M6")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.June;
-        else if (value == "M07")
+        else if (value == "M7")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.July;
-        else if (value == "M08")
+        else if (value == "M8")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.August;
-        else if (value == "M09")
+        else if (value == "M9")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.September;
         else if (value == "M10")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.October;
@@ -46,13 +46,13 @@ internal partial class SpreadsheetEnumConverter
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.November;
         else if (value == "M12")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.December;
-        else if (value == "M2")
+        else if (value == "nextMonth")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.NextMonth;
-        else if (value == "Q5")
+        else if (value == "nextQuarter")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.NextQuarter;
         else if (value == "nextWeek")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.NextWeek;
-        else if (value == "LM")
+        else if (value == "nextYear")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.NextYear;
         else if (value == "Q1")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.FirstQuarter;
@@ -62,13 +62,13 @@ internal partial class SpreadsheetEnumConverter
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.ThirdQuarter;
         else if (value == "Q4")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.FourthQuarter;
-        else if (value == "M")
+        else if (value == "thisMonth")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.ThisMonth;
-        else if (value == "Q")
+        else if (value == "thisQuarter")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.ThisQuarter;
         else if (value == "thisWeek")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.ThisWeek;
-        else if (value == "LY")
+        else if (value == "thisYear")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.ThisYear;
         else if (value == "today")
             return Independentsoft.Office.Spreadsheet.DynamicFilterType.Today;
@@ -95,31 +95,31 @@ internal partial class SpreadsheetEnumConverter
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.BelowAverage)
             return "belowAverage";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.LastMonth)
-            return "M1";
+            return "lastMonth";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.LastQuarter)
-            return "Q4";
+            return "lastQuarter";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.LastWeek)
             return "lastWeek";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.LastYear)
-            return "L";
+            return "lastYear";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.January)
-            return "M01";
+            return "M1";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.February)
-            return "M02";
+            return "M2";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.March)
-            return "M03";
+            return "M3";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.April)
-            return "M04";
+            return "M4";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.May)
-            return "M05";
+            return "M5";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.June)
-            return "M06";
+            return "M6";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.July)
-            return "M07";
+            return "M7";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.August)
-            return "M08";
+            return "M8";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.September)
-            return "M09";
+            return "M9";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.October)
             return "M10";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.November)
@@ -127,13 +127,13 @@ internal partial class SpreadsheetEnumConverter
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.December)
             return "M12";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.NextMonth)
-            return "M2";
+            return "nextMonth";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.NextQuarter)
-            return "Q5";
+            return "nextQuarter";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.NextWeek)
             return "nextWeek";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.NextYear)
-            return "LM";
+            return "nextYear";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.FirstQuarter)
             return "Q1";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.SecondQuarter)
@@ -143,13 +143,13 @@ internal partial class SpreadsheetEnumConverter
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.FourthQuarter)
             return "Q4";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.ThisMonth)
-            return "M";
+            return "thisMonth";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.ThisQuarter)
-            return "Q";
+            return "thisQuarter";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.ThisWeek)
             return "thisWeek";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.ThisYear)
-            return "LY";
+            return "thisYear";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.Today)
             return "today";
         else if (type == Independentsoft.Office.Spreadsheet.DynamicFilterType.Tomorrow)
