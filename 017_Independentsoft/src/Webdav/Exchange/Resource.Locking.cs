@@ -305,7 +305,7 @@ namespace Independentsoft.Webdav.Exchange
 
 	    public ActiveLock RefreshLock(ActiveLock activeLock)
 	    {
-		    return RefreshLock(resourceAddress, WebdavMethod.ContentType, activeLock);
+		    return RefreshLock(resourceAddress, activeLock.Timeout, activeLock);
 	    }
 
 	    public ActiveLock RefreshLock(int timeout, ActiveLock activeLock)
