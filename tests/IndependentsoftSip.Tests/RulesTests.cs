@@ -175,5 +175,16 @@ namespace IndependentsoftSip.Tests
 			Assert.Equal("sip:p1.example", bye.Uri);
 			Assert.StartsWith("<sip:p2.example>, <sip:p3.example>, ", bye.Header[StandardHeader.Route]);
 		}
+
+		[Fact]
+		public void PublishPriorityReadsAndWritesTokenWords()
+		{
+			Independentsoft.Sip.Methods.Publish publish = new Independentsoft.Sip.Methods.Publish();
+			publish.Header[StandardHeader.Priority] = "urgent";
+			Assert.Equal("urgent", publish.Priority);
+
+			publish.Priority = "emergency";
+			Assert.Equal("emergency", publish.Header[StandardHeader.Priority]);
+		}
 	}
 }

@@ -217,8 +217,7 @@ namespace Independentsoft.Sip.Methods
         /// </summary>
         public string Priority
         {
-            // Priority is plain text in this class, so any token is accepted. Publish exposes the
-            // same header as an int.
+            // Priority is plain text in this class, so any token is accepted.
             get
             {
                 return this.Header[StandardHeader.Priority];

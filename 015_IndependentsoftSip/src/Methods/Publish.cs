@@ -245,20 +245,16 @@ namespace Independentsoft.Sip.Methods
         /// <summary>
         /// Gets or sets priority.
         /// </summary>
-        public int Priority
+        public string Priority
         {
-            // Unlike the other request types, Priority is an int here. A non-numeric token in the
-            // header makes this getter throw FormatException, and a missing header throws
-            // ArgumentNullException.
+            // Priority is plain text, as in the other request types, so any token is accepted.
             get
             {
-                return int.Parse(this.Header[StandardHeader.Priority]);
+                return this.Header[StandardHeader.Priority];
             }
             set
             {
-                // Only numeric priorities can be written through this property. Word tokens would
-                // have to be placed in the header by other means.
-                this.Header[StandardHeader.Priority] = value.ToString();
+                this.Header[StandardHeader.Priority] = value;
             }
         }
 
