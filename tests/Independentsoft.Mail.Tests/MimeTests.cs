@@ -151,4 +151,16 @@ public class MimeTests
 
         Assert.Throws<MessageFormatException>(() => new Message(Encoding.UTF8.GetBytes("no separator here\r\n\r\nbody")));
     }
+
+    [Fact]
+    public void ImapSearchNotNegatesTheKeyAddedAfterIt()
+    {
+        Independentsoft.Email.Imap.SearchCriteria criteria = new Independentsoft.Email.Imap.SearchCriteria();
+        criteria.Seen = true;
+        criteria.Flagged = true;
+        criteria.Add("NOT");
+        criteria.Deleted = true;
+
+        Assert.Equal("SEEN FLAGGED NOT DELETED", criteria.ToString());
+    }
 }

@@ -58,17 +58,13 @@ namespace Independentsoft.Email.Imap
         /// <param name="searchKey">A searching key.</param>
         public void Add(string searchKey)
         {
-            // Keys that start with SearchKey.NOT are put in front of everything added so far, so
-            // the negation wraps the whole criteria built up to this point rather than only the
-            // next key. Example: with "SEEN " already present, adding "NOT" gives "NOT SEEN  ".
-            // The order of calls therefore matters: keys added after a NOT key are appended after
-            // it and are not negated.
+            // Keys that start with SearchKey.NOT are appended like any other key: in IMAP, NOT
+            // negates the one key that follows it, so the key to negate is added after the NOT
+            // key. Example: with "SEEN " already present, adding "NOT" and then DELETED gives
+            // "SEEN NOT DELETED ".
             if (searchKey.StartsWith(SearchKey.NOT))
             {
-                // The trailing space keeps the next appended key separated from the existing
-                // criteria; repeated spaces are harmless here because only the outer ends are
-                // trimmed in ToString.
-                criteria = searchKey + " " + criteria + " ";
+                criteria = criteria + searchKey + " ";
             }
             else
             {
