@@ -229,4 +229,16 @@ public class JobTests
         Assert.True(resource.Unlock(address, activeLock));
         Assert.True(resource.Delete(address));
     }
+
+    [Fact]
+    public void RefreshLockOfAnActiveLockKeepsItsTimeout()
+    {
+        Put("r.txt", "r");
+        Resource item = new Resource(new WebdavSession(fixture.Server.MailboxUrl, new NetworkCredential("user", "password")), folder + "/r.txt");
+
+        ActiveLock activeLock = item.Lock(120);
+
+        Assert.Equal("Second-120", item.RefreshLock(activeLock).Timeout);
+        Assert.True(item.Unlock(folder + "/r.txt", activeLock));
+    }
 }
