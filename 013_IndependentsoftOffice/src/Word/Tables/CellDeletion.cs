@@ -24,9 +24,9 @@ namespace Independentsoft.Office.Word.Tables
 
         private void Read(InternalXmlReader reader)
         {
-			this.Author = reader.XmlReader.GetAttribute("w:author", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-			string date = reader.XmlReader.GetAttribute("w:date", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-			string id = reader.XmlReader.GetAttribute("w:id", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			this.Author = reader.XmlReader.GetAttribute("author", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			string date = reader.XmlReader.GetAttribute("date", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			string id = reader.XmlReader.GetAttribute("id", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
 
 			// An absent or empty date leaves Date at its default, which ToString then omits.
 			if (date != null && date.Length > 0)
@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Word.Tables
             // resumes after this marker.
             while(!reader.XmlReader.EOF)
             {
-                if ("w:cellDel" == reader.XmlReader.LocalName && "http://schemas.openxmlformats.org/wordprocessingml/2006/main" == reader.XmlReader.NamespaceURI)
+                if ("cellDel" == reader.XmlReader.LocalName && "http://schemas.openxmlformats.org/wordprocessingml/2006/main" == reader.XmlReader.NamespaceURI)
                 {
 					if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
