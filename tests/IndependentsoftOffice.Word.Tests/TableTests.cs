@@ -42,5 +42,16 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal((3L, "Ann"), (deletion.ID, deletion.Author));
             Assert.Equal(("cellDel", false), (reader.XmlReader.LocalName, reader.XmlReader.EOF));
         }
+
+        [Fact]
+        public void CellMergeKeepsRevisedAndRemovedVerticalMergeApart()
+        {
+            WordDocument document = OpenTable("", "<w:cellMerge w:id=\"1\" w:author=\"Ann\" w:vMerge=\"" + jv.vtr(56607) + "\" w:vMergeOrig=\"" + jv.vtr(56580) + "\"/>");
+
+            CellMerge merge = document.GetContentElements().OfType<Cell>().Single().Merge;
+            Assert.Equal((1L, "Ann"), (merge.ID, merge.Author));
+            Assert.Equal((VerticalMergeRevisionType.VerticallySplitCell, VerticalMergeRevisionType.VerticallyMergedCell), (merge.RevisedVerticalMergeSetting, merge.RemovedVerticalMergeSetting));
+            Assert.Equal(new[] { "cell", "after" }, document.GetTexts().Select(t => t.Value));
+        }
     }
 }

@@ -290,7 +290,7 @@ namespace IndependentsoftOffice.Word.Tests
         [Fact]
         public void CellMergeAndSectionCodesAreTheSchemaCodes()
         {
-            CellMerge merge = new CellMerge { RemovedVerticalMergeSetting = VerticalMergeRevisionType.VerticallySplitCell, RevisedVerticalMergeSetting = VerticalMergeRevisionType.VerticallyMergedCell };
+            CellMerge merge = new CellMerge { RemovedVerticalMergeSetting = VerticalMergeRevisionType.VerticallyMergedCell, RevisedVerticalMergeSetting = VerticalMergeRevisionType.VerticallySplitCell };
             Assert.Contains("w:vMerge=\"rest\" w:vMergeOrig=\"cont\"", merge.ToString());
             Assert.Equal("nextColumn", Enumeration.ToString(SectionType.NextColumn));
             Assert.Equal(ScreenSize.Size800x600, Enumeration.LoadScreenSize("800x600"));

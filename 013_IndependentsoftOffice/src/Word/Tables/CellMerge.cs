@@ -30,13 +30,13 @@ namespace Independentsoft.Office.Word.Tables
 
         private void Read(InternalXmlReader reader)
         {
-			this.Author = reader.XmlReader.GetAttribute("w:author", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-			string date = reader.XmlReader.GetAttribute("w:date", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-			string id = reader.XmlReader.GetAttribute("w:id", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-			// The w:vMerge attribute feeds the removed setting and w:vMergeOrig the revised one;
+			this.Author = reader.XmlReader.GetAttribute("author", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			string date = reader.XmlReader.GetAttribute("date", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			string id = reader.XmlReader.GetAttribute("id", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			// The w:vMerge attribute feeds the revised setting and w:vMergeOrig the removed one;
 			// ToString writes them back under the same names, so a round trip keeps the pairing.
-			string verticalRemovedMerge = reader.XmlReader.GetAttribute("w:vMerge", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-			string verticalRevisedMerge = reader.XmlReader.GetAttribute("w:vMergeOrig", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			string verticalRemovedMerge = reader.XmlReader.GetAttribute("vMergeOrig", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			string verticalRevisedMerge = reader.XmlReader.GetAttribute("vMerge", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
 
 			if (date != null && date.Length > 0)
 			{
@@ -63,7 +63,7 @@ namespace Independentsoft.Office.Word.Tables
             // leaving the reader on this element's last node.
             while(!reader.XmlReader.EOF)
             {
-                if ("w:cellMerge" == reader.XmlReader.LocalName && "http://schemas.openxmlformats.org/wordprocessingml/2006/main" == reader.XmlReader.NamespaceURI)
+                if ("cellMerge" == reader.XmlReader.LocalName && "http://schemas.openxmlformats.org/wordprocessingml/2006/main" == reader.XmlReader.NamespaceURI)
                 {
 					if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
@@ -124,14 +124,14 @@ namespace Independentsoft.Office.Word.Tables
 			}
 
 			// Attribute order is author, date, id, vMerge, vMergeOrig; each appears only when set.
-			if(removedVerticalMergeSetting != VerticalMergeRevisionType.None)
-			{
-				val = val + " w:vMerge=\"" + Independentsoft.Office.Enumeration.ToString(removedVerticalMergeSetting) + "\"";
-			}
-			
 			if(revisedVerticalMergeSetting != VerticalMergeRevisionType.None)
 			{
-				val = val + " w:vMergeOrig=\"" + Independentsoft.Office.Enumeration.ToString(revisedVerticalMergeSetting) + "\"";
+				val = val + " w:vMerge=\"" + Independentsoft.Office.Enumeration.ToString(revisedVerticalMergeSetting) + "\"";
+			}
+			
+			if(removedVerticalMergeSetting != VerticalMergeRevisionType.None)
+			{
+				val = val + " w:vMergeOrig=\"" + Independentsoft.Office.Enumeration.ToString(removedVerticalMergeSetting) + "\"";
 			}
 
 			return "<w:cellMerge" + val + "/>";
