@@ -53,5 +53,13 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal((VerticalMergeRevisionType.VerticallySplitCell, VerticalMergeRevisionType.VerticallyMergedCell), (merge.RevisedVerticalMergeSetting, merge.RemovedVerticalMergeSetting));
             Assert.Equal(new[] { "cell", "after" }, document.GetTexts().Select(t => t.Value));
         }
+
+        [Fact]
+        public void DiagonalCellBordersAreReadIntoTheirOwnFields()
+        {
+            Cell cell = OpenTable("", "<w:tcBorders><w:tl2br w:val=\"single\" w:sz=\"4\"/><w:tr2bl w:val=\"single\" w:sz=\"12\"/></w:tcBorders>").GetContentElements().OfType<Cell>().Single();
+
+            Assert.Equal((4, 12), (cell.TopLeftBottomRightDiagonalBorder.Width, cell.TopRightBottomLeftDiagonalBorder.Width));
+        }
     }
 }

@@ -320,14 +320,14 @@ namespace Independentsoft.Office.Word.Tables
                                 insideVerticalBorder = new VerticalInsideBorder(reader);
                             }
                         }
-                        else if (reader.XmlReader.LocalName == "tl2br" && reader.XmlReader.NamespaceURI == Namespace.W)
+                        else if (reader.XmlReader.LocalName == "tr2bl" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             if(reader.XmlReader.IsStartElement())
                             {
                                 topRightBottomLeftDiagonalBorder = new TopRightBottomLeftDiagonalBorder(reader);
                             }
                         }
-                        else if (reader.XmlReader.LocalName == "tr2bl" && reader.XmlReader.NamespaceURI == Namespace.W)
+                        else if (reader.XmlReader.LocalName == "tl2br" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             if(reader.XmlReader.IsStartElement())
                             {
