@@ -61,5 +61,14 @@ namespace IndependentsoftOffice.Word.Tests
 
             Assert.Equal((4, 12), (cell.TopLeftBottomRightDiagonalBorder.Width, cell.TopRightBottomLeftDiagonalBorder.Width));
         }
+
+        [Fact]
+        public void RowKeepsItsDeletionRevisionIdWhenWrittenAgain()
+        {
+            Row row = (Row)OpenTable(" w:rsidDel=\"00AB12CD\"", "").GetTables().Single().Content[0];
+
+            Assert.Equal("00AB12CD", row.DeletionRevisionID);
+            Assert.StartsWith("<w:tr w:rsidDel=\"00AB12CD\">", row.ToString());
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace Independentsoft.Office.Word.Tables
 		/// </summary>
 		private TablePropertyExceptions tablePropertyExceptions;
 		/// <summary>
-		/// Filled from the "id" attribute in the main namespace, and written back as w:id.
+		/// Filled from the "rsidDel" attribute in the main namespace, and written back as w:rsidDel.
 		/// </summary>
 		private string deletionRevisionID;
 		private string propertiesRevisionID;
@@ -98,7 +98,7 @@ namespace Independentsoft.Office.Word.Tables
 		/// </summary>
 		private void Read(InternalXmlReader context)
 		{
-			deletionRevisionID = context.XmlReader.GetAttribute("id", Namespace.W);
+			deletionRevisionID = context.XmlReader.GetAttribute("rsidDel", Namespace.W);
 			revisionID = context.XmlReader.GetAttribute("rsidR", Namespace.W);
 			glyphFormattingRevisionID = context.XmlReader.GetAttribute("rsidTr", Namespace.W);
 			propertiesRevisionID = context.XmlReader.GetAttribute("rsidRPr", Namespace.W);
@@ -360,12 +360,12 @@ namespace Independentsoft.Office.Word.Tables
 			// child elements come from their own ToString.
 			string attributeString = "";
 
-			// Attributes appear in a fixed order: w:id, w:rsidR, w:rsidTr, w:rsidRPr, w14:paraId,
+			// Attributes appear in a fixed order: w:rsidDel, w:rsidR, w:rsidTr, w:rsidRPr, w14:paraId,
 			// w14:textId. An attribute is written only when its field is non-null. An empty string
 			// is still written, as attr="".
 			if(deletionRevisionID != null)	
 			{
-				attributeString += " w:id=\"" + Util.EncodeEscapeCharacters(deletionRevisionID) + "\"";
+				attributeString += " w:rsidDel=\"" + Util.EncodeEscapeCharacters(deletionRevisionID) + "\"";
 			}
 
 			if(revisionID != null)	
