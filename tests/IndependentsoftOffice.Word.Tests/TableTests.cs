@@ -70,5 +70,15 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal("00AB12CD", row.DeletionRevisionID);
             Assert.StartsWith("<w:tr w:rsidDel=\"00AB12CD\">", row.ToString());
         }
+
+        [Fact]
+        public void NoteNumberingRestartReadsEachPageAndEachSection()
+        {
+            string body = "<w:p/><w:sectPr><w:footnotePr><w:numRestart w:val=\"eachPage\"/></w:footnotePr><w:endnotePr><w:numRestart w:val=\"eachSect\"/></w:endnotePr></w:sectPr>";
+            WordDocument document = new WordDocument(new MemoryStream(WordTests.MakePackage(body)));
+
+            Assert.Equal((RestartNumber.EachPage, RestartNumber.EachSection), (document.Body.Section.FootnoteProperties.RestartNumber, document.Body.Section.EndnoteProperties.RestartNumber));
+            Assert.Contains("<w:numRestart w:val=\"eachPage\"/>", document.Body.Section.FootnoteProperties.ToString());
+        }
     }
 }

@@ -15,11 +15,11 @@ namespace Independentsoft.Office.Word
             }
             else if (source == "eachSect")
             {
-                return Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.EachPage;
+                return Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.EachSection;
             }
             else if (source == "eachPage")
             {
-                return Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.EachSection;
+                return Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.EachPage;
             }
 
             return Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.None;
@@ -36,9 +36,9 @@ namespace Independentsoft.Office.Word
                 case Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.Continuous:
                     return "continuous";
                 case Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.EachPage:
-                    return "eachSect";
-                case Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.EachSection:
                     return "eachPage";
+                case Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.EachSection:
+                    return "eachSect";
                 default:
                     return null;
             }
