@@ -543,5 +543,17 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal("| R0C0 | R0C1 |", lines[4]);
             Assert.Equal("| --- | --- |", lines[5]);
         }
+
+        [Fact]
+        public void GlossaryEntryKeepsItsGuid()
+        {
+            string xml = "<w:glossaryDocument xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:docParts><w:docPartEntry>"
+                + "<w:docPartPr><w:name w:val=\"sig\"/><w:guid w:val=\"{0A1B2C3D-0000-0000-0000-000000000001}\"/></w:docPartPr></w:docPartEntry></w:docParts></w:glossaryDocument>";
+
+            GlossaryDocument glossary = new GlossaryDocument(Encoding.UTF8.GetBytes(xml), null);
+
+            Assert.Equal("{0A1B2C3D-0000-0000-0000-000000000001}", Assert.Single(glossary.Entries).ID);
+            Assert.Contains("<w:guid w:val=\"{0A1B2C3D-0000-0000-0000-000000000001}\"/></w:docPartPr>", glossary.ToString());
+        }
     }
 }

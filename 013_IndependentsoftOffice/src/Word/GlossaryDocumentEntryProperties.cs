@@ -89,11 +89,10 @@ namespace Independentsoft.Office.Word
 							}
 							else
 							{
-								if (reader.XmlReader.LocalName == "docPartGallery" && reader.XmlReader.NamespaceURI == Namespace.W)
+								if (reader.XmlReader.LocalName == "guid" && reader.XmlReader.NamespaceURI == Namespace.W)
 								{
-									// The docPartGallery value is stored in id and written back as
-									// docPartGallery, so ID holds the gallery identifier, not a
-									// separate identifier element.
+									// The entry's unique identifier (w:guid) is stored in id and
+									// written back as guid.
 									id = reader.XmlReader.GetAttribute("val", Namespace.W);
 								}
 								else
@@ -168,7 +167,7 @@ namespace Independentsoft.Office.Word
 		public override string ToString()
 		{
 			// Elements are written in a fixed order: name, style, category, types, behaviors,
-			// description, docPartGallery; the order in which they were read is not kept.
+			// description, guid; the order in which they were read is not kept.
 			string xml = "<w:docPartPr>";
 
 			if(name != null)
@@ -212,7 +211,7 @@ namespace Independentsoft.Office.Word
 
 			if(id != null)
 			{
-				xml += "<w:docPartGallery w:val=\"" + Util.EncodeEscapeCharacters(id) + "\"/>";
+				xml += "<w:guid w:val=\"" + Util.EncodeEscapeCharacters(id) + "\"/>";
 			}
             
             xml += "</w:docPartPr>";
@@ -263,7 +262,7 @@ namespace Independentsoft.Office.Word
 		}
 
 		/// <summary>
-		/// Gets or sets the identifier of the Building Block Gallery.
+		/// Gets or sets the unique identifier (GUID) of the Building Block.
 		/// </summary>
 		public string ID
 		{
