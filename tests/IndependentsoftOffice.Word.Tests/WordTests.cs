@@ -555,5 +555,17 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal("{0A1B2C3D-0000-0000-0000-000000000001}", Assert.Single(glossary.Entries).ID);
             Assert.Contains("<w:guid w:val=\"{0A1B2C3D-0000-0000-0000-000000000001}\"/></w:docPartPr>", glossary.ToString());
         }
+
+        [Fact]
+        public void LowerLimitWithAnEmptyBaseKeepsItsLimit()
+        {
+            string body = "<w:p><m:oMath xmlns:m=\"http://schemas.openxmlformats.org/officeDocument/2006/math\"><m:limLow><m:e/><m:lim><m:r><m:t>n</m:t></m:r></m:lim></m:limLow>"
+                + "<m:r><m:t>x</m:t></m:r></m:oMath></w:p>";
+
+            Independentsoft.Office.Word.Math.OfficeMath math = Assert.Single(new WordDocument(new MemoryStream(MakePackage(body))).GetParagraphs()[0].Content.OfType<Independentsoft.Office.Word.Math.OfficeMath>());
+
+            Assert.Equal(2, math.MathElements.Count);
+            Assert.NotNull(Assert.IsType<Independentsoft.Office.Word.Math.LowerLimit>(math.MathElements[0]).Limit);
+        }
     }
 }

@@ -48,14 +48,13 @@ namespace Independentsoft.Office.Word.Math
                     lowerLimitProperties = new LowerLimitProperties(tokenStream);
                 }
 
-                // The loop stops at the closing limLow tag or at the first empty element it
-                // reaches, whichever comes first. Otherwise it reads one more node and tests
-                // again.
+                // The loop stops at the closing limLow tag or at an empty limLow element.
+                // Otherwise it reads one more node and tests again.
                 if (tokenStream.XmlReader.LocalName == "limLow" && tokenStream.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (tokenStream.XmlReader.IsEmptyElement)
+                else if (tokenStream.XmlReader.LocalName == "limLow" && tokenStream.XmlReader.IsEmptyElement)
                 {
                     break;
                 }

@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Word.Math
                 {
                     break;
                 }
-                else if (tokenStream.XmlReader.IsEmptyElement)
+                else if (tokenStream.XmlReader.LocalName == "limLowPr" && tokenStream.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
