@@ -567,5 +567,18 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal(2, math.MathElements.Count);
             Assert.NotNull(Assert.IsType<Independentsoft.Office.Word.Math.LowerLimit>(math.MathElements[0]).Limit);
         }
+
+        [Fact]
+        public void PhantomReadsItsBaseAfterItsProperties()
+        {
+            string body = "<w:p><m:oMath xmlns:m=\"http://schemas.openxmlformats.org/officeDocument/2006/math\"><m:phant><m:phantPr><m:show m:val=\"0\"/></m:phantPr>"
+                + "<m:e><m:r><m:t>x</m:t></m:r></m:e></m:phant></m:oMath></w:p>";
+
+            Independentsoft.Office.Word.Math.OfficeMath math = Assert.Single(new WordDocument(new MemoryStream(MakePackage(body))).GetParagraphs()[0].Content.OfType<Independentsoft.Office.Word.Math.OfficeMath>());
+
+            Independentsoft.Office.Word.Math.Phantom phantom = Assert.IsType<Independentsoft.Office.Word.Math.Phantom>(Assert.Single(math.MathElements));
+            Assert.Equal(ExtendedBoolean.Off, phantom.Show);
+            Assert.NotNull(phantom.Base);
+        }
     }
 }

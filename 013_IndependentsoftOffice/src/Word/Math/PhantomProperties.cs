@@ -28,8 +28,8 @@ namespace Independentsoft.Office.Word.Math
 		}
 
 		/// <summary>
-		/// The reader must be positioned inside the phantom markup. Parsing consumes elements up to
-		/// the closing phant tag.
+		/// The reader must be positioned on the phantPr start tag. Parsing consumes elements up to
+		/// the closing phantPr tag.
 		/// </summary>
 		internal PhantomProperties(InternalXmlReader reader)
 		{
@@ -184,10 +184,10 @@ namespace Independentsoft.Office.Word.Math
 					}
 				}
 				// The exit test runs after the element checks on every pass, including the pass
-				// that just matched. An empty phant element ends the loop at once. If the closing
+				// that just matched. An empty phantPr element ends the loop at once. If the closing
 				// tag never arrives, reading continues until the reader's own end-of-input
 				// behaviour applies.
-				if (xmlReader.XmlReader.LocalName == "phant" && xmlReader.XmlReader.NamespaceURI == Namespace.M && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
+				if (xmlReader.XmlReader.LocalName == "phantPr" && xmlReader.XmlReader.NamespaceURI == Namespace.M && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
