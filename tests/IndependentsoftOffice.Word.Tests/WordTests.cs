@@ -580,5 +580,22 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal(ExtendedBoolean.Off, phantom.Show);
             Assert.NotNull(phantom.Base);
         }
+
+        // The phantom's own markup is put back into an m:oMath here and read again.
+        [Fact]
+        public void SavedPhantomIsWellFormedAndReadsBack()
+        {
+            string math = "<w:p><m:oMath xmlns:m=\"http://schemas.openxmlformats.org/officeDocument/2006/math\">{0}</m:oMath></w:p>";
+            string phantom = "<m:phant><m:phantPr><m:show m:val=\"0\"/><m:transp/></m:phantPr><m:e><m:r><m:t>x</m:t></m:r></m:e></m:phant>";
+
+            foreach (string body in new[] { phantom, "<m:phant><m:e><m:r><m:t>x</m:t></m:r></m:e></m:phant>" })
+            {
+                string saved = Assert.Single(new WordDocument(new MemoryStream(MakePackage(string.Format(math, body)))).GetParagraphs()[0].Content.OfType<Independentsoft.Office.Word.Math.OfficeMath>()).MathElements[0].ToString();
+
+                Independentsoft.Office.Word.Math.Phantom read = Assert.IsType<Independentsoft.Office.Word.Math.Phantom>(Assert.Single(Assert.Single(new WordDocument(new MemoryStream(MakePackage(string.Format(math, saved)))).GetParagraphs()[0].Content.OfType<Independentsoft.Office.Word.Math.OfficeMath>()).MathElements));
+                Assert.NotNull(read.Base);
+                Assert.Equal(body == phantom ? (ExtendedBoolean.Off, ExtendedBoolean.True) : (ExtendedBoolean.False, ExtendedBoolean.False), (read.Show, read.Transparent));
+            }
+        }
     }
 }

@@ -221,10 +221,10 @@ namespace Independentsoft.Office.Word.Math
 		/// </summary>
 		public override string ToString()
 		{
-			string falseString = "<m:val m:val=\"0\"/>";
-			string trueString = "<m:val/>";
+			string falseString = "m:val=\"0\"";
+			string trueString = "m:val=\"1\"";
 
-			string xml = "";
+			string xml = "<m:phantPr>";
 
 			if(show != ExtendedBoolean.False)
 			{
@@ -296,12 +296,11 @@ namespace Independentsoft.Office.Word.Math
 		}
 
 		/// <summary>
-		/// This compares against the bare element name only. Any other string, including serialized
-		/// markup, returns false.
+		/// True only for the markup that an instance with no settings writes.
 		/// </summary>
 		internal static bool IsEmpty(string xml)
 		{
-			if(xml == "phant")
+			if(xml == "<m:phantPr></m:phantPr>")
 			{
 				return true;
 			} 
