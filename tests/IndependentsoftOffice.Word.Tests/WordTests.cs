@@ -597,5 +597,17 @@ namespace IndependentsoftOffice.Word.Tests
                 Assert.Equal(body == phantom ? (ExtendedBoolean.Off, ExtendedBoolean.True) : (ExtendedBoolean.False, ExtendedBoolean.False), (read.Show, read.Transparent));
             }
         }
+
+        [Fact]
+        public void ParagraphMarkMoveFromStopsOnItsOwnElement()
+        {
+            InternalXmlReader reader = new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes("<w:rPr xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:moveFrom w:id=\"4\" w:author=\"Ann\"/><w:b/></w:rPr>")));
+            reader.XmlReader.Read();
+
+            System.Threading.Tasks.Task<MoveFromParagraph> read = System.Threading.Tasks.Task.Run(() => new MoveFromParagraph(reader));
+
+            Assert.True(read.Wait(TimeSpan.FromSeconds(10)), "reading the move-from mark did not end");
+            Assert.Equal(("moveFrom", 4, "Ann"), (reader.XmlReader.LocalName, read.Result.ID, read.Result.Author));
+        }
     }
 }

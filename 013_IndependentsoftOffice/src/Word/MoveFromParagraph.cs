@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Word
                 ID = Int32.Parse(idString);
             }
 
-            while(reader.XmlReader.LocalName != "moveFromRun" || reader.XmlReader.NamespaceURI != Namespace.W || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
+            while(reader.XmlReader.LocalName != "moveFrom" || reader.XmlReader.NamespaceURI != Namespace.W || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
             {
                 reader.XmlReader.Read();
             }
