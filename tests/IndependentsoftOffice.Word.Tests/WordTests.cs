@@ -609,5 +609,17 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.True(read.Wait(TimeSpan.FromSeconds(10)), "reading the move-from mark did not end");
             Assert.Equal(("moveFrom", 4, "Ann"), (reader.XmlReader.LocalName, read.Result.ID, read.Result.Author));
         }
+
+        [Fact]
+        public void NumberingLevelReadsItsJustification()
+        {
+            // The abstractNum reader names its children by hidden strings, so the level is read on its own.
+            string xml = "<w:lvl w:ilvl=\"0\" xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:start w:val=\"1\"/><w:lvlText w:val=\"%1.\"/><w:lvlJc w:val=\"center\"/></w:lvl>";
+
+            NumberingLevel level = new NumberingLevel(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml))));
+
+            Assert.Equal(HorizontalAlignmentType.Center, level.Justification);
+            Assert.Contains("<w:lvlJc w:val=\"center\"/>", level.ToString());
+        }
     }
 }

@@ -154,7 +154,7 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.XmlReader.LocalName == "jc" && reader.XmlReader.NamespaceURI == Namespace.W)
+                    else if (reader.XmlReader.LocalName == "lvlJc" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         string valueString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
@@ -162,8 +162,6 @@ namespace Independentsoft.Office.Word.Numbering
                         {
                             if (valueString.Length > 0)
                             {
-                                // This reads jc, while ToString writes lvlJc, so the element name
-                                // changes on a round trip.
                                 justification = JavaConversions.toAlignment(valueString);
                             }
                         }
