@@ -621,5 +621,19 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal(HorizontalAlignmentType.Center, level.Justification);
             Assert.Contains("<w:lvlJc w:val=\"center\"/>", level.ToString());
         }
+
+        [Fact]
+        public void ParagraphPropertyChangeKeepsItsOldPropertiesAndTheRest()
+        {
+            string body = "<w:p><w:pPr><w:jc w:val=\"center\"/><w:pPrChange w:id=\"3\" w:author=\"Ann\"><w:pPr><w:jc w:val=\"right\"/></w:pPr></w:pPrChange></w:pPr>"
+                + "<w:r><w:t>after</w:t></w:r></w:p><w:p><w:r><w:t>next</w:t></w:r></w:p>";
+            System.Threading.Tasks.Task<WordDocument> open = System.Threading.Tasks.Task.Run(() => new WordDocument(new MemoryStream(MakePackage(body))));
+            Assert.True(open.Wait(TimeSpan.FromSeconds(10)));
+
+            WordDocument read = new WordDocument(new MemoryStream(MakePackage(null, SavedMainPart(open.Result))));
+
+            Paragraph first = read.GetParagraphs()[0];
+            Assert.Equal((2, 2, "Ann", HorizontalAlignmentType.Right), (read.GetParagraphs().Count, read.GetRuns().Count, first.Revision.Author, first.Revision.PreviousParagraphProperties.HorizontalTextAlignment));
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace Independentsoft.Office.Word
 {  
     /// <summary>
     /// Loads and saves a tracked change whose previous properties are read from and written to a
-    /// w:rPrChange element with a w:rPr child, not w:pPrChange and w:pPr.
+    /// w:pPrChange element with a w:pPr child.
     /// </summary>
     public class ParagraphPropertiesRevision : TrackChange
     {
@@ -29,7 +29,7 @@ namespace Independentsoft.Office.Word
         {
             // The loop below stops only at this element's end tag or when it is self-closing, so
             // this name must match the element the reader is positioned on.
-            string elementName = "rPrChange";
+            string elementName = "pPrChange";
 
             string author = reader.XmlReader.GetAttribute("author", Namespace.W);
             string date = reader.XmlReader.GetAttribute("date", Namespace.W);
@@ -49,15 +49,15 @@ namespace Independentsoft.Office.Word
                 ID = Util.ParseInt(idString);
             }
 
-            // Advances the reader until the closing w:rPrChange is reached; an element that never
+            // Advances the reader until the closing w:pPrChange is reached; an element that never
             // closes leaves this loop reading until the reader fails.
             while (true)
             {
                 if (reader.XmlReader.IsStartElement())
                 {
-                    if (reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.W)
+                    if (reader.XmlReader.LocalName == "pPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        // Assumes the ParagraphProperties constructor consumes the whole w:rPr
+                        // Assumes the ParagraphProperties constructor consumes the whole w:pPr
                         // subtree, so none of its children are seen as direct children here.
                         paragraphProperties = new ParagraphProperties(reader);                        
                     }                                                                          
@@ -115,7 +115,7 @@ namespace Independentsoft.Office.Word
                 elementString += " w:date=\"" + Date.ToString("yyyy'-'MM'-'dd'T'HH':'mm':'ss'Z'", System.Globalization.CultureInfo.InvariantCulture) + "\"";
             }           
 
-            string returnValue = "<w:rPrChange" + elementString + ">";
+            string returnValue = "<w:pPrChange" + elementString + ">";
             string innerString = paragraphProperties.ToString();
 
             // Empty properties are skipped so the element is written with no inner content.
@@ -124,7 +124,7 @@ namespace Independentsoft.Office.Word
                 returnValue += innerString;                
             }
             
-            returnValue += "</w:rPrChange>";
+            returnValue += "</w:pPrChange>";
 
             return returnValue;
         }
