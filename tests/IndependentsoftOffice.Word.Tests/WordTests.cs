@@ -290,7 +290,7 @@ namespace IndependentsoftOffice.Word.Tests
         [Fact]
         public void CellMergeAndSectionCodesAreTheSchemaCodes()
         {
-            CellMerge merge = new CellMerge { RemovedVerticalMergeSetting = VerticalMergeRevisionType.VerticallySplitCell, RevisedVerticalMergeSetting = VerticalMergeRevisionType.VerticallyMergedCell };
+            CellMerge merge = new CellMerge { RemovedVerticalMergeSetting = VerticalMergeRevisionType.VerticallyMergedCell, RevisedVerticalMergeSetting = VerticalMergeRevisionType.VerticallySplitCell };
             Assert.Contains("w:vMerge=\"rest\" w:vMergeOrig=\"cont\"", merge.ToString());
             Assert.Equal("nextColumn", Enumeration.ToString(SectionType.NextColumn));
             Assert.Equal(ScreenSize.Size800x600, Enumeration.LoadScreenSize("800x600"));
@@ -542,6 +542,98 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal("    " + jv.vtr(4232) + "two", lines[3]);
             Assert.Equal("| R0C0 | R0C1 |", lines[4]);
             Assert.Equal("| --- | --- |", lines[5]);
+        }
+
+        [Fact]
+        public void GlossaryEntryKeepsItsGuid()
+        {
+            string xml = "<w:glossaryDocument xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:docParts><w:docPartEntry>"
+                + "<w:docPartPr><w:name w:val=\"sig\"/><w:guid w:val=\"{0A1B2C3D-0000-0000-0000-000000000001}\"/></w:docPartPr></w:docPartEntry></w:docParts></w:glossaryDocument>";
+
+            GlossaryDocument glossary = new GlossaryDocument(Encoding.UTF8.GetBytes(xml), null);
+
+            Assert.Equal("{0A1B2C3D-0000-0000-0000-000000000001}", Assert.Single(glossary.Entries).ID);
+            Assert.Contains("<w:guid w:val=\"{0A1B2C3D-0000-0000-0000-000000000001}\"/></w:docPartPr>", glossary.ToString());
+        }
+
+        [Fact]
+        public void LowerLimitWithAnEmptyBaseKeepsItsLimit()
+        {
+            string body = "<w:p><m:oMath xmlns:m=\"http://schemas.openxmlformats.org/officeDocument/2006/math\"><m:limLow><m:e/><m:lim><m:r><m:t>n</m:t></m:r></m:lim></m:limLow>"
+                + "<m:r><m:t>x</m:t></m:r></m:oMath></w:p>";
+
+            Independentsoft.Office.Word.Math.OfficeMath math = Assert.Single(new WordDocument(new MemoryStream(MakePackage(body))).GetParagraphs()[0].Content.OfType<Independentsoft.Office.Word.Math.OfficeMath>());
+
+            Assert.Equal(2, math.MathElements.Count);
+            Assert.NotNull(Assert.IsType<Independentsoft.Office.Word.Math.LowerLimit>(math.MathElements[0]).Limit);
+        }
+
+        [Fact]
+        public void PhantomReadsItsBaseAfterItsProperties()
+        {
+            string body = "<w:p><m:oMath xmlns:m=\"http://schemas.openxmlformats.org/officeDocument/2006/math\"><m:phant><m:phantPr><m:show m:val=\"0\"/></m:phantPr>"
+                + "<m:e><m:r><m:t>x</m:t></m:r></m:e></m:phant></m:oMath></w:p>";
+
+            Independentsoft.Office.Word.Math.OfficeMath math = Assert.Single(new WordDocument(new MemoryStream(MakePackage(body))).GetParagraphs()[0].Content.OfType<Independentsoft.Office.Word.Math.OfficeMath>());
+
+            Independentsoft.Office.Word.Math.Phantom phantom = Assert.IsType<Independentsoft.Office.Word.Math.Phantom>(Assert.Single(math.MathElements));
+            Assert.Equal(ExtendedBoolean.Off, phantom.Show);
+            Assert.NotNull(phantom.Base);
+        }
+
+        // The phantom's own markup is put back into an m:oMath here and read again.
+        [Fact]
+        public void SavedPhantomIsWellFormedAndReadsBack()
+        {
+            string math = "<w:p><m:oMath xmlns:m=\"http://schemas.openxmlformats.org/officeDocument/2006/math\">{0}</m:oMath></w:p>";
+            string phantom = "<m:phant><m:phantPr><m:show m:val=\"0\"/><m:transp/></m:phantPr><m:e><m:r><m:t>x</m:t></m:r></m:e></m:phant>";
+
+            foreach (string body in new[] { phantom, "<m:phant><m:e><m:r><m:t>x</m:t></m:r></m:e></m:phant>" })
+            {
+                string saved = Assert.Single(new WordDocument(new MemoryStream(MakePackage(string.Format(math, body)))).GetParagraphs()[0].Content.OfType<Independentsoft.Office.Word.Math.OfficeMath>()).MathElements[0].ToString();
+
+                Independentsoft.Office.Word.Math.Phantom read = Assert.IsType<Independentsoft.Office.Word.Math.Phantom>(Assert.Single(Assert.Single(new WordDocument(new MemoryStream(MakePackage(string.Format(math, saved)))).GetParagraphs()[0].Content.OfType<Independentsoft.Office.Word.Math.OfficeMath>()).MathElements));
+                Assert.NotNull(read.Base);
+                Assert.Equal(body == phantom ? (ExtendedBoolean.Off, ExtendedBoolean.True) : (ExtendedBoolean.False, ExtendedBoolean.False), (read.Show, read.Transparent));
+            }
+        }
+
+        [Fact]
+        public void ParagraphMarkMoveFromStopsOnItsOwnElement()
+        {
+            InternalXmlReader reader = new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes("<w:rPr xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:moveFrom w:id=\"4\" w:author=\"Ann\"/><w:b/></w:rPr>")));
+            reader.XmlReader.Read();
+
+            System.Threading.Tasks.Task<MoveFromParagraph> read = System.Threading.Tasks.Task.Run(() => new MoveFromParagraph(reader));
+
+            Assert.True(read.Wait(TimeSpan.FromSeconds(10)), "reading the move-from mark did not end");
+            Assert.Equal(("moveFrom", 4, "Ann"), (reader.XmlReader.LocalName, read.Result.ID, read.Result.Author));
+        }
+
+        [Fact]
+        public void NumberingLevelReadsItsJustification()
+        {
+            // The abstractNum reader names its children by hidden strings, so the level is read on its own.
+            string xml = "<w:lvl w:ilvl=\"0\" xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:start w:val=\"1\"/><w:lvlText w:val=\"%1.\"/><w:lvlJc w:val=\"center\"/></w:lvl>";
+
+            NumberingLevel level = new NumberingLevel(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml))));
+
+            Assert.Equal(HorizontalAlignmentType.Center, level.Justification);
+            Assert.Contains("<w:lvlJc w:val=\"center\"/>", level.ToString());
+        }
+
+        [Fact]
+        public void ParagraphPropertyChangeKeepsItsOldPropertiesAndTheRest()
+        {
+            string body = "<w:p><w:pPr><w:jc w:val=\"center\"/><w:pPrChange w:id=\"3\" w:author=\"Ann\"><w:pPr><w:jc w:val=\"right\"/></w:pPr></w:pPrChange></w:pPr>"
+                + "<w:r><w:t>after</w:t></w:r></w:p><w:p><w:r><w:t>next</w:t></w:r></w:p>";
+            System.Threading.Tasks.Task<WordDocument> open = System.Threading.Tasks.Task.Run(() => new WordDocument(new MemoryStream(MakePackage(body))));
+            Assert.True(open.Wait(TimeSpan.FromSeconds(10)));
+
+            WordDocument read = new WordDocument(new MemoryStream(MakePackage(null, SavedMainPart(open.Result))));
+
+            Paragraph first = read.GetParagraphs()[0];
+            Assert.Equal((2, 2, "Ann", HorizontalAlignmentType.Right), (read.GetParagraphs().Count, read.GetRuns().Count, first.Revision.Author, first.Revision.PreviousParagraphProperties.HorizontalTextAlignment));
         }
     }
 }
