@@ -96,8 +96,9 @@ namespace Independentsoft.Office.Word.Math
 
         public override string ToString()
         {
-            // The properties are written before the base. They are left out when they would
-            // produce nothing, so a phantom with only default settings writes just its base.
+            // The properties are written before the base. They are left out when they hold no
+            // settings (an empty phantPr), so a phantom with only default settings writes just
+            // its base.
             string xml = "<m:phant>";
 
             string props = properties.ToString();
