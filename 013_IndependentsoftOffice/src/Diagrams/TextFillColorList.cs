@@ -148,7 +148,8 @@ namespace Independentsoft.Office.Diagrams
             string attributes = "";
 
             // CounterClock and None act as defaults: those values are left out of the markup. For
-            // example, hueDirection CounterClock with method None gives a bare "<dgm:txFillClrLst>".
+            // example, hueDirection CounterClock with method None gives a bare
+            // "<dgm:txFillClrLst>".
             if (hueDirection != HueDirection.CounterClock)
             {
                 attributes = attributes + " hueDir=\"" + Enums.GetString(hueDirection) + "\"";

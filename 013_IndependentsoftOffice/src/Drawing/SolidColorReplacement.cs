@@ -17,8 +17,8 @@ namespace Independentsoft.Office.Drawing
 		}
 
 		/// <summary>
-		/// Recognises the hslClr, prstClr, schemeClr, scrgbClr, srgbClr and sysClr element names. When
-		/// several colors appear, the last one read is kept.
+		/// Recognises the hslClr, prstClr, schemeClr, scrgbClr, srgbClr and sysClr element names.
+		/// When several colors appear, the last one read is kept.
 		/// </summary>
 		private void Parse(XmlDescendantsReader reader)
 		{

@@ -40,8 +40,8 @@ namespace Independentsoft.Office.Presentation
 				isHasBounce = Independentsoft.Office.Util.ParseBoolean(hasBounceAttribute);
 			}
 
-			// Skips any child content until the reader reaches the end of the p14:flythrough element, so
-			// the caller resumes after this transition.
+			// Skips any child content until the reader reaches the end of the p14:flythrough
+			// element, so the caller resumes after this transition.
 			while(!(reader.XmlReader.LocalName == "flythrough" &&
 				(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
 				reader.XmlReader.NamespaceURI == Namespace.P14))

@@ -42,8 +42,8 @@ namespace Independentsoft.Office.Presentation
 				direction = global::PresentationEnumConverter.ParseTransitionSideDirection(attribute);
 			}
 
-			// Skips to the closing pan element in the DrawingML namespace. A
-			// self-closing pan breaks out at once because it has no end tag.
+			// Skips to the closing pan element in the DrawingML namespace. A self-closing pan
+			// breaks out at once because it has no end tag.
 			while(doc.XmlReader.LocalName != localName || doc.XmlReader.NamespaceURI != Namespace.A || doc.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
 			{
 				if(doc.XmlReader.LocalName == localName && doc.XmlReader.NamespaceURI == Namespace.A && doc.XmlReader.IsEmptyElement)
