@@ -110,6 +110,8 @@ namespace Independentsoft.Office.Charts
                 tmp += "<c:gapWidth val=\"" + gapWidth.ToString() + "\" />";
             }
 
+            // A bar style that serializes empty drops its whole wrapper, so a reload gets default
+            // properties back.
             string upBarsString = upBars.ToString();
             if (!ChartShapeProperties.IsEmpty(upBarsString))
             {
@@ -120,8 +122,6 @@ namespace Independentsoft.Office.Charts
 
             string downBarsString = downBars.ToString();
 
-            // A bar style that serializes empty drops its whole wrapper, so a reload gets default
-            // properties back.
             if (!ChartShapeProperties.IsEmpty(downBarsString))
             {
                 tmp += "<c:downBars>";

@@ -158,7 +158,7 @@ namespace Independentsoft.Office.Charts
 				xml += "<c:gapWidth val=\"" + width + "\"/>";
 			}
 
-			// The downBars and upBars wrappers are written only when their shape properties
+			// The upBars and downBars wrappers are written only when their shape properties
 			// produce markup, so empty formatting drops the element completely. For example, an
 			// object with only a width of 150 writes just the gapWidth element.
 			string upBars = upBarFormatting.ToString();			

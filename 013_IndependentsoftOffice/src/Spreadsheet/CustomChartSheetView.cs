@@ -271,6 +271,8 @@ namespace Independentsoft.Office.Spreadsheet
 
 			string pageSetupString = pageSetup.ToString();
 
+			// Empty page setup or header/footer markup is omitted, so views with default settings
+			// produce no child elements for them.
 			if (!ChartSheetPageSetupSettings.IsEmpty(pageSetupString))
 			{
 				xml += pageSetupString;
@@ -278,8 +280,6 @@ namespace Independentsoft.Office.Spreadsheet
 
 			string headerFooterString = headerFooter.ToString();
 
-			// Empty header/footer or page setup markup is omitted, so views with default settings
-			// produce no child elements for them.
 			if (!HeaderFooterSettings.IsEmpty(headerFooterString))
 			{
 				xml += headerFooterString;
